@@ -1,0 +1,45 @@
+using UnityEngine;
+
+public class ReplayData : MonoBehaviour {
+	
+	public float[] replayTime;
+	public int[] buttonPress;
+	
+	public float[] replayHurdleHitTime;
+	
+	public int count;
+	public int hurdleCount;
+	
+	/// <summary>
+	/// The last array slot is never written, so at most Length-1 hits are stored; the hurdleCount
+	/// parameter shadows the field, and the field is not advanced here.
+	/// </summary>
+	public void AddHurdleHitReading(float time, int hurdleCount) {
+		
+		if(hurdleCount < replayHurdleHitTime.Length - 1){
+			print("AddHurdleHitReading[" + hurdleCount + "]");
+			replayHurdleHitTime[hurdleCount] = time;
+		}
+		
+	}
+	
+	public void AddReading(int code, float time) {
+		
+		// Silently drops readings once Length-1 are stored; replayTime must be at least as long as
+		// buttonPress.
+		if(count < buttonPress.Length - 1) {
+			buttonPress[count] = code;
+			replayTime[count] = time;
+			count ++;
+		}
+	}
+	
+	/// <summary>
+	/// Leaves old array contents in place; count alone marks how much is valid.
+	/// </summary>
+	public void Reset() {
+		count = 0;
+		hurdleCount = 0;
+	}
+	
+}

@@ -1,0 +1,85 @@
+using UnityEngine;
+using UnityEngine.UI;
+#if UNITY_EDITOR
+using UnityEditor;
+#endif
+
+public partial class SelraRaGameScript : MonoBehaviour {
+
+    void OnApplicationPause(bool pauseStatus) {
+        if (pauseStatus) {
+            PlayerPrefs.Save();
+        }
+    }
+
+    int JumpHopCheck(int footFeet) {
+
+        int tempStatus = -1;
+
+        if (hopScotches.currentHopStone < hopScotches.hopStones.Length) {
+
+            if (hopScotches.hopStoneType[hopScotches.currentHopStone] == footFeet) {
+                tempStatus = 1;
+            } else {
+                tempStatus = 0;
+                sFX.ceilingDropSingle = 0;
+            }
+
+        } else {
+            tempStatus = -1;
+        }
+        return tempStatus;
+    }
+
+    void MightyGymEffect() {
+        Color whitePlaneColor;
+        if (isMightyGymEffectStatus == 1) {
+            
+            alphaValuePlane += Time.deltaTime * 2f;
+            whitePlaneColor = new Color(255, 255, 255, alphaValuePlane);
+            if (alphaValuePlane >= 1) {
+                
+                alphaValuePlane = 1;
+                isMightyGymEffectStatus = 2;
+                hyperspaceTubeGO.SetActive(true);
+                sFX.PowerUp();
+            }
+            whitoutGO.GetComponent<Renderer>().material.color = whitePlaneColor;
+
+        } else if (isMightyGymEffectStatus == 2) {
+    
+            alphaValuePlane -= Time.deltaTime * 2f;
+            if (alphaValuePlane <= 0) {
+                alphaValuePlane = 0;
+            }
+            whitePlaneColor = new Color(255, 255, 255, alphaValuePlane);
+            whitoutGO.GetComponent<Renderer>().material.color = whitePlaneColor;
+
+        } else if (isMightyGymEffectStatus == 3) {
+            
+            alphaValuePlane += Time.deltaTime * 2f;
+            whitePlaneColor = new Color(255, 255, 255, alphaValuePlane);
+            whitoutGO.GetComponent<Renderer>().material.color = whitePlaneColor;
+            if (alphaValuePlane >= 1) {
+                alphaValuePlane = 1;
+                isMightyGymEffectStatus = 4;
+                hyperspaceTubeGO.SetActive(false);
+                athleteAnim.isMightyGymEffect = false;
+            }
+
+        } else if (isMightyGymEffectStatus == 4) {
+            
+            alphaValuePlane -= Time.deltaTime * 2f;
+            if (alphaValuePlane <= 0) {
+                alphaValuePlane = 0;
+            }
+            whitePlaneColor = new Color(255, 255, 255, alphaValuePlane);
+            whitoutGO.GetComponent<Renderer>().material.color = whitePlaneColor;
+            if (alphaValuePlane <= 0) {
+                alphaValuePlane = 0;
+                isMightyGymEffectStatus = 0;
+            }
+        }
+    }
+
+}

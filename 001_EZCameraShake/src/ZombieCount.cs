@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds a shared zombie count passed into ZombieInit.
+/// </summary>
+public class ZombieCount : MonoBehaviour 
+{
+	public int zCount;
+}
