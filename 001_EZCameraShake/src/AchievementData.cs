@@ -111,7 +111,7 @@ public class AchievementData
 			// moves by one, so the notice shows exactly once.
 			if (achievementValue == unlockConditionValue)
 			{
-				if (achievementTypeID == 16) //the UNLOCK ALL THE REWARDS achievement
+				if (achievementTypeID == (int)ACHIEVEMENT_TYPE.TUTORIAL) //tutorial achievements
 				{
 					//do not show the dropdown for this achievement...
 				}

@@ -33,12 +33,11 @@ public class SplashScript : MonoBehaviour {
 			fadeOutDelayTime += Time.deltaTime;
 			if(fadeOutDelayTime > 2.0f) {
 				fadeOutDelay = 1;
+				fadeOutDelayTime = 0;
 			}
 		}
 		
 		if(fadeOutDelay == 1) {
-			// The timer is not reset when fadeOutDelay becomes 1; it is already past 2.0, so this
-			// step passes on the next frame.
 			fadeOutDelayTime += Time.deltaTime;
 			if(fadeOutDelayTime > 0.5f) {
 				fadeOutDelay = 2;

@@ -255,79 +255,79 @@ public class UIAchievements : MonoBehaviour
         {
             switch(achievementData[i].achievementTypeID)
             {
-                case AchievementData.AchievementTypeID.STEPS:
+                case (int)ACHIEVEMENT_TYPE.STEPS:
                     hasSteps = true;
                     _stepsList.gameObject.SetActive(true);
                     InitializeButton(_stepsAchievementButtons[l_StepIndex++], i);
                     break;
 
-                case AchievementData.AchievementTypeID.JUMPS:
+                case (int)ACHIEVEMENT_TYPE.JUMPS:
                     hasJumps = true;
                     _jumpsList.gameObject.SetActive(true);
                     InitializeButton(_jumpsAchievementButtons[l_JumpIndex++], i);
                     break;
 
-                case AchievementData.AchievementTypeID.SLIDES:
+                case (int)ACHIEVEMENT_TYPE.SLIDES:
                     hasSlides = true;
                     _slidesList.gameObject.SetActive(true);
                     InitializeButton(_slidesAchievementButtons[l_SlideIndex++], i);
                     break;
 
-                case AchievementData.AchievementTypeID.COINS:
+                case (int)ACHIEVEMENT_TYPE.COINS:
                     hasCoins = true;
                     _coinsList.gameObject.SetActive(true);
                     InitializeButton(_coinsAchievementButtons[l_CoinIndex++], i);
                     break;
 
-                case AchievementData.AchievementTypeID.COINS_SPENT:
+                case (int)ACHIEVEMENT_TYPE.COINS_SPENT:
                     hasCoinsSpent = true;
                     _coinsSpentList.gameObject.SetActive(true);
                     InitializeButton(_coinsSpentAchievementButtons[l_CoinsSpentIndex++], i);
                     break;
 
-                case AchievementData.AchievementTypeID.MIGHTY_RUNS:
+                case (int)ACHIEVEMENT_TYPE.MIGHTY_RUNS:
                     hasMightyRuns = true;
                     _mightyRunsList.gameObject.SetActive(true);
                     InitializeButton(_mightyRunsAchievementButtons[l_MightyRunIndex++], i);
                     break;
 
-                case AchievementData.AchievementTypeID.ZOMBIES_BASHED:
+                case (int)ACHIEVEMENT_TYPE.ZOMBIES_BASHED:
                     hasZombiesBashed = true;
                     _zombiesBashedList.gameObject.SetActive(true);
                     InitializeButton(_zombiesBashedAchievementButtons[l_ZombiesBashedIndex++], i);
                     break;
 
-                case AchievementData.AchievementTypeID.ESCAPES:
+                case (int)ACHIEVEMENT_TYPE.ESCAPES:
                     hasEscapes = true;
                     _escapesList.gameObject.SetActive(true);
                     InitializeButton(_escapesAchievementButtons[l_EscapesIndex++], i);
                     break;
 
-                case AchievementData.AchievementTypeID.LEVELS_COMPLETED:
+                case (int)ACHIEVEMENT_TYPE.LEVELS_COMPLETED:
                     hasLevelsCompleted = true;
                     _levelsCompletedList.gameObject.SetActive(true);
                     InitializeButton(_levelsCompletedAchievementButtons[l_LevelsCompletedIndex++], i);
                     break;
 
-                case AchievementData.AchievementTypeID.AMAZON_COMPLETIONS:
+                case (int)ACHIEVEMENT_TYPE.AMAZON_COMPLETION:
                     hasAmazonCompletion = true;
                     _amazonCompletionList.gameObject.SetActive(true);
                     InitializeButton(_amazonCompletionAchievementButtons[l_AmazonCompletionIndex++], i);
                     break;
 
-                case AchievementData.AchievementTypeID.ZOMBIE_COMPLETIONS:
+                case (int)ACHIEVEMENT_TYPE.ZOMBIE_COMPLETION:
                     hasZombieCompletion = true;
                     _zombieCompletionList.gameObject.SetActive(true);
                     InitializeButton(_zombieCompletionAchievementButtons[l_ZombieCompletionIndex++], i);
                     break;
 
-                case AchievementData.AchievementTypeID.GOLD_MEDALS_WON:
+                case (int)ACHIEVEMENT_TYPE.GOLD_MEDALS_WON:
                     hasGoldMedalsWon = true;
                     _goldMedalsWonList.gameObject.SetActive(true);
                     InitializeButton(_goldMedalsWonAchievementButtons[l_GoldMedalsWonIndex++], i);
                     break;
 
-                case AchievementData.AchievementTypeID.SPECIAL:
+                case (int)ACHIEVEMENT_TYPE.SPECIAL:
                     hasSpecialAchievement = true;
                     _specialList.gameObject.SetActive(true);
                     InitializeButton(_specialAchievementButtons[l_SpecialIndex++], i);
@@ -335,10 +335,10 @@ public class UIAchievements : MonoBehaviour
 
 				// Rescued characters and totems appear in the trophy room, not in the list, so
 				// they get no button here.
-				case AchievementData.AchievementTypeID.RESCUED_KID:
+				case (int)ACHIEVEMENT_TYPE.RESCUED_KIDS:
 				break;
 
-				case AchievementData.AchievementTypeID.COLLECTED_TOTEM:
+				case (int)ACHIEVEMENT_TYPE.TOTEMS:
 				break;
             }
         }
@@ -515,7 +515,7 @@ public class UIAchievements : MonoBehaviour
 		if(_hasKidBeenRescued[argCharacterIndex])
         {
             ToggleRescuedKidPlaceholder(true);
-            _rescuedKidPlaceholder.DressUpPremadeCharacter((RunnerGetDressed.PremadeCharacters)argCharacterIndex, false);
+            _rescuedKidPlaceholder.DressUpPremadeCharacter(argCharacterIndex, false);
         }
         else
         {
