@@ -46,17 +46,13 @@ public class AmazonLevelSelectMapAmazon : MonoBehaviour
         }
 	}
 
-	/// <summary>
-	/// Target scene names here are "Zombie Level Select" and "Amazon Level Select", which differ
-	/// from the "Level Select Zombie" and "Level Select Amazon" names used by AmazonLevelSelect.
-	/// </summary>
 	public void SelectLevelScene() {
 		sFX.ButtonExit ();
 		if (isZombieWorld) {
-			sceneToLoad = "Zombie Level Select";
+			sceneToLoad = "Level Select Zombie";
 			loadPrefab.DisplayLoading(sceneToLoad,3);
 		} else {
-			sceneToLoad = "Amazon Level Select";
+			sceneToLoad = "Level Select Amazon";
 			loadPrefab.DisplayLoading(sceneToLoad,1);
 		}
 	}

@@ -19,21 +19,21 @@ public partial class SelraRaGameScript : MonoBehaviour {
 			
 			
 			// RIGHT
-			if(onMatCode == BT_MAT_CODE.buttonRightDown)
+			if(onMatCode == BT_MAT_CODE.RIGHT_BUTTON)
 			{
 				gameData.PlayerChangeLaneRight();
 				
 			}
 			
 			// LEFT
-			if(onMatCode == BT_MAT_CODE.buttonLeftDown)
+			if(onMatCode == BT_MAT_CODE.LEFT_BUTTON)
 			{
 				gameData.PlayerChangeLaneLeft();
 				
 			}
 			
 			// PAUSE
-			if(onMatCode == BT_MAT_CODE.buttonCenterDown)
+			if(onMatCode == BT_MAT_CODE.CENTER_BUTTON)
 			{
 				uiAmazon.PressedPauseButton();
 				
@@ -41,7 +41,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 			
 			
 			// MIGHTY EFFECT Button Down
-			if(onMatCode == BT_MAT_CODE.buttonEffectDown)
+			if(onMatCode == BT_MAT_CODE.POWERUP)
 			{
 				uiAmazon.MightyEffectLeftButtonDown();
 				uiAmazon.MightyEffectRightButtonDown();
@@ -56,7 +56,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 			}
 			
 			// MIGHTY EFFECT Button Up
-			if(onMatCode == BT_MAT_CODE.buttonEffectUp)
+			if(onMatCode == BT_MAT_CODE.POWERUP_RELEASED)
 			{
 				uiAmazon.MightyEffectLeftButtonUp();
 				uiAmazon.MightyEffectRightButtonUp();
@@ -70,7 +70,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 			
 			
 			// LEFT FOOT DOWN
-			if(onMatCode == BT_MAT_CODE.footLeftDown)
+			if(onMatCode == BT_MAT_CODE.LEFT_PRESSED)
 			{
 				// Foot presses are dropped during cut scenes; the foot flags keep their last
 				// values until the next press outside a cut scene.
@@ -85,7 +85,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 			}
 			
 			// LEFT FOOT UP
-			if(onMatCode == BT_MAT_CODE.footLeftUp)
+			if(onMatCode == BT_MAT_CODE.LEFT_RELEASED)
 			{
 				if(!gameData.isCutScene)
 				{
@@ -100,7 +100,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 			}
 			
 			// RIGHT FOOT DOWN
-			if(onMatCode == BT_MAT_CODE.footRightDown)
+			if(onMatCode == BT_MAT_CODE.RIGHT_PRESSED)
 			{
 				if(!gameData.isCutScene)
 				{
@@ -115,7 +115,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 			}
 			
 			// RIGHT FOOT UP
-			if(onMatCode == BT_MAT_CODE.footRightUp)
+			if(onMatCode == BT_MAT_CODE.RIGHT_RELEASED)
 			{
 				if(!gameData.isCutScene)
 				{

@@ -1,6 +1,5 @@
 using UnityEngine;
 using UnityEngine.UI;
-using CyteLio.Enumerators;
 
 public partial class SelraRaGameScript : MonoBehaviour {
 	public	bool isAndroidBuild;
@@ -460,10 +459,10 @@ public partial class SelraRaGameScript : MonoBehaviour {
 
 		gameData.currentPlayerProfile = PlayerProfiles.GetCurrentPlayer();
 		achievementManager.ReloadAchievementData(gameData.currentPlayerProfile);
-		coins1000 = achievementManager.achievements[(int)AchievementList.Coins1000];
-		coins5000 = achievementManager.achievements[(int)AchievementList.Coins5000];
-		coins10000 = achievementManager.achievements[(int)AchievementList.Coins10000];
-		coins50000 = achievementManager.achievements[(int)AchievementList.Coins50000];
+		coins1000 = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_1000];
+		coins5000 = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_5000];
+		coins10000 = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_10000];
+		coins50000 = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_50000];
 		
 		gameData.currentCourseLevel = PlayerProfiles.GetPlayerCurrentRaceCourse(gameData.currentPlayerProfile);
 		gameData.currentPlayerName = PlayerProfiles.GetName(gameData.currentPlayerProfile);

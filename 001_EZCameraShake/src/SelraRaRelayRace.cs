@@ -878,14 +878,14 @@ public class SelraRaRelayRace : MonoBehaviour {
 		if(usingGARNORENMatInput){
 			BT_MAT_CODE codeID = BTButtonDetector.GetInput ();
 			//LEFT FOOT DOWN
-			if(codeID == BT_MAT_CODE.LEFT_FOOT_STEP_DOWN){
+			if(codeID == BT_MAT_CODE.LEFT_PRESSED){
 				codeLeftFootUp = 0;
 				codeLeftFootDown = 1;
 				matLeft.PressedDown ();
 				PutLeftFootDown();
 			}
 			//LEFT FOOT UP
-			if(codeID == BT_MAT_CODE.LEFT_FOOT_STEP_UP){
+			if(codeID == BT_MAT_CODE.LEFT_RELEASED){
 				codeLeftFootUp = 1;
 				codeLeftFootDown = 0;
 				matLeft.ReleasedUp ();
@@ -893,14 +893,14 @@ public class SelraRaRelayRace : MonoBehaviour {
 				LiftLeftFootUp();
 			}
 			//RIGHT FOOT DOWN
-			if(codeID == BT_MAT_CODE.RIGHT_FOOT_STEP_DOWN){
+			if(codeID == BT_MAT_CODE.RIGHT_PRESSED){
 				codeRightFootUp = 0;
 				codeRightFootDown = 1;
 				matRight.PressedDown ();
 				PutRightFootDown();
 			}
 			//RIGHT FOOT UP
-			if(codeID == BT_MAT_CODE.RIGHT_FOOT_STEP_UP){
+			if(codeID == BT_MAT_CODE.RIGHT_RELEASED){
 				codeRightFootUp = 1;
 				codeRightFootDown = 0;
 				matRight.ReleasedUp ();

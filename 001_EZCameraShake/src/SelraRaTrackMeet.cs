@@ -494,26 +494,26 @@ public class SelraRaTrackMeet : MonoBehaviour
 					// The mat sends edge events. A "down" only marks the foot as pressed, while an
 					// "up" both counts the step and marks the foot lifted. This matches key and
 					// touch release.
-					if (code == BT_MAT_CODE.LEFT_DOWN)
+					if (code == BT_MAT_CODE.LEFT_PRESSED)
 					{
 						codeLeftFootUp = 0;
 						codeLeftFootDown = 1;
 						PutLeftFootDown();
 					}
-					else if (code == BT_MAT_CODE.LEFT_UP)
+					else if (code == BT_MAT_CODE.LEFT_RELEASED)
 					{
 						codeLeftFootUp = 1;
 						codeLeftFootDown = 0;
 						LeftFoot();
 						LiftLeftFootUp();
 					}
-					else if (code == BT_MAT_CODE.RIGHT_DOWN)
+					else if (code == BT_MAT_CODE.RIGHT_PRESSED)
 					{
 						codeRightFootUp = 0;
 						codeRightFootDown = 1;
 						PutRightFootDown();
 					}
-					else if (code == BT_MAT_CODE.RIGHT_UP)
+					else if (code == BT_MAT_CODE.RIGHT_RELEASED)
 					{
 						codeRightFootUp = 1;
 						codeRightFootDown = 0;
@@ -551,7 +551,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 
 			/////// LONG JUMP ///////
-			if (gameData.eventId == (int)GameData.Event.LONG_JUMP || gameData.eventId == (int)GameData.Event.LONG_JUMP_MP)
+			if (gameData.eventId == GameData.EVT_LONG_JUMP || gameData.eventId == GameData.EVT_LONG_JUMP_MP)
 			{
 				// Every long-jump threshold below (0.5, 1, 2) is in units of this marker spacing,
 				// so moving the markers changes how strict the board is.
@@ -823,10 +823,10 @@ public class SelraRaTrackMeet : MonoBehaviour
 			/////////////////////////////////
 			// STANDARD TRACK EVENTS   //////
 			/////////////////////////////////
-			else if (gameData.eventId == (int)GameData.Event.SPRINT ||
-			         gameData.eventId == (int)GameData.Event.MIDDLE_DISTANCE ||
-			         gameData.eventId == (int)GameData.Event.HURDLES ||
-			         gameData.eventId == (int)GameData.Event.COMMUNITY)
+			else if (gameData.eventId == GameData.EVT_100M ||
+			         gameData.eventId == GameData.EVT_400M ||
+			         gameData.eventId == GameData.EVT_110M_HURDLES ||
+			         gameData.eventId == GameData.EVT_200M)
 			{
 				////////// CHECK FINISH //////////
 				CheckForRaceCompleted();
@@ -1066,7 +1066,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 
 				//Commentator
-				if (gameData.eventId == (int)GameData.Event.SPRINT || gameData.eventId == (int)GameData.Event.HURDLES)
+				if (gameData.eventId == GameData.EVT_100M || gameData.eventId == GameData.EVT_110M_HURDLES)
 				{
 					if (athleteAnimGO.transform.position.x >= -24f)
 					{
@@ -1084,7 +1084,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 				//BASE RUNNER CODE
 				if (sprintRaceStatus == 0)
 				{
-					if (gameData.eventId == (int)GameData.Event.HURDLES)
+					if (gameData.eventId == GameData.EVT_110M_HURDLES)
 					{
 						// Same 0.5 s both-feet latch as the long jump, used only for hurdles.
 						if (rightFootDown || leftFootDown)
@@ -1104,7 +1104,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 					if (rightFootDown && leftFootDown)
 					{
 						twoFeetDown = true;
-						if (gameData.eventId == (int)GameData.Event.HURDLES)
+						if (gameData.eventId == GameData.EVT_110M_HURDLES)
 						{
 							bothFeetStatus = 1;
 						}
@@ -1131,8 +1131,8 @@ public class SelraRaTrackMeet : MonoBehaviour
 					if (sloMoStatus == 0 && playerRMC.airborneState.toSloMo)
 					{
 						sloMoStatus = 1;
-						if (gameData.eventId != (int)GameData.Event.COMMUNITY &&
-						    gameData.eventId != (int)GameData.Event.MIDDLE_DISTANCE)
+						if (gameData.eventId != GameData.EVT_200M &&
+						    gameData.eventId != GameData.EVT_400M)
 						{
 							camDirector.FinishCam();
 						}
@@ -1240,12 +1240,12 @@ public class SelraRaTrackMeet : MonoBehaviour
 				// the 0.5 s buttonElapsed delay applies only to single-player long jump. Track
 				// events accept input until the race has ended (raceStatus up to 10, which
 				// includes the false-start state).
-				if (gameData.eventId == (int)GameData.Event.LONG_JUMP && longJumpStatus == 0 &&
-				    (gameState == 4 && buttonElapsed > 0.5f) || gameData.eventId == (int)GameData.Event.LONG_JUMP_MP &&
-				    longJumpStatus == 0 || gameData.eventId == (int)GameData.Event.SPRINT && raceStatus <= 10 ||
-				    gameData.eventId == (int)GameData.Event.MIDDLE_DISTANCE && raceStatus <= 10 ||
-				    gameData.eventId == (int)GameData.Event.HURDLES && raceStatus <= 10 ||
-				    gameData.eventId == (int)GameData.Event.COMMUNITY && raceStatus <= 10)
+				if (gameData.eventId == GameData.EVT_LONG_JUMP && longJumpStatus == 0 &&
+				    (gameState == 4 && buttonElapsed > 0.5f) || gameData.eventId == GameData.EVT_LONG_JUMP_MP &&
+				    longJumpStatus == 0 || gameData.eventId == GameData.EVT_100M && raceStatus <= 10 ||
+				    gameData.eventId == GameData.EVT_400M && raceStatus <= 10 ||
+				    gameData.eventId == GameData.EVT_110M_HURDLES && raceStatus <= 10 ||
+				    gameData.eventId == GameData.EVT_200M && raceStatus <= 10)
 				{
 					if (gameData.usingKeyInput)
 					{
@@ -1345,7 +1345,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 		/////////////// LONG JUMP /////////
 
 
-		if (gameData.eventId == (int)GameData.Event.LONG_JUMP && longJumpStatus == 0 &&
+		if (gameData.eventId == GameData.EVT_LONG_JUMP && longJumpStatus == 0 &&
 		    (isFoulRunOff == true) && playerRMC.airborneState.toSlowDown)
 		{
 			athleteAnim.currentAnim = playerRMC.CalculateAnimSpeed();
@@ -1526,8 +1526,8 @@ public class SelraRaTrackMeet : MonoBehaviour
 		/////////// LONG JUMP CODE /////////
 
 
-		if (gameData.eventId == (int)GameData.Event.LONG_JUMP ||
-		    gameData.eventId == (int)GameData.Event.LONG_JUMP_MP)
+		if (gameData.eventId == GameData.EVT_LONG_JUMP ||
+		    gameData.eventId == GameData.EVT_LONG_JUMP_MP)
 		{
 			markerLongjumpAthlete.SetActive(true);
 			runnerRB.transform.position = runnerStartPosLongJump.transform.position;
@@ -1553,7 +1553,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 		/////////////////////////////
 		/////////// 100M CODE /////////
-		else if (gameData.eventId == (int)GameData.Event.SPRINT)
+		else if (gameData.eventId == GameData.EVT_100M)
 		{
 			markerLongjumpAthlete.SetActive(false);
 			runnerRB.transform.position = runnerStartPos100m.transform.position;
@@ -1622,7 +1622,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 		/////////////////////////////
 		/////////// 110m code  /////////
-		else if (gameData.eventId == (int)GameData.Event.HURDLES)
+		else if (gameData.eventId == GameData.EVT_110M_HURDLES)
 		{
 			markerLongjumpAthlete.SetActive(false);
 			runnerRB.transform.position = runnerStartPos110mHurdles.transform.position;
@@ -1697,7 +1697,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 		/////////////////////////////
 		/////////// 400m code  /////////
-		else if (gameData.eventId == (int)GameData.Event.MIDDLE_DISTANCE)
+		else if (gameData.eventId == GameData.EVT_400M)
 		{
 			markerLongjumpAthlete.SetActive(false);
 			runnerRB.transform.position = runnerStartPos400m.transform.position;
@@ -1758,7 +1758,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 		/////////////////////////////
 		/////////// 200m code  /////////
-		else if (gameData.eventId == (int)GameData.Event.COMMUNITY)
+		else if (gameData.eventId == GameData.EVT_200M)
 		{
 			markerLongjumpAthlete.SetActive(false);
 			runnerRB.transform.position = runnerStartPos200m.transform.position;
@@ -2006,8 +2006,8 @@ public class SelraRaTrackMeet : MonoBehaviour
 				aiAnimGO[i].SetActive(true);
 			}
 
-			if (gameData.eventId == (int)GameData.Event.LONG_JUMP ||
-			    gameData.eventId == (int)GameData.Event.LONG_JUMP_MP)
+			if (gameData.eventId == GameData.EVT_LONG_JUMP ||
+			    gameData.eventId == GameData.EVT_LONG_JUMP_MP)
 			{
 				uiTandF.StartBringOnNamePanels(1);
 				// The long jump has no starting gun, so raceStatus is set to 2 here to let foot
@@ -2026,8 +2026,8 @@ public class SelraRaTrackMeet : MonoBehaviour
 		else if (state == 4)
 		{   //go!
 			raceOverElapsedTime = 0f;
-			if (gameData.eventId == (int)GameData.Event.LONG_JUMP ||
-			    gameData.eventId == (int)GameData.Event.LONG_JUMP_MP)
+			if (gameData.eventId == GameData.EVT_LONG_JUMP ||
+			    gameData.eventId == GameData.EVT_LONG_JUMP_MP)
 			{
 				athleteAnim.GetSetStanding();
 			}
@@ -2072,8 +2072,8 @@ public class SelraRaTrackMeet : MonoBehaviour
 		longJumpVisualGO.SetActive(false);
 		print("=>SelectEvent gameData.eventId[" + gameData.eventId + "]");
 
-		if (gameData.eventId == (int)GameData.Event.LONG_JUMP ||
-		    gameData.eventId == (int)GameData.Event.LONG_JUMP_MP)
+		if (gameData.eventId == GameData.EVT_LONG_JUMP ||
+		    gameData.eventId == GameData.EVT_LONG_JUMP_MP)
 		{
 			longJumpVisualGO.SetActive(true);
 			playerRMC.maxSpeed = maxSpeedLongJump;
@@ -2098,7 +2098,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			longJumpDistanceBest[2] = 0f;
 			longJumpDistanceBest[3] = 0f;
 		}
-		else if (eventNum == (int)GameData.Event.SPRINT)
+		else if (eventNum == GameData.EVT_100M)
 		{
 			playerRMC.maxSpeed = maxSpeed;
 			commentator.PlayCommentator(10);
@@ -2107,7 +2107,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 				hurdleGO[i].SetActive(false);
 			}
 		}
-		else if (eventNum == (int)GameData.Event.HURDLES)
+		else if (eventNum == GameData.EVT_110M_HURDLES)
 		{
 			playerRMC.maxSpeed = maxSpeedHurdles;
 			commentator.PlayCommentator(10);
@@ -2116,7 +2116,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			hurdleGO[2].SetActive(true);
 			hurdleGO[3].SetActive(true);
 		}
-		else if (eventNum == (int)GameData.Event.MIDDLE_DISTANCE)
+		else if (eventNum == GameData.EVT_400M)
 		{
 			playerRMC.maxSpeed = maxSpeed;
 			commentator.PlayCommentator(10);
@@ -2125,7 +2125,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 				hurdleGO[i].SetActive(false);
 			}
 		}
-		else if (eventNum == (int)GameData.Event.COMMUNITY)
+		else if (eventNum == GameData.EVT_200M)
 		{
 			playerRMC.maxSpeed = maxSpeed;
 			commentator.PlayCommentator(10);
@@ -2194,8 +2194,8 @@ public class SelraRaTrackMeet : MonoBehaviour
 				print("=>FIRST Right Step");
 				movingStatus = 1;
 				playerRMC.runStatus = 1;
-				if (gameData.eventId == (int)GameData.Event.LONG_JUMP ||
-				    gameData.eventId == (int)GameData.Event.LONG_JUMP_MP)
+				if (gameData.eventId == GameData.EVT_LONG_JUMP ||
+				    gameData.eventId == GameData.EVT_LONG_JUMP_MP)
 				{
 					athleteAnim.GoStandingStart();
 				}
@@ -2238,8 +2238,8 @@ public class SelraRaTrackMeet : MonoBehaviour
 				print("=>FIRST Left Step");
 				movingStatus = 1;
 				playerRMC.runStatus = 1;
-				if (gameData.eventId == (int)GameData.Event.LONG_JUMP ||
-				    gameData.eventId == (int)GameData.Event.LONG_JUMP_MP)
+				if (gameData.eventId == GameData.EVT_LONG_JUMP ||
+				    gameData.eventId == GameData.EVT_LONG_JUMP_MP)
 				{
 					athleteAnim.GoStandingStart();
 				}
@@ -2358,7 +2358,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 	/// </summary>
 	void WayPointsBendRunning()
 	{
-		if (gameData.eventId == (int)GameData.Event.COMMUNITY)
+		if (gameData.eventId == GameData.EVT_200M)
 		{
 			//runner
 			if (wP200m.currentWp < wP200m.waypoints.Length)
@@ -2403,7 +2403,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 				}
 			}
 		}
-		else if (gameData.eventId == (int)GameData.Event.MIDDLE_DISTANCE)
+		else if (gameData.eventId == GameData.EVT_400M)
 		{
 			//runner
 			if (wP400m.currentWp < wP400m.waypoints.Length)
@@ -2471,16 +2471,16 @@ public class SelraRaTrackMeet : MonoBehaviour
 	{
 		if (gameState == 5 || gameState == 8)
 		{
-			if (gameData.eventId == (int)GameData.Event.LONG_JUMP && numberOfJumps == 3 ||
-			    gameData.eventId == (int)GameData.Event.LONG_JUMP_MP && numberOfJumps == 3 ||
-			    gameData.eventId == (int)GameData.Event.SPRINT ||
-			    gameData.eventId == (int)GameData.Event.MIDDLE_DISTANCE ||
-			    gameData.eventId == (int)GameData.Event.COMMUNITY ||
-			    gameData.eventId == (int)GameData.Event.HURDLES)
+			if (gameData.eventId == GameData.EVT_LONG_JUMP && numberOfJumps == 3 ||
+			    gameData.eventId == GameData.EVT_LONG_JUMP_MP && numberOfJumps == 3 ||
+			    gameData.eventId == GameData.EVT_100M ||
+			    gameData.eventId == GameData.EVT_400M ||
+			    gameData.eventId == GameData.EVT_200M ||
+			    gameData.eventId == GameData.EVT_110M_HURDLES)
 			{
 				//Check for gold medals
-				if (gameData.eventId == (int)GameData.Event.LONG_JUMP && numberOfJumps == 3 ||
-				    gameData.eventId == (int)GameData.Event.LONG_JUMP_MP && numberOfJumps == 3)
+				if (gameData.eventId == GameData.EVT_LONG_JUMP && numberOfJumps == 3 ||
+				    gameData.eventId == GameData.EVT_LONG_JUMP_MP && numberOfJumps == 3)
 				{
 					GetMedalLanes();
 				}
@@ -2531,8 +2531,8 @@ public class SelraRaTrackMeet : MonoBehaviour
 				SetGameState(4);
 			}
 		}
-		else if (gameState == 3 && gameData.eventId == (int)GameData.Event.LONG_JUMP ||
-		         gameData.eventId == (int)GameData.Event.LONG_JUMP_MP)
+		else if (gameState == 3 && gameData.eventId == GameData.EVT_LONG_JUMP ||
+		         gameData.eventId == GameData.EVT_LONG_JUMP_MP)
 		{
 			Reset();
 			playerRMC.airborneState.hasLanded = false;
@@ -2659,14 +2659,14 @@ public class SelraRaTrackMeet : MonoBehaviour
 	/// </summary>
 	void HandleGoldMedalsWon()
 	{
-		if(gameData.eventId == (int)GameData.Event.LONG_JUMP)
+		if(gameData.eventId == GameData.EVT_LONG_JUMP)
 		{
 			if(this.numberOfJumps == 3)
 			{
-				AchievementData goldMedalAchieved = achievementManager.achievements[(int)AchievementType.GoldMedalInAnyOneEvent];
-				AchievementData goldMedals_10Achieved = achievementManager.achievements[(int)AchievementType.GoldMedalInAnyOneEvent_10];
-				AchievementData goldMedals_50Achieved = achievementManager.achievements[(int)AchievementType.GoldMedalInAnyOneEvent_50];
-				AchievementData goldMedals_100Achieved = achievementManager.achievements[(int)AchievementType.GoldMedalInAnyOneEvent_100];
+				AchievementData goldMedalAchieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_1];
+				AchievementData goldMedals_10Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_5];
+				AchievementData goldMedals_50Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_10];
+				AchievementData goldMedals_100Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_25];
 				goldMedalAchieved.IncrementAchievementValue();
 				goldMedals_10Achieved.IncrementAchievementValue();
 				goldMedals_50Achieved.IncrementAchievementValue();
@@ -2675,10 +2675,10 @@ public class SelraRaTrackMeet : MonoBehaviour
 		}
 		else
 		{
-			AchievementData goldMedalAchieved = achievementManager.achievements[(int)AchievementType.GoldMedalInAnyOneEvent];
-			AchievementData goldMedals_10Achieved = achievementManager.achievements[(int)AchievementType.GoldMedalInAnyOneEvent_10];
-			AchievementData goldMedals_50Achieved = achievementManager.achievements[(int)AchievementType.GoldMedalInAnyOneEvent_50];
-			AchievementData goldMedals_100Achieved = achievementManager.achievements[(int)AchievementType.GoldMedalInAnyOneEvent_100];
+			AchievementData goldMedalAchieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_1];
+			AchievementData goldMedals_10Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_5];
+			AchievementData goldMedals_50Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_10];
+			AchievementData goldMedals_100Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_25];
 			goldMedalAchieved.IncrementAchievementValue();
 			goldMedals_10Achieved.IncrementAchievementValue();
 			goldMedals_50Achieved.IncrementAchievementValue();
@@ -2732,10 +2732,10 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 		if (collected)
 		{
-			AchievementData ram10 = achievementManager.achievements[(int)AchievementType.CoinCollect_10];
-			AchievementData ram100 = achievementManager.achievements[(int)AchievementType.CoinCollect_100];
-			AchievementData ram500 = achievementManager.achievements[(int)AchievementType.CoinCollect_500];
-			AchievementData ram10000 = achievementManager.achievements[(int)AchievementType.CoinCollect_10000];
+			AchievementData ram10 = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_1000];
+			AchievementData ram100 = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_5000];
+			AchievementData ram500 = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_10000];
+			AchievementData ram10000 = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_50000];
 			ram10.IncrementAchievementValue();
 			ram100.IncrementAchievementValue();
 			ram500.IncrementAchievementValue();
@@ -2768,8 +2768,8 @@ public class SelraRaTrackMeet : MonoBehaviour
 	public void PlayAgain()
 	{
 		Reset();
-		if (gameData.eventId == (int)GameData.Event.LONG_JUMP ||
-		    gameData.eventId == (int)GameData.Event.LONG_JUMP_MP)
+		if (gameData.eventId == GameData.EVT_LONG_JUMP ||
+		    gameData.eventId == GameData.EVT_LONG_JUMP_MP)
 		{
 			numberOfJumps = 0;
 			for (int i = 0; i < aiJumpDist.Length - 1; i++)
@@ -2961,13 +2961,13 @@ public class SelraRaTrackMeet : MonoBehaviour
 	void CheckForRaceCompleted()
 	{
 		//force the runners to run to the end of the track due to a vsync issue prematurely triggering the finish
-		if (gameData.eventId == (int)GameData.Event.MIDDLE_DISTANCE && wP400m.currentWp < 2)
+		if (gameData.eventId == GameData.EVT_400M && wP400m.currentWp < 2)
 		{
 			raceCompleted = false;
 			playerRMC.airborneState.raceOver = false;
 		}
 
-		if (gameData.eventId == (int)GameData.Event.MIDDLE_DISTANCE && wP400mLaneAI[0].currentWp < 2)
+		if (gameData.eventId == GameData.EVT_400M && wP400mLaneAI[0].currentWp < 2)
 		{
 			raceCompleted = false;
 			aiRMC[0].airborneState.raceOver = false;
@@ -2979,13 +2979,13 @@ public class SelraRaTrackMeet : MonoBehaviour
 			aiRMC[6].airborneState.raceOver = false;
 		}
 
-		if (gameData.eventId == (int)GameData.Event.COMMUNITY && wP200m.currentWp < 2)
+		if (gameData.eventId == GameData.EVT_200M && wP200m.currentWp < 2)
 		{
 			raceCompleted = false;
 			playerRMC.airborneState.raceOver = false;
 		}
 
-		if (gameData.eventId == (int)GameData.Event.COMMUNITY && wP200mLaneAI[0].currentWp < 2)
+		if (gameData.eventId == GameData.EVT_200M && wP200mLaneAI[0].currentWp < 2)
 		{
 			raceCompleted = false;
 			aiRMC[0].airborneState.raceOver = false;

@@ -4,8 +4,6 @@ using UnityEngine.Advertisements;
 using UnityEngine.SocialPlatforms;
 using UnityEngine.SceneManagement;
 
-using GameDataManager;
-
 public partial class SelraRaZombieIsland : MonoBehaviour {
 
 	private bool TrackContainsWaypoint(int index) {		

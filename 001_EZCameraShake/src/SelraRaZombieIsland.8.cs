@@ -452,19 +452,19 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 					BT_MAT_CODE matInput = BTButtonDetector.GetInput();
 					// The mat's left button calls PlayerChangeLaneRight and the right button calls
 					// PlayerChangeLaneLeft.
-					if(matInput == BT_MAT_CODE.Matmighty_Left_Down)
+					if(matInput == BT_MAT_CODE.LEFT_BUTTON)
 					{
 						gameData.PlayerChangeLaneRight();
 					}
-					else if(matInput == BT_MAT_CODE.Matmighty_Right_Down)
+					else if(matInput == BT_MAT_CODE.RIGHT_BUTTON)
 					{
 						gameData.PlayerChangeLaneLeft();
 					}
-					else if(matInput == BT_MAT_CODE.Matmighty_Pause_Down) 
+					else if(matInput == BT_MAT_CODE.CENTER_BUTTON) 
 					{
 						uiAmazon.PressedPauseButton();
 					}
-					else if(matInput == BT_MAT_CODE.Matmighty_Speedup_Down) 
+					else if(matInput == BT_MAT_CODE.POWERUP) 
 					{
 						uiAmazon.MightyEffectLeftButtonDown();
 						uiAmazon.MightyEffectRightButtonDown();
@@ -473,7 +473,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 						codePowerupUp = 0;
 						gameData.InAction();
 					}
-					else if(matInput == BT_MAT_CODE.Matmighty_Speedup_Up) 
+					else if(matInput == BT_MAT_CODE.POWERUP_RELEASED) 
 					{
 						uiAmazon.MightyEffectLeftButtonUp();
 						uiAmazon.MightyEffectRightButtonUp();
@@ -481,7 +481,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 						codePowerupUp = 1;
 						gameData.InAction();
 					}
-					else if(matInput == BT_MAT_CODE.Matmighty_Left_Arrow_Down) 
+					else if(matInput == BT_MAT_CODE.LEFT_PRESSED) 
 					{
 						// Foot presses are ignored during cut scenes, so the code flags keep their
 						// last state.
@@ -492,7 +492,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 							gameData.PutLeftFootDown();
 						}
 					}
-					else if(matInput == BT_MAT_CODE.Matmighty_Left_Arrow_Up) 
+					else if(matInput == BT_MAT_CODE.LEFT_RELEASED) 
 					{
 						if(!gameData.isCutScene)
 						{
@@ -502,7 +502,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 							gameData.LiftLeftFootUp();
 						}
 					}
-					else if(matInput == BT_MAT_CODE.Matmighty_Right_Arrow_Down) 
+					else if(matInput == BT_MAT_CODE.RIGHT_PRESSED) 
 					{
 						if(!gameData.isCutScene)
 						{
@@ -512,7 +512,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 							gameData.PutRightFootDown();
 						}
 					}
-					else if(matInput == BT_MAT_CODE.Matmighty_Right_Arrow_Up) 
+					else if(matInput == BT_MAT_CODE.RIGHT_RELEASED) 
 					{
 						if(!gameData.isCutScene)
 						{

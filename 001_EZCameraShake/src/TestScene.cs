@@ -58,29 +58,29 @@ public class TestScene : MonoBehaviour {
 		// exclusive, and a pad shows nothing until its first event.
 		BT_MAT_CODE result = BTButtonDetector.GetInput();
 		
-		if(result == BT_MAT_CODE.POWERUP_DOWN) {
+		if(result == BT_MAT_CODE.POWERUP) {
 			codePowerupDown = 1;
 			codePowerupUp = 0;
 		}
-		if(result == BT_MAT_CODE.POWERUP_UP) {
+		if(result == BT_MAT_CODE.POWERUP_RELEASED) {
 			codePowerupDown = 0;
 			codePowerupUp = 1;
 		}
 		
-		if(result == BT_MAT_CODE.LEFT_FOOT_DOWN) {
+		if(result == BT_MAT_CODE.LEFT_PRESSED) {
 			codeLeftFootUp = 0;
 			codeLeftFootDown = 1;
 		}
-		if(result == BT_MAT_CODE.LEFT_FOOT_UP) {
+		if(result == BT_MAT_CODE.LEFT_RELEASED) {
 			codeLeftFootUp = 1;
 			codeLeftFootDown = 0;
 		}
 		
-		if(result == BT_MAT_CODE.RIGHT_FOOT_DOWN) {
+		if(result == BT_MAT_CODE.RIGHT_PRESSED) {
 			codeRightFootUp = 0;
 			codeRightFootDown = 1;
 		}
-		if(result == BT_MAT_CODE.RIGHT_FOOT_UP) {
+		if(result == BT_MAT_CODE.RIGHT_RELEASED) {
 			codeRightFootUp = 1;
 			codeRightFootDown = 0;
 		}

@@ -891,7 +891,7 @@ public class UIZombie : MonoBehaviour
 			    		{
 							sFX.ButtonClick(); 
 							titleButtonGO.GetComponent<BlindScaleProfile>().Pulse();
-							gameData.sceneToLoad = "Amazon Level Select";
+							gameData.sceneToLoad = "Level Select Amazon";
 						        gameData.LeaveScene();
 						}
 					}

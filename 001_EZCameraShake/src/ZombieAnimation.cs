@@ -12,6 +12,14 @@ public class ZombieAnimation : MonoBehaviour {
 	/// and 3 currently play nothing.
 	/// </summary>
 	public int animStatus;
+	// animStatus codes ZombieAI sets and compares.
+	public const int STATIC_ZOMBIE = 0;
+	public const int SNEAKING = 1;
+	public const int WALKING = 2;
+	public const int WALKING_SLOW = 3;
+	public const int CHASING = 4;
+	public const int GRABBING = 5;
+	public const int ELECTROCUTED = 6;
 	/// <summary>
 	/// Rolled in Start as 0 to 4 but not read by the electrified branch, which uses ran instead.
 	/// </summary>

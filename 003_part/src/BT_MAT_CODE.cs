@@ -13,4 +13,7 @@ public enum BT_MAT_CODE
     RIGHT_RELEASED,
     POWERUP,            //  7
     POWERUP_RELEASED,   //  8
+    LEFT_BUTTON,        //  9
+    RIGHT_BUTTON,       // 10
+    CENTER_BUTTON,      // 11 pause
 }
