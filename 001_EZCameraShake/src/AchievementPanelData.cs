@@ -37,6 +37,7 @@ public class AchievementPanelData : MonoBehaviour
 		// Index must be within achievementManager.achievements. Data is read again on each call,
 		// so re-running this refreshes the panel after state changes.
 		data = achievementManager.achievements[argAchievementIndex];
+		achievementButton.onClick.RemoveListener(CollectReward);
 
 		titleText.text = data.achievementTitle;
 		descriptionText.text = data.achievementDescription;
@@ -56,8 +57,6 @@ public class AchievementPanelData : MonoBehaviour
 				coinCollectedText.text = languageText.achievementScreenText[3]; // "COLLECT REWARD";
 				coinCollectedText.color = YELLOW_TEXT_COLOR;
                 coinCollectedText.GetComponent<UguiActions>().continuousPulse = true;
-                // The listener is added on every call that finds the reward uncollected, so
-                // calling this twice before collecting would register CollectReward twice.
                 achievementButton.onClick.AddListener(CollectReward);
 			}
 			else

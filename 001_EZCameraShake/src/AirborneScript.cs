@@ -666,9 +666,8 @@ public class AirborneScript : MonoBehaviour {
 			stopHippoBounces = true;
 		}
 
-		// Only the first three tracks report airborne on exit; leaving others keeps the player
-		// grounded.
-		if (other.name == "Track" || other.name == "Track (1)" || other.name == "Track (2)")  {
+		// The tracks counted as ground in OnTriggerStay report airborne on exit.
+		if (other.name == "Track" || other.name == "Track (1)" || other.name == "Track (2)" || other.name == "Track (3)")  {
 			isAirborne = true;
 		}
 

@@ -200,14 +200,12 @@ public class AmazonLevelSelect : MonoBehaviour
 		}
 	}
 
-	/// <summary>
-	/// Only the Amazon intro stops the menu music first; the Zombie intro keeps it playing.
-	/// </summary>
 	public void SelectIntroCutScene(bool isZombie) {
 		print("=>SelectIntroCutScene()");
 		sFX.ButtonExit ();
 		if (isZombie) {
 			sceneToLoad = "World 3 Intro Zombie Island";
+			KillMenuMusic();
 			loadPrefab.DisplayLoading(sceneToLoad,3);
 		} else {
 			sceneToLoad = "World 2 Intro Aztec Theme Park";

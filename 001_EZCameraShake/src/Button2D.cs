@@ -393,8 +393,6 @@ public class Button2D : MonoBehaviour {
 			
 			else if(appearStatus == 2) //fade in
 			{
-				// GUI.color is left with this alpha after drawing, so later GUI draws in the same
-				// pass are tinted too.
 				Color temp1 = GUI.color;
 				Color temp = temp1;
 				temp.a = alphaValue;
@@ -406,6 +404,7 @@ public class Button2D : MonoBehaviour {
 				
 				GUI.color = temp;
 				GUI.DrawTexture(new Rect(buttonX-((buttonW+btnScaleFactor)*0.5f),buttonY-((buttonH+btnScaleFactor)*0.5f),(buttonW+btnScaleFactor),(buttonH+btnScaleFactor)),btnImage);
+				GUI.color = temp1;
 				
 				float temp2 = 30 * (btnScaleSpeed * factor);
 				// Example: btnScaleSpeed 0.5 and factor 4 give 60 draws to reach full alpha.

@@ -88,8 +88,8 @@ public class CoachAnimation : MonoBehaviour {
 
 			} else {
 				
-				// This gives 0 to 6, one of seven gestures.
-				int randi = Random.Range(0, 7);
+				// The integer max is exclusive, so this gives 0 to 8, one of nine gestures.
+				int randi = Random.Range(0, 9);
 				if(randi == 0){
 					coachAnim.Play("Idle");
 				} else if(randi == 1){

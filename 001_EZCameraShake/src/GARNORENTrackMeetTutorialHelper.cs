@@ -48,8 +48,9 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 	public bool canDisplayTutorialHint;
 
 	/// <summary>
-	/// Written to "tutorialStage" in Start. BeginTutorialSequence reads that key, so this value
-	/// decides which sequence runs.
+	/// Set in Start from the saved stage (SetInitialTutorialStage) and written back to
+	/// "tutorialStage". BeginTutorialSequence reads that key, so this value decides which sequence
+	/// runs.
 	/// </summary>
 	private int initialTutorialStage;
 
@@ -114,6 +115,8 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 	{
 		// Runs before any read of the key, so BeginTutorialSequence sees this value unless another
 		// step has saved since.
+		this.currentTutorialState = (GARNORENTrackMeetTutorialHelper.TUTORIAL_STATES)PlayerPrefs.GetInt("tutorialStage");
+		this.initialTutorialStage = this.SetInitialTutorialStage();
 		PlayerPrefs.SetInt("tutorialStage", this.initialTutorialStage);
 		this._speechBubbleGroup = this.speechBubble.GetComponent<CanvasGroup>();
 	}
@@ -875,9 +878,6 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.SetSpeechBubbleText(this.trackMeet.language.tutorialText[15]);
 			this.SetSpeechBubbleOnTextFinished(new SpeechBubbleBehaviour.OnTextFinished(this.DuringHurdles2SequenceFinish));
 		});
-		// Also called directly here, so the 1-second finish timer starts alongside the line above,
-		// not after it.
-		this.DuringHurdles2SequenceFinish();
 	}
 
 	private void DuringHurdles2SequenceFinish()

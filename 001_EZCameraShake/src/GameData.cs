@@ -432,9 +432,6 @@ public class GameData : MonoBehaviour {
 			 || (currentRaceTrackOn == 47 && isSprinting == 1)
 			 || (currentRaceTrackOn == 77 && isSprinting == 1)
 			) {
-			// A left move is accepted only while elapsedTimeChangeLane is exactly zero, a check
-			// the right move does not make.
-			if (elapsedTimeChangeLane == 0) {
 				// Lanes run 0 to 2, so a left move is refused from lane 0.
 				if (currentLane == 1 || currentLane == 2) {
 					print("=>CHANGE LANE LEFT");
@@ -464,7 +461,6 @@ public class GameData : MonoBehaviour {
 							          new Vector3(boxcartSlopeAngle,-boxcartTurnAngle,boxcartTiltAngle), 0.25f);
 					}
 				}
-			}
 		}
 	}
 	

@@ -13,7 +13,7 @@ public class HurdleKnockOver : MonoBehaviour {
 		hurdleAnim["Reset"].wrapMode = WrapMode.Loop;
 		
 		hurdleAnim["Take 001"].layer = 3;
-		hurdleAnim["Take 001"].wrapMode = WrapMode.Loop;
+		hurdleAnim["Take 001"].wrapMode = WrapMode.Once;
 		
 		hurdleAnim.Play("Reset");
 	}

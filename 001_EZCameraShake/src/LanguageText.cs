@@ -319,7 +319,7 @@ public class LanguageText : MonoBehaviour {
 			// include those glyphs.
 			tutorialText[1]                                     = "OK, let's get started. I’m going to show you how to become a super star and have amazing adventures!";
 			tutorialText[2]                                     = "You can pause the game at any time, by pressing the pause button on the screen or the START symbol on the mat.";
-			tutorialText[3]                                     = "Let's begin by tapping on the 110 meter event button!";
+			tutorialText[3]                                     = "Let's begin by tapping on the 100 meter event button!";
 			tutorialText[4]                                     = "Let's start with the basics. I'm going to teach you how to run faster than you ever have before!";
 			tutorialText[5]                                     = "Place your feet on the foot pictures on the mat.";
 			tutorialText[6]                                     = "Run on the spot and watch your avatar run in the game.";

@@ -400,6 +400,7 @@ public static class PlayerProfiles {
         PlayerProfiles.SetShoesId(argPlayerProfile, 1);
         PlayerProfiles.SetShortsId(argPlayerProfile, 1);
         PlayerProfiles.SetTopId(argPlayerProfile, 1);
+        PlayerProfiles.SetTshirtTopId(argPlayerProfile, 1);
         PlayerProfiles.SetCoinCount(argPlayerProfile, 0);
         PlayerProfiles.SetPlayerCurrentRaceCourse(argPlayerProfile, 0);
         PlayerProfiles.SetPlayerLastCompletedRaceCourse(argPlayerProfile, 0);      
@@ -473,6 +474,9 @@ public static class PlayerProfiles {
 
             int topId = GetTopId(i + 1);
             PlayerProfiles.SetTopId(i, topId);
+
+            int tshirtTopId = GetTshirtTopId(i + 1);
+            PlayerProfiles.SetTshirtTopId(i, tshirtTopId);
 
             int coinCount = GetCoinCount(i + 1);
             PlayerProfiles.SetCoinCount(i, coinCount);

@@ -11,12 +11,12 @@ public class ReplayData : MonoBehaviour {
 	public int hurdleCount;
 	
 	/// <summary>
-	/// The last array slot is never written, so at most Length-1 hits are stored; the hurdleCount
-	/// parameter shadows the field, and the field is not advanced here.
+	/// At most Length hits are stored; the hurdleCount parameter shadows the field, and the field is
+	/// not advanced here.
 	/// </summary>
 	public void AddHurdleHitReading(float time, int hurdleCount) {
 		
-		if(hurdleCount < replayHurdleHitTime.Length - 1){
+		if(hurdleCount < replayHurdleHitTime.Length){
 			print("AddHurdleHitReading[" + hurdleCount + "]");
 			replayHurdleHitTime[hurdleCount] = time;
 		}
@@ -25,9 +25,9 @@ public class ReplayData : MonoBehaviour {
 	
 	public void AddReading(int code, float time) {
 		
-		// Silently drops readings once Length-1 are stored; replayTime must be at least as long as
+		// Silently drops readings once Length are stored; replayTime must be at least as long as
 		// buttonPress.
-		if(count < buttonPress.Length - 1) {
+		if(count < buttonPress.Length) {
 			buttonPress[count] = code;
 			replayTime[count] = time;
 			count ++;

@@ -245,14 +245,14 @@ public class RunnerGetDressed : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Starts at index 1, so hats[0] is never hidden here. Also hides the hat-linked accessories 2,
-	/// 3, 5, 7, 8 and 9, and brings back both eyebrow meshes, which hats 14 and 15 hide.
+	/// Hides every hat, the hat-linked accessories 2, 3, 5, 7, 8 and 9, and brings back both
+	/// eyebrow meshes, which hats 14 and 15 hide.
 	/// </summary>
 	private void DisableHats()
 	{
 		if (hats != null && hatHair != null)
 		{
-			for( int i = 1; i < hats.Length; ++i )
+			for( int i = 0; i < hats.Length; ++i )
 				hats[i].SetActive(false);
 			
 			accessories[2].SetActive(false);
@@ -269,7 +269,7 @@ public class RunnerGetDressed : MonoBehaviour
 	
 	/// <summary>
 	/// Shows accessories[2] only outside the profile screen, and only when hat 3, shorts 8 and
-	/// shoes 8 are all worn with a top index strictly below LAST_TSHIRT_INDEX. Called after every
+	/// shoes 8 are all worn with a T-shirt top (index up to LAST_TSHIRT_INDEX). Called after every
 	/// top, shorts, shoes and hat-3 change, so the accessory follows the outfit.
 	/// </summary>
 	private void ToggleAmazonArmor()
@@ -277,7 +277,7 @@ public class RunnerGetDressed : MonoBehaviour
 		if (!isProfile && currentHat == 3 && 
 			currentShorts == 8 && 
 			currentShoes == 8 && 
-			currentTop < LAST_TSHIRT_INDEX)
+			currentTop <= LAST_TSHIRT_INDEX)
 		{
 			accessories[2].SetActive(true);
 		}

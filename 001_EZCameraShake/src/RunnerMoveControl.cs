@@ -119,17 +119,15 @@ public class RunnerMoveControl : MonoBehaviour
 	public void ChangeGear (int toChangeTo)
 	{
 		changeGearStatus = 1; 
-		changeGearTo = toChangeTo;
 		
 		if (toChangeTo == 0)
 		{
 			if ((currentGear == 4) || (currentGear == 5))
 			{
-				// This changes only the local parameter, so changeGearTo keeps the value set
-				// above.
 				toChangeTo = currentGear - 1;
 			}				
 		}
+		changeGearTo = toChangeTo;
 	}
 	
 	/// <summary>

@@ -58,9 +58,6 @@ public class SFXManagerAmazon : MonoBehaviour {
 	public AudioClip	sndCeilingLoop;
 
 
-	/// <summary>
-	/// Written by StopAmbient, but the fade block in Update reads only audioSourceVolumeFadeState.
-	/// </summary>
 	public int	   ambientVolumeFadeState = 0;
 
 	/// <summary>
@@ -238,6 +235,7 @@ public class SFXManagerAmazon : MonoBehaviour {
 	public void StopAmbient()
 	{
 		ambientVolumeFadeState = 10;
+		isAmbient = false;
 	}
 
 
@@ -497,12 +495,11 @@ public class SFXManagerAmazon : MonoBehaviour {
 
 	if (ceilingDropSingle == 1)
 	{
-		// Two seconds after CeilingDropSingle, stops audioSourceSFX2.
 		elapsedTimeCeilingDrop += Time.deltaTime;
 		if (elapsedTimeCeilingDrop >= 2.0f)
 		{
 			ceilingDropSingle = 2;
-			audioSourceSFX2.Stop ();
+			audioSourceSFX3.Stop ();
 		}
 	}
 

@@ -79,9 +79,9 @@ public partial class SelraRaGameScript : MonoBehaviour
         athleteAnim.chaseAnimCount = Random.Range(1, 4);
         sFX.StopBoulderRolling();
         fallingDebrisGO.SetActive(true);
-        // The chamber ending sets race status 0 where the others set 1. It also skips the airborne
-        // reset and the Pre Start Loop animation that the other endings run.
-        amazonRaceStatus = 0;
+        // The chamber ending skips the airborne reset and the Pre Start Loop animation that the
+        // other endings run.
+        amazonRaceStatus = 1;
         isUsingBoulder = false;
         isUsingFallingDebris = true;
         isUsingQueenBee = false;

@@ -497,10 +497,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
                         case 128:
                         case 129:
                             int[] myArray24 = new int[] { 8, 8 }; //2 popups
-                            // This case passes group 24, the same group as tiles 76 and 126.
-                            // Moving between these tiles therefore keeps the sequence position
-                            // rather than resetting it.
-                            SetEncouragement (24, myArray24);
+                            SetEncouragement (25, myArray24);
                             break;
                         case 86:
                             int[] myArray25 = new int[] { 7, 8 }; //2 popups

@@ -68,37 +68,12 @@ public partial class SelraRaGameScript : MonoBehaviour {
 				trackCurrent [4].SetActive (false);
 			}
 
-			// Tile type 99 is the trophy chamber. A totem is spawned under the tile's trophy
-			// parent, and the chamber's reposition point and plinth animator are cached for later
-			// use.
+			// Tile type 99 is the trophy chamber (its totem and the rain were placed by
+			// InitWorldALL): the chamber's reposition point and plinth animator are cached.
 			if (courseData.course.trackRouteTile[currentRaceTrackNum] == 99) {
-				totemID = GetProperTotemId ();
 				totemTileParentGO = trackCurrent [trackCurrent.Length-1].GetComponent<TrophyCollectChaber> ().trophyTileParent;
 				chamberPlayerReposGO = trackCurrent [trackCurrent.Length-1].GetComponent<TrophyCollectChaber> ().playerPosTrophyRun;
 				plinthAnim = trackCurrent [trackCurrent.Length-1].GetComponent<TrophyCollectChaber> ().plinthAnim;
-				totemTileCurrentGO = Instantiate (totemsGO, new Vector3 (totemTileParentGO.transform.position.x, totemTileParentGO.transform.position.y, totemTileParentGO.transform.position.z), Quaternion.Euler (0.0f, 0.0f, 0.0f));
-				totemTileCurrentGO.transform.parent = totemTileParentGO.transform;
-				// Scale 50 is applied after parenting, so it is local to trophyTileParent.
-				totemTileCurrentGO.transform.localScale = new Vector3 (50.0f, 50.0f, 50.0f);
-
-				SetCollectable setTotem = totemTileCurrentGO.GetComponent<SetCollectable> ();
-				setTotem.SetItemVisible (totemID);
-			}
-
-			// CheckIfIsRain must run first, because isRaining decides whether this new tile gets a
-			// rain effect.
-			CheckIfIsRain ();
-
-			if (isRaining) {
-				// Temple tile types never get rain, even while it is raining.
-				if (!IsTempleTileType (courseData.course.trackRouteTile [currentRaceTrackNum])) {
-					GameObject rainParentGO = Instantiate (rainParentPrefab, new Vector3 (0.0f, 0.0f, 0.0f), Quaternion.Euler (0.0f, 0.0f, 0.0f));
-					rainParentGO.transform.parent = trackCurrent [trackCurrent.Length-1].transform;
-					// Local position and rotation are reset after parenting, so the rain sits at
-					// the tile's origin wherever the tile is.
-					rainParentGO.transform.localPosition = new Vector3 (0.0f, 0.0f, 0.0f);
-					rainParentGO.transform.localRotation = new Quaternion ();
-				}
 			}
 
 			AddToCurrentTilePosition (currentRaceTrackNum);
@@ -676,15 +651,13 @@ public partial class SelraRaGameScript : MonoBehaviour {
 				elapsedHitTime += Time.deltaTime;
 				// Recovery lasts at least 0.5 s and then waits until every hit flag has cleared.
 				// Until then the water camera stays pinned and "Ouch Generic" keeps looping.
-				if (elapsedHitTime >= 0.5f) {
-					if (playerRMC.airborneState.isHitSlide == false && playerRMC.airborneState.isHitObstacleJump == false && playerRMC.airborneState.isHitPitfallJump == false && playerRMC.airborneState.isHitWater == false) {
+				if (elapsedHitTime >= 0.5f && playerRMC.airborneState.isHitSlide == false && playerRMC.airborneState.isHitObstacleJump == false && playerRMC.airborneState.isHitPitfallJump == false && playerRMC.airborneState.isHitWater == false) {
 						print ("=>OUT OF DANGER ZONE!");
 						airborneState.hasBeenHit = false;
 						isFlashing = false;
 						flashStatus = 0;
 						athleteBodyGO.SetActive (true);
 						athleteAnim.athleteAnim.Stop ();
-					} 
 				} else {
 					if (playerRMC.airborneState.isHitWater == true) {
 						camDirector.gameCam.transform.position = hitWaterCamPosition;

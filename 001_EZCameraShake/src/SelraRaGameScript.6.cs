@@ -414,9 +414,8 @@ public partial class SelraRaGameScript : MonoBehaviour {
 				if (!athleteAnim.athleteAnim.IsPlaying ("Cut Scene Cam - 2")) {
 					athleteAnim.athleteAnim.Play ("Cut Scene Cam - 4");   
 					this.cutSceneElapsedTime = 0;
-					// Setting 5 directly skips step 4, so runOnSpotDustGO is not switched on for
-					// this scene, though step 5 still switches it off.
 					this.cutSceneStatusQueenBee = 5;
+					runOnSpotDustGO.SetActive(true);
 					cameraCutScene.GetComponent<Camera>().fieldOfView = 60;
 				}
 				
@@ -563,7 +562,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 			if (this.cutSceneStatusCollectTotem == 1) {
 				this.cutSceneElapsedTime += Time.deltaTime;
 				
-				if (!athleteAnim.athleteAnim.IsPlaying ("Cut Scene Cam - 1b")) {
+				if (!athleteAnim.athleteAnim.IsPlaying ("Cut Scene Cam - 2")) {
 					sFX.StopAmbient();
 					totemID = GetProperTotemId();
 					totemPlayerCurrentGO = Instantiate(totemsGO, new Vector3 (totemPlayerParentGO.transform.position.x, 

@@ -914,7 +914,6 @@ public partial class SelraRaGameScript : MonoBehaviour
                 // Status 15 ends timing. The slow motion status is set to 3 here.
                 if(playerRMC.airborneState.raceOver) 
                 {
-                    playerRMC.airborneState.toEaseToFinish = false;
                     gameData.raceStatus = 15;
                     gameData.sloMoStatus = 3;
                     athleteAnim.StopRunningBoy();
@@ -1814,8 +1813,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                                 elapsedTimeBounce = 0f;
 
                                 // The impulse after the last hippo uses different axes from the
-                                // skid and mudslide impulses. Direction 1 pushes +x and direction
-                                // 0 pushes +z.
+                                // skid impulse. Direction 1 pushes +x and direction 0 pushes +z.
                                 Vector3 force = new Vector3(0f, 0f, 0f);
                                 if (currentRaceCompassDirection == 1) 
                                 {
@@ -2900,7 +2898,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                 }
 
                 // Balance beam. 0 is skid. 1 is jump onto the log. 2 waits for the landing. 3 is
-                // walking. 4 is jump down. The noise level falls by 1 per second, and a left step
+                // walking. 4 is jump down. The noise level falls by 1 per second, and a step
                 // adds 1. When it reaches 3 or more a wobble plays. currentBalanceStep 1 asks for
                 // a step. 3 means a step is playing. 2 means a wobble is playing. The checks after
                 // this block reset it to 0.
@@ -3062,6 +3060,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                                         this.TakeAStepRight();
                                         this.gameData.currentBalanceStep = 3;
                                         MonoBehaviour.print("BALANCE TAKE A STEP RIGHT: gameData.currentBalanceStep = 0");
+                                        gameData.balanceNoiseLevel++;
                                         gameData.audioCreakSFX.clip = gameData.sndLogCreak[UnityEngine.Random.Range(0, gameData.sndLogCreak.Length)];
                                         gameData.audioCreakSFX.Play();
                                     }
@@ -3391,11 +3390,11 @@ public partial class SelraRaGameScript : MonoBehaviour
                                 Vector3 force = new Vector3(0f, 0f, 0f);
                                 if (currentRaceCompassDirection == 2) 
                                 {
-                                    force = new Vector3(11f, 0f, 0f);
+                                    force = new Vector3(0f, 0f, -11f);
                                 }
                                 else if(currentRaceCompassDirection == 0) 
                                 {
-                                    force = new Vector3(- 11f, 0f, 0f);
+                                    force = new Vector3(0f, 0f, 11f);
                                 } 
                                 else if(currentRaceCompassDirection == 1) 
                                 {

@@ -12,8 +12,8 @@ public class SelraRaRelayRace : MonoBehaviour {
 	public StadiumCam cineCamera;
 	/// <summary>
 	/// Set by the mat, the arrow keys and the replay. They show which foot indicators to draw, and
-	/// they keep a held arrow key from registering a second press. The arrow-key handlers cross
-	/// them over: the right arrow sets codeLeftFootDown and the left arrow sets codeRightFootDown.
+	/// they keep a held arrow key from registering a second press: each arrow sets and clears its
+	/// own foot's flag.
 	/// </summary>
 	int codeLeftFootDown = 0, codeLeftFootUp = 0, codeRightFootDown = 0, codeRightFootUp = 0;
 	public bool usingTouchInput = false;
@@ -991,21 +991,21 @@ public class SelraRaRelayRace : MonoBehaviour {
 						if(replayTime>=athleteReplayData.replayTime[replayCount]){
 							print("athleteReplayData.buttonPress["+replayCount+"] = "+athleteReplayData.buttonPress[replayCount]);
 							// Recorded codes are the ones written by the arrow keys: 1 right down,
-							// 2 left down, 3 left up, 4 right up. The crossed codeLeft/codeRight
+							// 2 left down, 3 left up, 4 right up. The codeLeft/codeRight
 							// flags follow the same pattern as the key handlers. Unknown codes are
 							// skipped so the replay keeps advancing.
 							if(athleteReplayData.buttonPress[replayCount]==1){
 								//LEFT BUTTON PRESSED DOWN
 								matRight.PressedDown ();
 								PutRightFootDown();
-								codeLeftFootDown = 1;
+								codeRightFootDown = 1;
 								replayCount++;
 							}
 							else if(athleteReplayData.buttonPress[replayCount]==2){
 								//RIGHT BUTTON PRESSED DOWN
 								matLeft.PressedDown ();
 								PutLeftFootDown();
-								codeRightFootDown = 1;
+								codeLeftFootDown = 1;
 								replayCount++;
 							}
 							else if(athleteReplayData.buttonPress[replayCount]==3){
@@ -1187,7 +1187,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 					}
 
 					//time to display to 2 decimals
-					aiRaceTime[7] = aiRaceTime[7]+Time.deltaTime*Time.timeScale;
+					aiRaceTime[7] = aiRaceTime[7]+Time.deltaTime;
 					
 					if(playerRMC.airborneState.raceOver){ 
 						//AI RACE ends but human keeps running
@@ -1204,7 +1204,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 				for(int n=0;n<aiAnim.Length;n++){
 					if(raceStatus>=2){
 						if(!aiRMC[n].airborneState.raceOver){
-							aiRaceTime[n] += Time.deltaTime*Time.timeScale;
+							aiRaceTime[n] += Time.deltaTime;
 						}
 						else{
 							//make them slow down until they stop moving, once they touch the wall...
@@ -1267,20 +1267,20 @@ public class SelraRaRelayRace : MonoBehaviour {
 							camDirector.FinishCam400m ();
 						}
 					}
+					//AI
+					for(int n=0;n<aiRMC.Length;n++){
+						if(aiRMC[n].airborneState.toSlowDown){
+							aiRMC[n].speed -= Time.deltaTime*slowDownFactor;
+							if(aiRMC[n].speed<=0){
+								aiRMC[n].speed = 0;
+							}
+						}
+						aiAnimGO[n].transform.Translate (Vector3.forward*Time.deltaTime*aiRMC[n].speed);
+					}
 					if(movingStatus == 1){
 						elapsedTimeBetweenSteps = elapsedTimeBetweenSteps + Time.deltaTime;
 						playerRMC.Move ();
 
-						//AI
-						for(int n=0;n<aiRMC.Length;n++){
-							if(aiRMC[n].airborneState.toSlowDown){
-								aiRMC[n].speed -= Time.deltaTime*slowDownFactor;
-								if(aiRMC[n].speed<=0){
-									aiRMC[n].speed = 0;
-								}
-							}
-							aiAnimGO[n].transform.Translate (Vector3.forward*Time.deltaTime*aiRMC[n].speed);
-						}
 						if(athleteAnim.currentAnim>0 && sprintRaceStatus == 0){
 							//SLOW MOTION
 							if(sloMoStatus == 1){
@@ -1317,7 +1317,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 			else if(matRight.buttonPressed == 10 || matRight.buttonPressed == 11){
 				matRight.btnImage = matRightImage[1];
 			}
-			else if(matLeft.buttonPressed == 20 && bothFeetStatus==1){
+			else if(matRight.buttonPressed == 20 && bothFeetStatus==1){
 				matRight.btnImage = matRightImage[2];
 			}
 
@@ -1332,18 +1332,18 @@ public class SelraRaRelayRace : MonoBehaviour {
 
 						// Each input is stored with the current race time before it is applied, so
 						// the replay can feed it back at the same moment.
-						if(Input.GetKeyDown(KeyCode.RightArrow) && codeLeftFootDown == 0){
+						if(Input.GetKeyDown(KeyCode.RightArrow) && codeRightFootDown == 0){
 							athleteReplayData.AddReading (1, aiRaceTime[7]);
 							matRight.PressedDown ();
 							PutRightFootDown();
-							codeLeftFootDown = 1;
+							codeRightFootDown = 1;
 
 						}
-						if(Input.GetKeyDown(KeyCode.LeftArrow) && codeRightFootDown == 0){
+						if(Input.GetKeyDown(KeyCode.LeftArrow) && codeLeftFootDown == 0){
 							athleteReplayData.AddReading (2, aiRaceTime[7]);
 							matLeft.PressedDown ();
 							PutLeftFootDown();
-							codeRightFootDown = 1;
+							codeLeftFootDown = 1;
 						}
 						if(Input.GetKeyUp(KeyCode.LeftArrow)){
 							athleteReplayData.AddReading (3, aiRaceTime[7]);
@@ -1962,9 +1962,11 @@ public class SelraRaRelayRace : MonoBehaviour {
 			// from then until the scene changes.
 			if(alphaFade >= 1){
 				alphaFade = 1;
-                fadeOut = 2;
-                BTButtonDetector.StopMonitoring();
-                SceneManager.LoadScene(sceneToLoad);
+				if(fadeOut == 1){
+					fadeOut = 2;
+					BTButtonDetector.StopMonitoring();
+					SceneManager.LoadScene(sceneToLoad);
+				}
             }
             GUI.color = new Color(1,1,1,alphaFade);
             GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), blackout);

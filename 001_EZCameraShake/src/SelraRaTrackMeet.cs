@@ -319,6 +319,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 				}
 
 				BTButtonDetector.StartMonitoring();
+				InvokeRepeating("TestForMat", 5f, 5f);
 			}
 		}
 		else
@@ -431,7 +432,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Called repeatedly from CloseBluetoothPopup. The game is only frozen during the countdown,
+	/// Called every 5 s once the mat is in use (from Start and from CloseBluetoothPopup). The game is only frozen during the countdown,
 	/// the race and false-start states.
 	/// </summary>
 	void TestForMat()
@@ -487,7 +488,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			{
 				// Mat input is ignored for the first 0.5 s after entering play, so a press left
 				// over from the menu is not read as a step.
-				if (gameData.usingGARNORENMatInput && buttonElapsed > 0.5f)
+				if (gameData.usingGARNORENMatInput && buttonElapsed > 0.5f && raceStatus <= 10)
 				{
 					BT_MAT_CODE code = BTButtonDetector.GetInput();
 
@@ -993,13 +994,13 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 						// After a hurdle the expected foot is flipped, so the landing foot does
 						// not count as a repeat.
-						if (lastStepId == 0)
+						if (lastStepId == 2)
 						{
-							stepId = 1;
+							lastStepId = 1;
 						}
 						else if (lastStepId == 1)
 						{
-							stepId = 0;
+							lastStepId = 2;
 						}
 					}
 				}
@@ -1211,10 +1212,6 @@ public class SelraRaTrackMeet : MonoBehaviour
 						    aiAnim[i].athleteAnim.IsPlaying("Hurdle Take Off Left Leg") == true)
 						{
 							aiRMC[i].airborneState.isHurdling = true;
-							if (!aiRMC[i].airborneState.hasHitHurdle)
-							{
-								gameData.InAction();
-							}
 						}
 						else
 						{
@@ -1629,6 +1626,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			runnerRB.transform.rotation = runnerStartPos110mHurdles.transform.rotation;
 			raceStatus = 0;
 			camDirector.SetRaceCam();
+			athleteAnim.startingAnimIndex = 3;
 			athleteAnim.StandTrack(3);
 
 			for (int i = 0; i < numAthleteAnimations; i++)
@@ -1984,7 +1982,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			athleteAnimGO.SetActive(false);
 			for (int i = 0; i < numAthleteAnimations; i++)
 			{
-				aiAnimGO[i].SetActive(true);
+				aiAnimGO[i].SetActive(false);
 			}
 
 			uiTandF.StartBringOnSelectEvent();
@@ -2779,8 +2777,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 			aiJumpDist[7] = 0f;
 
-			// Length - 1 leaves out the last slot.
-			for (int i = 0; i < longJumpDistance.Length - 1; i++)
+			for (int i = 0; i < longJumpDistance.Length; i++)
 			{
 				longJumpDistanceBest[i] = 0f;
 				longJumpDistance[i] = 0f;

@@ -37,9 +37,8 @@ public class StadiumCam : MonoBehaviour {
 	}
 	
 	public void StartStadiumCamHigh() {
-		// This clears all LeanTween tweens, not only this camera's, so a pan in progress does not
-		// fight the new one.
-		LeanTween.reset();
+		// Cancels this camera's tweens, so a pan in progress does not fight the new one.
+		LeanTween.cancel(cineCam);
 		
 		if(!cineCam.activeSelf) { 
 			cineCam.SetActive(true); 
@@ -52,7 +51,7 @@ public class StadiumCam : MonoBehaviour {
 	}
 	
 	public void StartStadiumCamLow() {
-		LeanTween.reset();
+		LeanTween.cancel(cineCam);
 		
 		if(!cineCam.activeSelf) { 
 			cineCam.SetActive(true); 

@@ -16,13 +16,11 @@ public class TransitionScript : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-
+		status = 1;
 	}
 
 	// Update is called once per frame
 	void Update () {
-		// The checks are not else-ifs, so a state change can run the next state's check in the
-		// same frame.
 		if (status == 1)
 		{
 			elapsedTime += Time.deltaTime;
@@ -41,6 +39,7 @@ public class TransitionScript : MonoBehaviour {
 			{
 				Transitioner.Instance.TransitionInWithoutChangingScene();
 				status = 3;
+				elapsedTime = 0;
 			}
 		}
 

@@ -559,7 +559,7 @@ public class UIAchievements : MonoBehaviour
         if(l_achievement.achievementValue >= l_achievement.unlockConditionValue)
             popupBodyText.text = l_achievement.achievementDescription;
         else
-            popupBodyText.text = languageText.achievementScreenText[2];
+            popupBodyText.text = string.Format(languageText.achievementScreenText[2], l_achievement.achievementValue, l_achievement.unlockConditionValue);
 
         // Resetting the buttons to "Normal" clears any pressed or highlighted look left from the
         // last time the popup was open.
@@ -636,10 +636,11 @@ public class UIAchievements : MonoBehaviour
 	{
         _confirmDeleteProfilesButton.GetComponent<UguiActions>().Pulse();
 		sFX.ButtonClick();
-		// After the data is deleted, the buttons are re-initialized so the list reflects the
-		// cleared values. The trophy state is not rebuilt here.
+		// After the data is deleted, the buttons and the trophy room are re-initialized so they
+		// reflect the cleared values.
 		achievementManager.DeleteAchievementData();
         InitializeAchievementButtons();
+        InitializeTrophyButtons();
 
 		popupAnim.SetTrigger("Hide");
 	}

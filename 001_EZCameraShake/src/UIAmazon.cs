@@ -708,9 +708,7 @@ public class UIAmazon : MonoBehaviour {
         encouragementAnim.PlayQueued(ENCOURAGEMENT_LOOP);
 
         encouragementAnim.PlayQueued(ENCOURAGEMENT_OUT);
-        // Random.Range with int arguments excludes the upper bound, so only encouragementPos[0]
-        // and [1] are ever chosen.
-        encouragementAnim.transform.position = encouragementPos[UnityEngine.Random.Range(0, 2)].transform.position;
+        encouragementAnim.transform.position = encouragementPos[UnityEngine.Random.Range(0, encouragementPos.Length)].transform.position;
     }
 
     public void TileCompleted() {
@@ -784,8 +782,6 @@ public class UIAmazon : MonoBehaviour {
             _speechBubbleBehaviour.shouldAnimateIn = false;
         }
         else {
-            // For a failure that is not out of time and whose level is not listed, the bubble is
-            // not initialized again and keeps whatever text it held before.
             if (isZombieWorld) {
                 if (argIsOutOfTime) {
                     _speechBubbleBehaviour.Initialize (story.zombieEndofLevelFailMsg[0]);
@@ -812,7 +808,7 @@ public class UIAmazon : MonoBehaviour {
                 }
                 else if (gameData.currentCourseLevel == 10
                     || gameData.currentCourseLevel == 11
-                    || gameData.currentCourseLevel == 12) {
+                    || gameData.currentCourseLevel == 12 || gameData.currentCourseLevel == 16) {
                     _speechBubbleBehaviour.Initialize (story.amazonEndofLevelFailMsg[2]);
                 }
             }

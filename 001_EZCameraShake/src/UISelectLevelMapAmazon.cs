@@ -567,13 +567,11 @@ public class UISelectLevelMapAmazon : MonoBehaviour {
 			
 			uiCamMap.orthographicSize += deltaMagnitudeDiff *  perspectiveZoomSpeed;
 			
-			// The clamp uses fixed limits of 7 and 18 and not minZoom or maxZoom.
-			uiCamMap.orthographicSize = Mathf.Clamp(uiCamMap.orthographicSize, 7f, 18f);
+			uiCamMap.orthographicSize = Mathf.Clamp(uiCamMap.orthographicSize, minZoom, maxZoom);
 		}
 		
-		// A release counts as a tap only if the horizontal drag stayed under 0.25 world units.
-		// Vertical drag is not checked.
-		if(Input.GetMouseButtonUp(0) && Mathf.Abs(swipeCurrentX) < 0.25f){
+		// A release counts as a tap only if the drag stayed under 0.25 world units.
+		if(Input.GetMouseButtonUp(0) && Mathf.Abs(swipeCurrentX) < 0.25f && Mathf.Abs(swipeCurrentY) < 0.25f){
 	
 			//check for ui
 			RaycastHit hit;

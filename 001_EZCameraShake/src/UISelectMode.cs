@@ -711,25 +711,24 @@ public class UISelectMode : MonoBehaviour {
     }
 
     /// <summary>
-    /// Pulses button slot 3 but queues event 4, which is mode select. The slot and the event code
-    /// differ on purpose in the mapping.
+    /// Pulses button slot 4 and queues event 4, which is mode select.
     /// </summary>
     public void OnBackButtonClicked() {
         checkButtonPulseCompleted = 1;
         selectedEvent = 4; //go to the mode select
-        selectEventBtnGO[3].GetComponent<BlindScaleProfile>().Pulse();
-        selectEventBtnGO[3].GetComponent<Button>().enabled = false;
+        selectEventBtnGO[4].GetComponent<BlindScaleProfile>().Pulse();
+        selectEventBtnGO[4].GetComponent<Button>().enabled = false;
         TurnOffUICanvas();
     }
 
     /// <summary>
-    /// Pulses button slot 2 and queues event 3, which is world select.
+    /// Pulses button slot 3 and queues event 3, which is world select.
     /// </summary>
     public void OnModeSelectBackButtonClicked() {
         checkButtonPulseCompleted = 1;
         selectedEvent = 3;
-        selectEventBtnGO[2].GetComponent<BlindScaleProfile>().Pulse();
-        selectEventBtnGO[2].GetComponent<Button>().enabled = false;
+        selectEventBtnGO[3].GetComponent<BlindScaleProfile>().Pulse();
+        selectEventBtnGO[3].GetComponent<Button>().enabled = false;
         TurnOffUICanvas();
     }
 

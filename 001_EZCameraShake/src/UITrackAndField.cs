@@ -616,8 +616,7 @@ public class UITrackAndField : MonoBehaviour {
 			}
 			
 		}else{
-			// Because of the first test, this branch runs for every event except 5, including 6.
-			if(trackMeet1.gameData.eventId != 5 || trackMeet1.gameData.eventId == 6){
+			if(trackMeet1.gameData.eventId != 5 && trackMeet1.gameData.eventId != 6){
 				 print ("=>SHOW LANE LINE UP for Races, blank.");
 				
 				raceTimeData[0].text = "- - : - -";
@@ -1090,9 +1089,9 @@ public class UITrackAndField : MonoBehaviour {
 		sfxTrackMusic.FadeUpCrowd();
 
 		print ("=>trackMeet1.gameData.eventId = " + trackMeet1.gameData.eventId);
-		// Only event 5 keeps the game camera. All other events, 6 included, switch to the runner
-		// camera drawn on top. The bring-off-feet step in Update switches back.
-		if(trackMeet1.gameData.eventId != 5){
+		// The long jump (5 and 6) keeps the game camera. The races switch to the runner camera
+		// drawn on top. The bring-off-feet step in Update switches back.
+		if(trackMeet1.gameData.eventId != 5 && trackMeet1.gameData.eventId != 6){
 			print ("====>runnerCamera.depth = 6");
 			trackMeet1.camDirector.gameCamera.enabled = false;
 			trackMeet1.runnerCamera.enabled = true;

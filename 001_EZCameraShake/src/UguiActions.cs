@@ -139,15 +139,13 @@ public class UguiActions : MonoBehaviour
 		{
 			if(isFadePulse && _canvasGroup != null)
 			{
-				// Cosine swings from -1 to 1, so the value is centred on minPulseScale + halfRange
-				// and moves by pulseScaleRange either way. With min 1 and max 1.1 it runs from
-				// 0.95 to 1.15. tweenTime acts as the angular speed here, so 0.1 gives a cycle of
-				// about 62.8 seconds.
-				_canvasGroup.alpha = ( Mathf.Cos(Time.realtimeSinceStartup * tweenTime) * pulseScaleRange ) + minPulseScale + halfRange;
+				// tweenTime acts as the angular speed here, so 0.1 gives a cycle of about 62.8
+				// seconds.
+				_canvasGroup.alpha = ( Mathf.Cos(Time.realtimeSinceStartup * tweenTime) * halfRange ) + minPulseScale + halfRange;
 			}
 			else
 			{
-				_uguiGO.transform.localScale = origLocalScale * (( Mathf.Cos(Time.realtimeSinceStartup * tweenTime) * pulseScaleRange ) + minPulseScale + halfRange);
+				_uguiGO.transform.localScale = origLocalScale * (( Mathf.Cos(Time.realtimeSinceStartup * tweenTime) * halfRange ) + minPulseScale + halfRange);
 			}
 		}
 	}

@@ -1089,10 +1089,8 @@ public class WorldTileMap : MonoBehaviour {
 			trackPrefabName[ TRACK_QUEEN_BEE_CUT_SCENE]  = "TRACK_QUEEN_BEE_CUT_SCENE";
 			trackPrefabName[ TRACK_TEMPLE_INT_STRAIGHT_C7 ]  = "TRACK_TEMPLE_INT_STRAIGHT_C7";
 			trackPrefabName[ TRACK_SLIDE_JUMP ]  = "TRACK_SLIDE_JUMP";
-			// Each name string is the one stored for this index. A lookup by id returns exactly
-			// these strings.
-			trackPrefabName[ TRACK_SLIDE_SINGLE ]  = "TRACK_JUMP_JUMP";
-			trackPrefabName[ TRACK_JUMP_JUMP] = "TRACK_SLIDE_SINGLE";
+			trackPrefabName[ TRACK_SLIDE_SINGLE ]  = "TRACK_SLIDE_SINGLE";
+			trackPrefabName[ TRACK_JUMP_JUMP] = "TRACK_JUMP_JUMP";
 			trackPrefabName[ TRACK_SINGLE_TEMPLE_ENTRANCE_NO_DOORS]  = "TRACK_SINGLE_TEMPLE_ENTRANCE_NO_DOORS";
 			trackPrefabName[ TRACK_SINGLE_TEMPLE_EXIT_TRANSITON ]  = "TRACK_SINGLE_TEMPLE_EXIT_TRANSITON";
 			trackPrefabName[ TRACK_TEMPLE_INT_LEFT_SML_C ]  = "TRACK_TEMPLE_INT_LEFT_SML_C";

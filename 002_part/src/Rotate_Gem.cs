@@ -11,7 +11,6 @@ public class Rotate_Gem : MonoBehaviour
     void Update()
     {
 
-        // Spins 1 degree per frame about local z; y term always zero.
-        transform.Rotate(0f, 0 * rotationsPerMinute * Time.deltaTime, 1f);
+        transform.Rotate(0f, 6f * rotationsPerMinute * Time.deltaTime, 0f);
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine, written for this project so the game's scripts run headless:
-// the object model (Object, GameObject, Component, Behaviour, MonoBehaviour) and coroutines.
+// the object model (Object, GameObject, Component, Behaviour, MonoBehaviour).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -35,7 +35,7 @@ namespace UnityEngine
 			if (t <= 0f) World.QueueDestroy(obj);
 			else World.Delay(t, () => World.QueueDestroy(obj));
 		}
-		public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) World.DestroyNow(obj); }
+		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets) { if (!IsNull(obj)) World.DestroyNow(obj); }
 		public static void DontDestroyOnLoad(Object target)
 		{
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
@@ -239,63 +239,12 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
 		public Component GetComponent(Type type) { return components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.destroyed); }
-		public Component GetComponent(string type) { return components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed); }
 		public T[] GetComponents<T>() { return components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray(); }
-		public T GetComponentInChildren<T>() { return GetComponentsInChildren<T>().FirstOrDefault(); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return GetComponentsInChildren<T>(includeInactive).FirstOrDefault(); }
-		public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive)
-		{
-			var list = new List<T>();
-			Collect(this, includeInactive, list);
-			return list.ToArray();
-		}
-		static void Collect<T>(GameObject go, bool includeInactive, List<T> list)
-		{
-			if (!includeInactive && !go.activeInHierarchy) return;
-			list.AddRange(go.GetComponents<T>());
-			foreach (Transform child in go.transform.children) Collect(child.gameObject, includeInactive, list);
-		}
-
-		public bool CompareTag(string tag) { return this.tag == tag; }
-
-		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options)
-		{
-			bool received = false;
-			foreach (Component c in components.ToList())
-				if (c is MonoBehaviour mb && !mb.destroyed)
-					received |= Messages.Call(mb, methodName, value);
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				Debug.LogError("SendMessage " + methodName + " has no receiver!");
-		}
-
-		public static GameObject Find(string name)
-		{
-			if (name.Contains("/")) return World.Objects().Select(g => g.transform).Where(t => t.parent == null && t.gameObject.activeInHierarchy)
-				.Select(t => name.StartsWith("/") ? null : t.Find(name.Substring(name.IndexOf('/') + 1)) is Transform f && t.name == name.Substring(0, name.IndexOf('/')) ? f.gameObject : null)
-				.FirstOrDefault(g => g != null);
-			return World.Objects().FirstOrDefault(g => g.name == name && g.activeInHierarchy);
-		}
-		public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-		public static GameObject FindGameObjectWithTag(string tag) { return FindGameObjectsWithTag(tag).FirstOrDefault(); }
 		public static GameObject[] FindGameObjectsWithTag(string tag)
 		{
 			return World.Objects().Where(g => g.tag == tag && g.activeInHierarchy).ToArray();
 		}
-		public static GameObject CreatePrimitive(PrimitiveType type)
-		{
-			var go = new GameObject(type.ToString());
-			go.AddComponent<MeshRenderer>();
-			if (type == PrimitiveType.Sphere) go.AddComponent<SphereCollider>(); else go.AddComponent<BoxCollider>();
-			return go;
-		}
 	}
-
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane, Quad }
-	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
 
 	public class Component : Object
 	{
@@ -303,23 +252,11 @@ namespace UnityEngine
 		public GameObject gameObject { get { return gameObject_; } internal set { gameObject_ = value; } }
 		public Transform transform { get { return gameObject_.transform; } }
 		public override string name { get { return gameObject_ != null ? gameObject_.name : base.name; } set { if (gameObject_ != null) gameObject_.name = value; else base.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 
 		internal virtual Component CloneComponent() { return (Component)MemberwiseClone(); }
 
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }
-		public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-		public T[] GetComponents<T>() { return gameObject.GetComponents<T>(); }
-		public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
-		public T GetComponentInChildren<T>(bool includeInactive) { return gameObject.GetComponentInChildren<T>(includeInactive); }
-		public T[] GetComponentsInChildren<T>() { return gameObject.GetComponentsInChildren<T>(); }
-		public T[] GetComponentsInChildren<T>(bool includeInactive) { return gameObject.GetComponentsInChildren<T>(includeInactive); }
-		public bool CompareTag(string tag) { return gameObject.CompareTag(tag); }
-		public void SendMessage(string methodName) { gameObject.SendMessage(methodName); }
-		public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
-		public void SendMessage(string methodName, object value, SendMessageOptions options) { gameObject.SendMessage(methodName, value, options); }
-		public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, options); }
 	}
 
 	public class Behaviour : Component
@@ -366,93 +303,30 @@ namespace UnityEngine
 		internal virtual void OnDisableInternal() { }
 	}
 
-	public class Coroutine : YieldInstruction
-	{
-		internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
-		internal MonoBehaviour owner;
-		internal bool done;
-		internal object waiting;
-		internal float waitUntil;
-		internal bool realtime;
-		internal int readyFrame;
-	}
-
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool started;
-		internal List<Coroutine> coroutines = new List<Coroutine>();
 		internal List<World.Invocation> invokes = new List<World.Invocation>();
-		public bool useGUILayout { get; set; } = true;
 
 		internal override void ResetState()
 		{
 			started = false;
-			coroutines = new List<Coroutine>();
 			invokes = new List<World.Invocation>();
 		}
 		internal override void OnAwake() { Messages.Call(this, "Awake", null); }
 		internal override void OnEnableInternal() { World.Register(this); Messages.Call(this, "OnEnable", null); }
-		internal override void OnDisableInternal()
-		{
-			StopAllCoroutines();
-			Messages.Call(this, "OnDisable", null);
-		}
+		internal override void OnDisableInternal() { Messages.Call(this, "OnDisable", null); }
 
 		public static void print(object message) { Debug.Log(message); }
 
-		public Coroutine StartCoroutine(IEnumerator routine)
-		{
-			var co = new Coroutine { owner = this };
-			co.stack.Push(routine);
-			coroutines.Add(co);
-			World.Resume(co, World.Phase.Start);
-			return co;
-		}
-		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
-		public Coroutine StartCoroutine(string methodName, object value)
-		{
-			MethodInfo m = Messages.Find(GetType(), methodName, value != null);
-			return StartCoroutine((IEnumerator)m.Invoke(this, value != null ? new[] { value } : null));
-		}
-		public void StopCoroutine(Coroutine routine) { if (routine != null) { routine.done = true; coroutines.Remove(routine); } }
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine co in coroutines.Where(c => c.stack.Contains(routine)).ToList()) StopCoroutine(co);
-		}
-		public void StopCoroutine(string methodName)
-		{
-			foreach (Coroutine co in coroutines.Where(c => c.stack.Last().GetType().Name.Contains("<" + methodName + ">")).ToList()) StopCoroutine(co);
-		}
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine co in coroutines) co.done = true;
-			coroutines.Clear();
-		}
-
-		public void Invoke(string methodName, float time) { invokes.Add(new World.Invocation { method = methodName, at = Time.time + time, repeat = -1 }); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate)
 		{
 			invokes.Add(new World.Invocation { method = methodName, at = Time.time + time, repeat = repeatRate });
 		}
-		public void CancelInvoke() { invokes.Clear(); }
 		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
-		public bool IsInvoking() { return invokes.Count > 0; }
-		public bool IsInvoking(string methodName) { return invokes.Any(i => i.method == methodName); }
 	}
 
 	public class YieldInstruction { }
-	public sealed class WaitForSeconds : YieldInstruction
-	{
-		internal float seconds;
-		public WaitForSeconds(float seconds) { this.seconds = seconds; }
-	}
-	public class WaitForSecondsRealtime : YieldInstruction
-	{
-		internal float seconds;
-		public WaitForSecondsRealtime(float time) { seconds = time; }
-	}
-	public sealed class WaitForEndOfFrame : YieldInstruction { }
-	public sealed class WaitForFixedUpdate : YieldInstruction { }
 
 	/// <summary>Calls a script's message method by name, as the engine does (any visibility, inherited too).</summary>
 	static class Messages
@@ -471,8 +345,6 @@ namespace UnityEngine
 			return found;
 		}
 
-		public static bool Has(MonoBehaviour mb, string name) { return Find(mb.GetType(), name, false) != null; }
-
 		/// <summary>Runs the message; an exception is logged and the frame goes on, as in Unity.</summary>
 		public static bool Call(MonoBehaviour mb, string name, object arg)
 		{
@@ -480,8 +352,7 @@ namespace UnityEngine
 			if (m == null) return false;
 			try
 			{
-				object result = m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { arg } : null);
-				if (result is IEnumerator routine && mb.isActiveAndEnabled) mb.StartCoroutine(routine);
+				m.Invoke(mb, m.GetParameters().Length == 1 ? new[] { arg } : null);
 			}
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
 			return true;

@@ -214,7 +214,6 @@ namespace UnityEngine
 		public Color backgroundColor { get; set; }
 		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
-		public static Camera main { get { return FindObjectsOfType<Camera>().FirstOrDefault(c => c.CompareTag("MainCamera")); } }
 
 		/// <summary>The ray from the camera through a screen point (pixels, origin bottom left).</summary>
 		public Ray ScreenPointToRay(Vector3 position)

@@ -124,15 +124,10 @@ namespace UnityEngine
 		public static Object Load(string path) { return assets.TryGetValue(path, out Object o) ? o : null; }
 		public static Object Load(string path, Type systemTypeInstance) { Object o = Load(path); return systemTypeInstance.IsInstanceOfType(o) ? o : null; }
 		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
-		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
+		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 	}
 
-	public class AsyncOperation : YieldInstruction
-	{
-		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0.9f; } }
-		public bool allowSceneActivation { get; set; } = true;
-	}
+	public class AsyncOperation : YieldInstruction { }
 
 	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
 
@@ -185,31 +180,15 @@ namespace UnityEngine.SceneManagement
 		public string name { get; internal set; }
 	}
 
-	public enum LoadSceneMode { Single, Additive }
-
 	public static class SceneManager
 	{
-		static readonly List<AsyncOperation> loading = new List<AsyncOperation>();
 		public static Scene GetActiveScene() { return new Scene { name = World.activeScene }; }
 		public static void LoadScene(string sceneName) { Request(sceneName); }
-		public static void LoadScene(int sceneBuildIndex) { Request(sceneBuildIndex.ToString()); }
-		public static AsyncOperation LoadSceneAsync(string sceneName)
-		{
-			Request(sceneName);
-			var op = new AsyncOperation();
-			loading.Add(op);
-			return op;
-		}
 		static void Request(string sceneName)
 		{
 			World.pendingScene = sceneName;
 			Host.sceneRequests.Add(sceneName);
 			Debug.Log("LoadScene: " + sceneName);
-		}
-		internal static void Loaded()
-		{
-			foreach (AsyncOperation op in loading) op.isDone = true;
-			loading.Clear();
 		}
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine, written for this project so the game's scripts run headless:
-// the loaded objects and the frame loop (Start, FixedUpdate, Update, coroutines, Invoke, LateUpdate, OnGUI,
-// end of frame, destruction and scene loads), run by the host through Host.
+// the loaded objects and the frame loop (Start, FixedUpdate, Update, InvokeRepeating, LateUpdate, OnGUI,
+// destruction and scene loads), run by the host through Host.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -10,8 +10,6 @@ namespace UnityEngine
 {
 	static class World
 	{
-		public enum Phase { Start, Frame, EndOfFrame }
-
 		internal class Invocation
 		{
 			public string method;
@@ -24,7 +22,6 @@ namespace UnityEngine
 		static readonly HashSet<MonoBehaviour> registered = new HashSet<MonoBehaviour>();
 		static readonly List<Object> destroyQueue = new List<Object>();
 		static readonly List<(float at, Action action)> delayed = new List<(float, Action)>();
-		static readonly object endOfFrame = new object();
 		static float fixedAccumulator;
 		internal static string pendingScene;
 		internal static string activeScene = "Scene";
@@ -37,7 +34,11 @@ namespace UnityEngine
 
 		public static void Clear()
 		{
-			foreach (GameObject go in objects.ToList()) go.destroyed = true;
+			foreach (GameObject go in objects.ToList())
+			{
+				go.destroyed = true;
+				foreach (Component c in go.components) c.destroyed = true;
+			}
 			objects.Clear();
 			behaviours.Clear();
 			registered.Clear();
@@ -73,7 +74,6 @@ namespace UnityEngine
 			{
 				bool awake = mb.awoken;
 				mb.Deactivate();
-				mb.StopAllCoroutines();
 				if (awake) Messages.Call(mb, "OnDestroy", null);
 				registered.Remove(mb);
 				behaviours.Remove(mb);
@@ -106,7 +106,6 @@ namespace UnityEngine
 
 		public static void Frame(float step)
 		{
-			Time.frameCount++;
 			Time.unscaledDeltaTime = step;
 			Time.realtimeSinceStartup += step;
 			Time.deltaTime = step * Time.timeScale;
@@ -129,12 +128,10 @@ namespace UnityEngine
 				try { d.action(); } catch (Exception e) { Debug.LogException(e); }
 			}
 			RunInvokes();
-			ResumeCoroutines(Phase.Frame);
 			Send("LateUpdate");
 			GUI.BeginPass();
 			Send("OnGUI");
 			GUI.EndPass();
-			ResumeCoroutines(Phase.EndOfFrame);
 			foreach (Object o in destroyQueue.ToList()) DestroyNow(o);
 			destroyQueue.Clear();
 			Input.EndFrame();
@@ -147,7 +144,6 @@ namespace UnityEngine
 			pendingScene = null;
 			foreach (GameObject go in Objects().Where(g => g.transform.parent == null && !g.keepOnLoad)) DestroyNow(go);
 			activeScene = scene;
-			SceneManagement.SceneManager.Loaded();
 		}
 
 		static void RunInvokes()
@@ -160,58 +156,6 @@ namespace UnityEngine
 					if (inv.repeat > 0f) inv.at += inv.repeat; else mb.invokes.Remove(inv);
 					Messages.Call(mb, inv.method, null);
 				}
-			}
-		}
-
-		static void ResumeCoroutines(Phase phase)
-		{
-			foreach (MonoBehaviour mb in Live())
-			{
-				foreach (Coroutine co in mb.coroutines.ToList())
-				{
-					if (co.done) continue;
-					bool ready;
-					if (co.waiting == endOfFrame) ready = phase == Phase.EndOfFrame;
-					else if (phase == Phase.EndOfFrame) ready = false;
-					else if (co.waiting is Coroutine inner) ready = inner.done;
-					else if (co.waiting is AsyncOperation op) ready = op.isDone;
-					else ready = co.realtime ? Time.realtimeSinceStartup >= co.waitUntil : Time.time >= co.waitUntil;
-					if (ready && co.readyFrame <= Time.frameCount) Resume(co, phase);
-				}
-			}
-		}
-
-		public static void Resume(Coroutine co, Phase phase)
-		{
-			co.waiting = null;
-			co.waitUntil = 0f;
-			co.realtime = false;
-			while (!co.done)
-			{
-				IEnumerator top = co.stack.Peek();
-				bool moved;
-				try { moved = top.MoveNext(); }
-				catch (Exception e)
-				{
-					Debug.LogException(e);
-					moved = false;
-					co.stack.Clear();
-				}
-				if (!moved)
-				{
-					if (co.stack.Count > 0) co.stack.Pop();
-					if (co.stack.Count == 0) { co.done = true; co.owner.coroutines.Remove(co); }
-					continue;
-				}
-				object y = top.Current;
-				co.readyFrame = Time.frameCount + 1;
-				if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
-				if (y is Coroutine c) { co.waiting = c; co.readyFrame = 0; }
-				else if (y is WaitForSeconds w) co.waitUntil = Time.time + w.seconds;
-				else if (y is WaitForSecondsRealtime r) { co.waitUntil = Time.realtimeSinceStartup + r.seconds; co.realtime = true; }
-				else if (y is WaitForEndOfFrame) { co.waiting = endOfFrame; co.readyFrame = phase == Phase.EndOfFrame ? Time.frameCount + 1 : Time.frameCount; }
-				else if (y is AsyncOperation op) co.waiting = op;
-				return;
 			}
 		}
 	}
