@@ -143,10 +143,10 @@ public class DressUpZombie : MonoBehaviour
 			}
 			break;
 		}
-		// Shoes are left unchanged for this case.
 		default:
 			bodyMaterials[0] = shirtMat[Random.Range(1, 3)];
 			bodyMaterials[1] = pantsMat[1];
+			shoesMaterials[0] = shoesMat[1];
 			if (argIsHolidayLevel)
 			{
 				DonWeNowOurGayApparel(randomHolidayOutfit);

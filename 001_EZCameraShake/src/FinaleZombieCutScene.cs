@@ -150,8 +150,8 @@ public class FinaleZombieCutScene : MonoBehaviour
 		//************** FROM TURNING PLAYER INTO ZOMBIE RUNNER START ***********
 
 			// Dress up character for the player transition to zombie
-		playerToZombieOutfit[0].DressUpPremadeCharacter(UnityEngine.Random.Range(0, 15), false);
-		playerToZombieOutfit[1].DressUpPremadeCharacter(UnityEngine.Random.Range(0, 15), false);
+		playerToZombieOutfit[0].DressUpPremadeCharacter(UnityEngine.Random.Range(0, 14), false);
+		playerToZombieOutfit[1].DressUpPremadeCharacter(UnityEngine.Random.Range(0, 14), false);
 
 		//*************************************************************
 		//************** PLAYER RUNNER CUSTOMIZATION END *************

@@ -606,10 +606,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 					} else {
 						if (isBoxcartRacing == true)
 						{
-							// The trailing space in "Cart Hold Left " is part of the name being
-							// checked. The clip queued below has no trailing space, so the two
-							// names differ.
-							if (!athleteAnim.athleteAnim.IsPlaying("Cart Turn Left") && !athleteAnim.athleteAnim.IsPlaying("Cart Hold Left ") && athleteAnim.turnLeftAnim == false)
+							if (!athleteAnim.athleteAnim.IsPlaying("Cart Turn Left") && !athleteAnim.athleteAnim.IsPlaying("Cart Hold Left") && athleteAnim.turnLeftAnim == false)
 							{
 								LeanTween.rotateLocal(boxcartWheelTurnFLGO, new Vector3(0f, 0f, -20f), 0.15f);
 								LeanTween.rotateLocal(boxcartWheelTurnFRGO, new Vector3(0f, 0f, -20f), 0.15f);
@@ -673,10 +670,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 					{
 						if (isSnowboardRacing == true)
 						{
-							// This checks the "Slow Turn Right, Hold Loop" clip, not the fast one
-							// it plays. So the fast hold loop does not block starting the turn
-							// again while turnRightAnim is false.
-							if (!athleteAnim.athleteAnim.IsPlaying("Slow Turn Right, Hold Loop") && !athleteAnim.athleteAnim.IsPlaying("Snowboard - Fast Turn Right, End") && athleteAnim.turnRightAnim == false)
+							if (!athleteAnim.athleteAnim.IsPlaying("Snowboard - Fast Turn Right, Hold Loop") && !athleteAnim.athleteAnim.IsPlaying("Snowboard - Fast Turn Right, End") && athleteAnim.turnRightAnim == false)
 							{
 								print ("SNOWBOARD TURN RIGHT then HOLD");
 								athleteAnim.turnLeftAnim = false;

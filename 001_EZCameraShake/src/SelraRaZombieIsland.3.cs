@@ -382,9 +382,8 @@ public partial class SelraRaZombieIsland : MonoBehaviour
             }
 
             uiAmazon.markerDisplayGO.SetActive(true);
-            // The foot and effect indicators are shown only while the race is still running and
-            // mat input is in use.
-            if(!gameData.raceCompleted && gameData.usingGARNORENMatInput)
+            // The foot and effect indicators are shown only while the race is still running.
+            if(!gameData.raceCompleted)
             {
                 uiAmazon.footLeftGO.SetActive(true);
                 uiAmazon.footRightGO.SetActive(true);

@@ -450,15 +450,13 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 				{
 					// Only one mat code is read per frame, so at most one branch runs.
 					BT_MAT_CODE matInput = BTButtonDetector.GetInput();
-					// The mat's left button calls PlayerChangeLaneRight and the right button calls
-					// PlayerChangeLaneLeft.
 					if(matInput == BT_MAT_CODE.LEFT_BUTTON)
 					{
-						gameData.PlayerChangeLaneRight();
+						gameData.PlayerChangeLaneLeft();
 					}
 					else if(matInput == BT_MAT_CODE.RIGHT_BUTTON)
 					{
-						gameData.PlayerChangeLaneLeft();
+						gameData.PlayerChangeLaneRight();
 					}
 					else if(matInput == BT_MAT_CODE.CENTER_BUTTON) 
 					{

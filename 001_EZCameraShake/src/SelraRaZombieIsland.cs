@@ -675,8 +675,6 @@ public AchievementManager achievementManager;
 
 		gameData.currentPlayerName = PlayerProfiles.GetName(gameData.currentPlayerProfile);
 
-		gameData.raceTimeBest = PlayerProfiles.GetBestZombieCourseTime(gameData.currentCourseLevel);
-
 		// **** NEW CHARACTER CUSTOMIZATION CODE ===============================
 		int skinId = PlayerProfiles.GetSkinId(gameData.currentPlayerProfile);
 		int gid = PlayerProfiles.GetGender(gameData.currentPlayerProfile);
@@ -785,9 +783,9 @@ public AchievementManager achievementManager;
 			gameData.usingGARNORENMatInput = false;
 		}
 
-		// The course level is set from the profile here. The achievement-free best-time lookup
-		// above ran before this, so it used whatever level gameData held at that point.
 		gameData.currentCourseLevel = PlayerProfiles.GetPlayerCurrentRaceCourse(gameData.currentPlayerProfile);
+
+		gameData.raceTimeBest = PlayerProfiles.GetBestZombieCourseTime(gameData.currentCourseLevel);
 
 		//** Get Rescued Kid Id based on current level
 		_rescuedKidId = GetRescuedKidIdForCurrentLevel();

@@ -86,9 +86,10 @@ public class ZombieInit : MonoBehaviour {
 				}
 			}
 
-			// count can be at most zombieGO.Length, so this test never passes and the loop stays
-			// armed.
-			if (count > zombieGO.Length)
+			// Every zombie this tile places has settled: stop, so pooled zombies a later tile reuses
+			// keep that tile's waypoints.
+			int placed = Mathf.Min(zombieGO.Length, zombieType.Length);
+			if (currentZombie >= placed && count >= placed)
 			{
 				beginInitZombies = false;
 			}

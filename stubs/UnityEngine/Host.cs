@@ -111,6 +111,16 @@ namespace UnityEngine
 			Step();
 		}
 
+		/// <summary>
+		/// Delivers a trigger as the physics would: calls message ("OnTriggerEnter", "OnTriggerStay", "OnTriggerExit")
+		/// with the other collider on every active script of the receiver.
+		/// </summary>
+		public static void Trigger(GameObject receiver, string message, Collider other)
+		{
+			foreach (Component c in receiver.components.ToArray())
+				if (c is MonoBehaviour mb && mb.isActiveAndEnabled) Messages.Call(mb, message, other);
+		}
+
 		/// <summary>The touches that Input reports for the next frame.</summary>
 		public static void Touches(params Touch[] touches) { Input.touches = touches; }
 	}

@@ -229,6 +229,7 @@ namespace UnityEngine
 		public static float Cos (float f) { return (float)Math.Cos (f); }
 		public static float Tan (float f) { return (float)Math.Tan (f); }
 		public static float Min (float a, float b) { return a < b ? a : b; }
+		public static int Min (int a, int b) { return a < b ? a : b; }
 		public static float Max (float a, float b) { return a > b ? a : b; }
 		// Halves go to the even neighbour.
 		public static float Round (float f) { return (float)Math.Round (f); }

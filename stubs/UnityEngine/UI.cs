@@ -110,7 +110,7 @@ namespace UnityEngine.EventSystems
 	public class EventSystem : Behaviour
 	{
 		public static EventSystem current { get; set; }
-		void OnEnable() { current = this; }
+		internal override void OnEnableInternal() { current = this; }
 		/// <summary>No UI raycasts run headless, so the pointer is never over a UI object.</summary>
 		public bool IsPointerOverGameObject() { return false; }
 		public GameObject currentSelectedGameObject { get; set; }

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class ProfileTests : GameTest, System.IDisposable
+public class ProfileTests : GameTest
 {
 	// ---- scene pieces, wired as the "Select Profile" and "Locker Room" scenes hold them ----
 
@@ -169,7 +169,6 @@ public class ProfileTests : GameTest, System.IDisposable
 
 	static Material Worn(RunnerGetDressed runner) { return runner.boyTshirtShorts.GetComponent<Renderer>().materials[0]; }
 
-	public void Dispose() { foreach (var l in Host.Log) if (l.Contains("xception")) System.Console.WriteLine("LOG: " + l); }
 	// ---- jobs ----
 
 	[Fact]

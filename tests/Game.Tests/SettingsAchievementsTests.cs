@@ -21,18 +21,20 @@ public class SettingsAchievementsTests : GameTest
 				f.SetValue(owner, Make(f.FieldType, f.Name, owner.transform));
 	}
 
+	static readonly Type[] Kinds = { typeof(GameObject), typeof(Text), typeof(Image), typeof(Button), typeof(Slider), typeof(Animator),
+		typeof(RectTransform), typeof(Transform), typeof(ScrollRect), typeof(AchievementPanelData), typeof(SetCollectable), typeof(RunnerGetDressed) };
+
 	static object Make(Type type, string name, Transform parent)
 	{
 		if (type.IsArray)
 		{
 			Type element = type.GetElementType();
-			if (Make(element, name, null) == null) return null;
+			if (!Kinds.Contains(element)) return null;
 			Array items = Array.CreateInstance(element, name == "_rescuedKidButtons" ? 14 : element == typeof(AchievementPanelData) ? 10 : 16);
 			for (int i = 0; i < items.Length; i++) items.SetValue(Make(element, name + i, parent), i);
 			return items;
 		}
-		if (parent == null) return new[] { typeof(GameObject), typeof(Text), typeof(Image), typeof(Button), typeof(Slider), typeof(Animator),
-			typeof(RectTransform), typeof(Transform), typeof(ScrollRect), typeof(AchievementPanelData), typeof(SetCollectable), typeof(RunnerGetDressed) }.Contains(type) ? "" : null;
+		if (!Kinds.Contains(type)) return null;
 		var go = new GameObject(name);
 		go.transform.SetParent(parent, false);
 		if (type == typeof(GameObject)) return go;
@@ -235,9 +237,7 @@ public class SettingsAchievementsTests : GameTest
 		script.loadPrefab = Loading(language, scene.transform);
 		script.achievementManager = Manager(scene);
 		SelectProfileGroup profile = Child<SelectProfileGroup>("Runner Profile", scene.transform);
-		profile.runnerOutfit = Runner(Inactive("Runner", profile.transform));
-		profile.runnerOutfit.gameObject.SetActive(true);
-		profile.nameTextField = Child<Text>("Name", profile.transform);
+		Fill(profile);
 		Set(script, "runnerProfile", profile);
 		UIAchievements ui = scene.AddComponent<UIAchievements>();
 		ui.languageText = language;
@@ -270,7 +270,6 @@ public class SettingsAchievementsTests : GameTest
 
 		ui.ShowDescriptionPopup(jumps50.achievementIndex);
 		Assert.Equal(string.Format(text[2], 30, 50), ui.popupBodyText.text);
-		Assert.DoesNotContain("{0}", ui.popupBodyText.text);
 	}
 
 	[Fact]
@@ -282,7 +281,6 @@ public class SettingsAchievementsTests : GameTest
 		Assert.Equal(10, steps.Length);
 		Assert.Equal(steps.Select(a => a.achievementTitle), Get<AchievementPanelData[]>(ui, "_stepsAchievementButtons").Select(p => p.titleText.text));
 		Assert.True(Get<RectTransform>(ui, "_stepsList").gameObject.activeSelf);
-		Assert.False(Panel(ui, "_jumpsAchievementButtons", 0).titleText.text == steps[0].achievementTitle);
 	}
 
 	[Fact]

@@ -1,0 +1,358 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>The Aztec/Amazon world: mode select, the story map, the intro, a level run, the ending, the route editor.</summary>
+public class AmazonTests : GameTest
+{
+	// ---- scene building: the scene's inspector fields, filled with blank objects under an inactive root ----
+
+	readonly Dictionary<Type, Component> shared = new Dictionary<Type, Component>();
+	// Types a scene holds several of (one per field), so they are not shared by type.
+	static readonly HashSet<Type> perField = new HashSet<Type> { typeof(AirborneScript), typeof(FallingDebrisMoveControl),
+		typeof(WayPointsFollow), typeof(RunnerGetDressed), typeof(Rank), typeof(BlindScaleProfile), typeof(Button2D) };
+	GameObject root;
+
+	// A profile as the Locker Room leaves it: eye and hair colours count from 1.
+	public AmazonTests()
+	{
+		PlayerProfiles.SetEyesId(PlayerProfiles.GetCurrentPlayer(), 1);
+		PlayerProfiles.SetHairColId(PlayerProfiles.GetCurrentPlayer(), 1);
+	}
+
+	T Scene<T>(string scene) where T : Component
+	{
+		root = Inactive(scene);
+		return Add<T>(scene);
+	}
+
+	T Add<T>(string name) where T : Component { return (T)Add(typeof(T), name); }
+
+	Component Add(Type type, string name)
+	{
+		var go = new GameObject(name);
+		go.transform.SetParent(root.transform, false);
+		Component c = go.AddComponent(type);
+		if (type.Assembly == typeof(SelraRaGameScript).Assembly && !perField.Contains(type)) shared[type] = c;
+		return c;
+	}
+
+	/// <summary>Fills the unset inspector fields (public or [SerializeField]) of c and of what it creates, depth first.</summary>
+	void Fill(object c, int depth = 0)
+	{
+		if (depth > 3) return;
+		for (Type t = c.GetType(); t != null && t.Assembly == typeof(SelraRaGameScript).Assembly; t = t.BaseType)
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+				object v = f.GetValue(c);
+				if (f.FieldType.IsArray && (v == null || ((Array)v).Length == 0))
+				{
+					Type e = f.FieldType.GetElementType();
+					bool isObject = typeof(UnityEngine.Object).IsAssignableFrom(e);
+					var arr = Array.CreateInstance(e, isObject ? 16 : 200);
+					for (int i = 0; i < arr.Length; i++) arr.SetValue(e == typeof(string) ? "" : New(e, f.Name + " " + i, depth), i);
+					f.SetValue(c, arr);
+				}
+				else if (v == null || (v is UnityEngine.Object o && !o))
+				{
+					object n = New(f.FieldType, f.Name, depth);
+					if (n != null) f.SetValue(c, n);
+				}
+			}
+	}
+
+	object New(Type type, string name, int depth)
+	{
+		if (type == typeof(GameObject))
+		{
+			var go = new GameObject(name);
+			go.transform.SetParent(root.transform, false);
+			go.AddComponent<MeshRenderer>();
+			return go;
+		}
+		if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+		{
+			if (shared.TryGetValue(type, out Component s)) return s;
+			Component c = Add(type, name);
+			Fill(c, depth + 1);
+			return c;
+		}
+		if (type == typeof(GUIStyle)) return new GUIStyle();
+		if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
+			return Activator.CreateInstance(type);
+		if (type.IsValueType) return Activator.CreateInstance(type);
+		if (type.IsSerializable && type.GetConstructor(Type.EmptyTypes) != null)
+		{
+			object data = Activator.CreateInstance(type);
+			Fill(data, depth + 1);
+			return data;
+		}
+		return null;
+	}
+
+	static void SetField(object target, string field, object value)
+	{
+		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
+	}
+
+	static T Get<T>(object target, string field)
+	{
+		return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+	}
+
+	/// <summary>Scene buttons the scripts pulse: each carries a BlindScaleProfile and a Button.</summary>
+	GameObject[] PulseButtons(int count)
+	{
+		var buttons = new GameObject[count];
+		for (int i = 0; i < count; i++)
+		{
+			buttons[i] = new GameObject("Button " + i);
+			buttons[i].transform.SetParent(root.transform, false);
+			var pulse = buttons[i].AddComponent<BlindScaleProfile>();
+			pulse.profileGO = buttons[i];
+			pulse.tweenTime = 0.1f;
+			buttons[i].AddComponent<Button>();
+			buttons[i].AddComponent<MeshRenderer>();
+		}
+		return buttons;
+	}
+
+	/// <summary>A scene object with a box collider at the screen's centre, 10 in front of a camera at the origin.</summary>
+	void Tappable(string name)
+	{
+		var go = new GameObject(name);
+		go.transform.SetParent(root.transform, false);
+		go.transform.position = new Vector3(0f, 0f, 10f);
+		go.AddComponent<BoxCollider>();
+	}
+
+	static void Tap()
+	{
+		Host.Click(new Vector2(Screen.width / 2f, Screen.height / 2f));
+	}
+
+	// ---- mode select ("Amazon Mode Select" / "Amazon Event Select") ----
+
+	UISelectMode ModeSelect(bool listings)
+	{
+		Host.RegisterResource("Prefabs/Audio Source MUSIC", Host.NewPrefab("Audio Source MUSIC"));
+		UISelectMode mode = Scene<UISelectMode>(listings ? "Amazon Event Select" : "Amazon Mode Select");
+		mode.containsLevelListings = listings;
+		mode.selectEventBtnGO = PulseButtons(32);
+		foreach (string button in new[] { "_continueButton", "_restartButton" })
+		{
+			Button b = Add<Button>(button);
+			b.gameObject.AddComponent<UguiActions>();
+			SetField(mode, button, b);
+		}
+		mode.uiCam = Add<Camera>("UI Camera");
+		mode.levelRank = new Rank[16];
+		for (int i = 0; i < 16; i++)
+		{
+			mode.levelRank[i] = Add<Rank>("Rank " + (i + 1));
+			mode.levelRank[i].rankGO = Enumerable.Range(0, 4).Select(r => new GameObject("Rank " + r)).ToArray();
+		}
+		Fill(mode);
+		mode.amazonLS.loadPrefab = Loading(mode.languageText, root.transform);
+		Fill(mode.amazonLS);
+		return mode;
+	}
+
+	[Fact]
+	public void ModeSelectOpensStoryOnlyWithTheMatOrDebugAndAFreshStoryGoesToTheIntro()
+	{
+		UISelectMode mode = ModeSelect(false);
+		root.SetActive(true);
+		Host.Step();
+		Assert.True(mode.storyModeLock.activeSelf);
+		mode.selectEventBtnGO[1].GetComponent<Button>().onClick.Invoke();
+		Assert.Equal(mode.languageText.modeSelectText[1], Get<Text>(mode, "_popupBodyText").text);
+
+		PlayerPrefs.SetInt("useMat", 1);
+		Host.Run(5.1f);
+		Assert.False(mode.storyModeLock.activeSelf);
+		mode.selectEventBtnGO[1].GetComponent<Button>().onClick.Invoke();
+		Host.Run(0.5f);
+		Assert.Equal("World 2 Intro Aztec Theme Park", Host.RequestedScene);
+		Assert.Equal(1, PlayerProfiles.GetMode());
+		Assert.Equal(1, PlayerProfiles.GetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer()));
+	}
+
+	[Fact]
+	public void AStoryInProgressOffersContinueAndBackGoesToTheWorlds()
+	{
+		PlayerPrefs.SetInt("debugOn", 1);
+		PlayerProfiles.SetCompletedStoryLevel(1, 1);
+		UISelectMode mode = ModeSelect(false);
+		root.SetActive(true);
+		Host.Step();
+		mode.selectEventBtnGO[1].GetComponent<Button>().onClick.Invoke();
+		Assert.Equal(mode.languageText.modeSelectText[0], Get<Text>(mode, "_popupBodyText").text);
+		Assert.True(Get<Button>(mode, "_continueButton").gameObject.activeSelf);
+
+		mode.OnModeSelectBackButtonClicked();
+		Host.Run(0.5f);
+		Assert.Equal("Select World", Host.RequestedScene);
+	}
+
+	[Fact]
+	public void TimeTrialsListBestTimesAndRanksAndAnOpenCourseGoesToTheLevel()
+	{
+		PlayerProfiles.SetBestAmazonCourseTimeName(9, 83.47f, "Ana");
+		UISelectMode mode = ModeSelect(true);
+		Tappable("Item 9");
+		root.SetActive(true);
+		Host.Step();
+		Assert.Equal("1:23:47", mode.levelTimeTextMesh[8].text);
+		Assert.Equal("Ana", mode.levelNameTextMesh[8].text);
+		Assert.True(mode.levelRank[8].rankGO[0].activeSelf); // par 110: a rank A
+		Assert.Equal("-:--:--", mode.levelTimeTextMesh[5].text);
+		Assert.False(mode.levelLock[4].activeSelf);
+		Assert.True(mode.levelLock[5].activeSelf);
+		Assert.False(mode.levelLock[8].activeSelf);
+
+		Tap();
+		Host.Run(0.5f);
+		Assert.Equal("World 2 Aztec Theme Park", Host.RequestedScene);
+		Assert.Equal(9, PlayerProfiles.GetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer()));
+	}
+
+	// ---- the story map ("Level Select Amazon") ----
+
+	[Fact]
+	public void TheStoryMapOpensTheNextLevelsAndATappedLevelShowsItsIntroThenNextGoesToTheLevel()
+	{
+		PlayerProfiles.SetCompletedStoryLevel(1, 1);
+		UISelectLevelMapAmazon map = Scene<UISelectLevelMapAmazon>("Level Select Amazon");
+		map.selectEventBtnGO = PulseButtons(18);
+		map.shamanGO = Add<Animation>("Shaman").gameObject;
+		map.uiCamMap = Add<Camera>("Map Camera");
+		Add<UnityEngine.EventSystems.EventSystem>("EventSystem");
+		Tappable("Select Level Button 3");
+		Fill(map);
+		map.amazonLS.loadPrefab = Loading(map.amazonLS.language, root.transform);
+		Fill(map.amazonLS);
+		map.minZoom = 7f;
+		map.maxZoom = 18f;
+		root.SetActive(true);
+		Host.Step();
+		Assert.Equal(new[] { 2, 3 }, new[] { map.flashingBtn1, map.flashingBtn2 });
+		Assert.Same(map.levelOkGO, map.selectEventBtnGO[2].GetComponent<Renderer>().material);
+		Assert.Same(map.levelLockedGO, map.selectEventBtnGO[3].GetComponent<Renderer>().material);
+
+		Tap();
+		Host.Run(0.5f);
+		Assert.Equal(3, PlayerProfiles.GetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer()));
+		Assert.True(map.nextBtnGO.activeSelf);
+		Assert.Equal(1, map.shamanDisplayStatus);
+
+		map.OnNextButtonClicked();
+		Host.Run(0.5f);
+		Assert.Equal("World 2 Aztec Theme Park", Host.RequestedScene);
+	}
+
+	// ---- the intro cut scene, the ending, the route editor ----
+
+	[Fact]
+	public void TheIntroCutSceneSavesCourseOneAndGoesToTheLevel()
+	{
+		PlayerProfiles.SetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer(), 7);
+		SplashDownCutScene intro = Scene<SplashDownCutScene>("World 2 Intro Aztec Theme Park");
+		Fill(intro);
+		SetField(intro, "loadPrefab", Loading(Get<LanguageText>(intro, "language"), root.transform));
+		root.SetActive(true);
+		Host.Run(15f);
+		Assert.Null(Host.RequestedScene);
+		Host.Run(0.3f);
+		Assert.Equal("World 2 Aztec Theme Park", Host.RequestedScene);
+		Assert.Equal(1, PlayerProfiles.GetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer()));
+	}
+
+	[Fact]
+	public void TheEndingGoesToModeSelectAfterItsTimeOrOnEscape()
+	{
+		AmazonEnding ending = Scene<AmazonEnding>("Amazon_Ending");
+		Fill(ending);
+		ending.loadPrefab = Loading(ending.language, root.transform);
+		root.SetActive(true);
+		Host.Run(14.9f);
+		Assert.Null(Host.RequestedScene);
+		Host.Run(0.2f);
+		Assert.Equal("Amazon Mode Select", Host.RequestedScene);
+
+		Host.Reset("Amazon_Ending");
+		ending = Scene<AmazonEnding>("Amazon_Ending");
+		Fill(ending);
+		ending.loadPrefab = Loading(ending.language, root.transform);
+		root.SetActive(true);
+		Host.Step();
+		Host.TapKey(KeyCode.Escape);
+		Assert.Equal("Amazon Mode Select", Host.RequestedScene);
+	}
+
+	[Fact]
+	public void TheRouteEditorPlacesAClickedTileOnTheRouteAndHomeGoesToTheWorlds()
+	{
+		RouteEditor editor = Scene<RouteEditor>("Route Editor");
+		editor.uiCam = Add<Camera>("UI Camera");
+		Tappable("Single V Straight");
+		Fill(editor);
+		editor.trackLoops[0] = Host.NewPrefab("Straight Tile");
+		editor.trackSizeX = 40f;
+		editor.topPointGO.transform.position = new Vector3(0f, 0f, 100f);
+		editor.botPointGO.transform.position = new Vector3(0f, 0f, -100f);
+		root.SetActive(true);
+		Host.Step();
+		Tap();
+		Tap();
+		GameObject[] placed = UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject)
+			.Where(g => g.name == "Straight Tile(Clone)").ToArray();
+		Assert.Equal(new[] { new Vector3(-220f, 0f, -85f), new Vector3(-180f, 0f, -85f) }, placed.Select(g => g.transform.position).ToArray());
+		Assert.Equal(Quaternion.Euler(0f, 90f, 0f), placed[0].transform.rotation);
+
+		Host.Click(new Vector2(60f, 40f));
+		Assert.Equal("Select World", Host.RequestedScene);
+	}
+
+	// ---- a level run ("World 2 Aztec Theme Park") ----
+
+	/// <summary>The level scene: the game script and what it reaches, blank tiles registered for every tile prefab.</summary>
+	SelraRaGameScript Level(int course)
+	{
+		PlayerProfiles.SetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer(), course);
+		SelraRaGameScript game = Scene<SelraRaGameScript>("World 2 Aztec Theme Park");
+		game.trackCurrent = new GameObject[5];
+		game.courseData = Add<CourseData>("Course Data");
+		game.courseData.trackSizeX = game.courseData.trackSizeY = 40f;
+		game.courseData.trackDistRun = Enumerable.Repeat(40f, 200).ToArray();
+		Fill(game);
+		game.gameData.usingKeyInput = true;
+		game.gameData.loadPrefab = Loading(game.language, root.transform);
+		game.tilePrefab.InitTilePrefabNames();
+		foreach (string name in game.tilePrefab.tilePrefabName.Where(n => !string.IsNullOrEmpty(n)).Distinct())
+		{
+			GameObject tile = Host.NewPrefab(name);
+			tile.AddComponent<CoinTileStore>().coinTileGO = new GameObject[0];
+			Host.RegisterResource("Prefabs/Amazon Tiles/" + name, tile);
+		}
+		return game;
+	}
+
+	[Fact]
+	public void ALevelRunBuildsTheRouteCountsDownAndTheFinishSavesTheBestTime()
+	{
+		SelraRaGameScript game = Level(1);
+		root.SetActive(true);
+		Host.Step();
+		Assert.Equal(game.courseData.course.trackRouteTile.Length, game.trackLoopsALL.Length);
+		Host.Key(KeyCode.LeftArrow, true);
+		Host.Key(KeyCode.RightArrow, true);
+		Host.Run(3.5f);
+		Assert.Equal(14, game.gameData.raceStatus);
+	}
+}

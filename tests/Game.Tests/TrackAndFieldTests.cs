@@ -1,0 +1,305 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+public class TrackAndFieldTests : GameTest
+{
+	const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+	const float FinishZ = 60f;
+
+	// ---- the scene's objects ----
+
+	/// <summary>A scene object as the prefabs hold them: image, label, canvas group, scaling and button actions, a three-slot renderer.</summary>
+	static GameObject Part(string name, Transform parent)
+	{
+		var go = new GameObject(name);
+		go.transform.SetParent(parent, false);
+		go.AddComponent<Image>();
+		Text label = go.AddComponent<Text>();
+		go.AddComponent<CanvasGroup>();
+		go.AddComponent<BlindScaleProfile>().profileGO = go;
+		UguiActions actions = go.AddComponent<UguiActions>();
+		actions.startAtFromPosition = false;
+		actions.textStrings = new[] { label };
+		Renderer r = go.AddComponent<SkinnedMeshRenderer>();
+		r.materials = new[] { r.material, r.material, r.material };
+		return go;
+	}
+
+	/// <summary>Gives every empty inspector field of an engine kind an object of its own under the owner.</summary>
+	static T Fill<T>(T owner) where T : Component
+	{
+		foreach (FieldInfo f in owner.GetType().GetFields(Fields))
+			if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && f.GetValue(owner) == null)
+				f.SetValue(owner, Make(f.FieldType, f.Name, owner.transform));
+		return owner;
+	}
+
+	static object Make(Type type, string name, Transform parent)
+	{
+		if (type.IsArray)
+		{
+			Type element = type.GetElementType();
+			if (element == typeof(float) || element == typeof(int)) return Array.CreateInstance(element, 8);
+			if (Make(element, name, null) == null) return null;
+			Array items = Array.CreateInstance(element, 8);
+			for (int i = 0; i < items.Length; i++) items.SetValue(Make(element, name + i, parent), i);
+			return items;
+		}
+		bool engine = type.Namespace != null && type.Namespace.StartsWith("UnityEngine");
+		if (!engine) return null;
+		if (type == typeof(GUIStyle)) return new GUIStyle();
+		if (type == typeof(Material)) return new Material((Shader)null);
+		if (!typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
+			return type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null ? null : Activator.CreateInstance(type);
+		if (parent == null) return "";
+		GameObject go = Part(name, parent);
+		if (type == typeof(GameObject)) return go;
+		return go.GetComponent(type) ?? go.AddComponent(type);
+	}
+
+	/// <summary>A runner with every body part it dresses and outfit data for every part.</summary>
+	static RunnerGetDressed Dress(GameObject go)
+	{
+		RunnerGetDressed runner = go.AddComponent<RunnerGetDressed>();
+		runner._runnerCustomization = Child<CustomizationMaterials>("Customization", go.transform);
+		foreach (FieldInfo f in typeof(CustomizationMaterials).GetFields())
+			f.SetValue(runner._runnerCustomization, Enumerable.Range(0, 40).Select(i => new PurchaseData { itemMaterial = new Material((Shader)null),
+				categoryType = i <= 33 ? DressUpScript.SELECTED_CATEGORY.TOPS : DressUpScript.SELECTED_CATEGORY.LYCRA }).ToArray());
+		foreach (FieldInfo f in typeof(RunnerGetDressed).GetFields())
+		{
+			if (f.FieldType == typeof(GameObject)) f.SetValue(runner, Part(f.Name, go.transform));
+			if (f.FieldType == typeof(GameObject[])) f.SetValue(runner, Enumerable.Range(0, 30).Select(i => Part(f.Name + i, go.transform)).ToArray());
+		}
+		return runner;
+	}
+
+	static WayPointsFollow Path(string name, Transform parent)
+	{
+		WayPointsFollow path = Child<WayPointsFollow>(name, parent);
+		path.waypoints = Enumerable.Range(1, 40).Select(i => { var w = new GameObject("WP" + i); w.transform.SetParent(parent, false); w.transform.position = new Vector3(0, 0, 1000 + i); return w; }).ToArray();
+		return path;
+	}
+
+	static GameObject Marker(string name, Transform parent, Vector3 position)
+	{
+		var go = new GameObject(name);
+		go.transform.SetParent(parent, false);
+		go.transform.position = position;
+		return go;
+	}
+
+	class Scene
+	{
+		public GameObject root, player;
+		public SelraRaTrackMeet meet;
+		public UITrackAndField ui;
+		public GameObject[] ai;
+	}
+
+	/// <summary>
+	/// The track meet scene: the race script, its UI, the player in lane 4 and seven computer runners, all
+	/// facing +z with the finish line at FinishZ; extra wiring (the tutorial, the input) before it wakes.
+	/// </summary>
+	static Scene TrackMeet(Action<Scene> wire = null)
+	{
+		PlayerProfiles.SetName(0, "Sam");
+		PlayerProfiles.SetGender(0, 1);
+		PlayerProfiles.SetEyesId(0, 1);
+		PlayerProfiles.SetHairColId(0, 1);
+		PlayerProfiles.SetHairStyleId(0, 1);
+		var s = new Scene { root = Inactive("World 1 Track and Field") };
+		Transform t = s.root.transform;
+		LanguageText language = Child<LanguageText>("Language", t);
+		StadiumCam stadiumCam = Fill(Child<StadiumCam>("Stadium Cam", t));
+		s.meet = Child<SelraRaTrackMeet>("Track Meet", t);
+		s.ui = Child<UITrackAndField>("UI", t);
+		SelraRaTrackMeet m = s.meet;
+		m.language = language;
+		m.loadPrefab = Loading(language, t);
+		m.uiTandF = s.ui;
+		s.ui.trackMeet1 = m;
+		m.sFX = s.ui.sFX = Fill(Child<SFXManager>("SFX", t));
+		s.ui.sfxTrackMusic = Fill(Child<SFXManagerTrackMusic>("Music", t));
+		m.commentator = Fill(Child<CommentatorManager>("Commentator", t));
+		m.camDirector = Fill(Child<CamDirector>("Cam Director", t));
+		m.cineCamera = stadiumCam;
+		m.matLeft = Fill(Child<Button2D>("Mat Left", t));
+		m.matRight = Fill(Child<Button2D>("Mat Right", t));
+		m.modularTutorial = Fill(Child<ModularTutorial>("Modular Tutorial", t));
+		m.achievementManager = Fill(Child<AchievementManager>("Achievements", t));
+		((Animator)typeof(AchievementManager).GetField("_topPanelAnim", Fields).GetValue(m.achievementManager)).Play("Base Layer.TopAchievementPopdown_offscreen");
+		m._runnerCustomization = Child<CustomizationMaterials>("Customization", t);
+		m.gameData = Fill(Child<GameData>("Game Data", t));
+		m.gameData.achievementManager = m.achievementManager;
+
+		s.player = new GameObject("Player");
+		s.player.transform.SetParent(t, false);
+		m.athleteAnimGO = s.player;
+		m.runnerRB = s.player.AddComponent<Rigidbody>();
+		m.runnerOutfit = Dress(s.player);
+		m.playerRMC = m.gameData.playerRMC = s.player.AddComponent<RunnerMoveControl>();
+		m.playerRMC.airborneState = s.player.AddComponent<AirborneScript>();
+		m.athleteAnim = s.player.AddComponent<AthleteAnimation>();
+		m.athleteAnim.athleteAnim = s.player.AddComponent<Animation>();
+		m.athleteAnim.labelFont = new GUIStyle();
+		m.markerLongjumpAthlete = Marker("Athlete Marker", s.player.transform, Vector3.zero);
+		m.runnerProfile = Child<SelectProfileGroup>("Profile", t);
+		m.runnerProfile.runnerOutfit = Dress(new GameObject("Profile Runner"));
+		m.runnerProfile.nameTextField = Child<Text>("Name", Part("Name Panel", t).transform);
+		m.runnerProfile.nameTextField.gameObject.AddComponent<ContentSizeFitter>();
+
+		s.ai = new GameObject[7];
+		m.aiRMC = new RunnerAiMoveControl[7];
+		m.aiAnim = new AthleteAnimationTrackAndField[7];
+		for (int i = 0; i < 7; i++)
+		{
+			GameObject a = s.ai[i] = new GameObject("AI " + i);
+			a.transform.SetParent(t, false);
+			m.aiRMC[i] = a.AddComponent<RunnerAiMoveControl>();
+			m.aiRMC[i].airborneState = a.AddComponent<AirborneScript>();
+			m.aiAnim[i] = a.AddComponent<AthleteAnimationTrackAndField>();
+			m.aiAnim[i].athleteAnim = a.AddComponent<Animation>();
+			Dress(a);
+		}
+		m.aiAnimGO = s.ai;
+		foreach (string start in new[] { "100m", "200m", "400m", "110mHurdles" })
+		{
+			typeof(SelraRaTrackMeet).GetField("runnerStartPos" + start).SetValue(m, Marker("Start " + start, t, new Vector3(0, 0, 0)));
+			typeof(SelraRaTrackMeet).GetField("aiStartPos" + start).SetValue(m, Enumerable.Range(0, 7).Select(i => Marker("AI Start " + start + i, t, new Vector3((i + 1) * 2, 0, 0))).ToArray());
+		}
+		m.wP200m = Path("WP 200m", t);
+		m.wP400m = Path("WP 400m", t);
+		m.wP200mLaneAI = Enumerable.Range(0, 7).Select(i => Path("WP 200m AI", t)).ToArray();
+		m.wP400mLaneAI = Enumerable.Range(0, 7).Select(i => Path("WP 400m AI", t)).ToArray();
+		Func<HurdleKnockOver[]> lane = () => Enumerable.Range(0, 8).Select(i => Fill(Child<HurdleKnockOver>("Hurdle Hit", t))).ToArray();
+		m.hurdlesLane2 = lane(); m.hurdlesLane4 = lane(); m.hurdlesLane6 = lane(); m.hurdlesLane8 = lane();
+		m.coin1Prefab = Host.NewPrefab("Coin");
+		Fill(m.coin1Prefab.AddComponent<CoinCollectAmazon>());
+		m.coin1Prefab.AddComponent<BlindScaleProfile>().profileGO = m.coin1Prefab;
+		m.maxSpeed = m.maxSpeedHurdles = m.maxSpeedLongJump = 14f;
+		m.slowDownFactor = 5f;
+		Fill(m);
+		Fill(s.ui);
+		wire?.Invoke(s);
+		s.root.SetActive(true);
+		Host.Step();
+		return s;
+	}
+
+	static void Hold(KeyCode key) { Host.Key(key, true); }
+	static void Lift(KeyCode key) { Host.Key(key, false); }
+
+	/// <summary>Clicks an event on the select-event screen and the play button, as the scene's buttons call them.</summary>
+	static void ChooseAndPlay(Scene s, Action click)
+	{
+		click();
+		Assert.True(Host.StepUntil(() => s.meet.gameState == 3, 300));
+		s.ui.OnClickPlayButton();
+		Host.Step();
+	}
+
+	/// <summary>Both feet down until the gun.</summary>
+	static void StartRace(Scene s)
+	{
+		Hold(KeyCode.LeftArrow); Hold(KeyCode.RightArrow);
+		Assert.True(Host.StepUntil(() => s.meet.raceStatus == 2, 600));
+	}
+
+	/// <summary>
+	/// Runs by lifting and putting down the feet in turn every `gap` frames; the host delivers the "Finish Line"
+	/// trigger to each runner that reaches FinishZ, as the physics would.
+	/// </summary>
+	static void RunToFinish(Scene s, int gap = 12, int maxFrames = 3000)
+	{
+		var line = new GameObject("Finish Line").AddComponent<BoxCollider>();
+		var done = new bool[8];
+		KeyCode foot = KeyCode.LeftArrow;
+		for (int f = 0; f < maxFrames && s.meet.gameState == 4; f++)
+		{
+			if (f % gap == 0) { Lift(foot); }
+			if (f % gap == 1) { Hold(foot); foot = foot == KeyCode.LeftArrow ? KeyCode.RightArrow : KeyCode.LeftArrow; }
+			GameObject[] runners = s.ai.Concat(new[] { s.player }).ToArray();
+			for (int i = 0; i < 8; i++)
+				if (!done[i] && runners[i].transform.position.z >= FinishZ) { done[i] = true; Host.Trigger(runners[i], "OnTriggerEnter", line); }
+			Host.Step();
+		}
+	}
+
+	static void NoErrors() { Assert.Empty(Host.Log.Where(l => l.Contains("Exception") && l.Contains("SelraRaTrackMeet"))); }
+
+	// ---- jobs ----
+
+	[Fact]
+	public void Choosing_the_100m_and_running_it_ranks_all_eight_by_time_from_the_gun()
+	{
+		Scene s = TrackMeet(x => x.meet.gameData.usingKeyInput = true);
+		Assert.Equal(1, s.meet.gameState);
+
+		ChooseAndPlay(s, s.ui.OnClick100MeterEvent);
+		Assert.Equal(GameData.EVT_100M, s.meet.gameData.eventId);
+		Assert.Equal(4, s.meet.gameState);
+		StartRace(s);
+		RunToFinish(s);
+
+		Assert.Equal(5, s.meet.gameState);
+		float[] times = s.meet.aiRaceTime;
+		Assert.All(times, time => Assert.InRange(time, 3f, 20f));
+		Assert.True(times.Zip(times.Skip(1), (a, b) => a <= b).All(x => x));
+		Assert.Equal(Enumerable.Range(0, 8), s.meet.posFinished.OrderBy(p => p));
+		Host.Run(2.5f);
+		float playerTime = times[Array.IndexOf(s.meet.posFinished, 7)];
+		Assert.Equal(string.Format("{0:00}:{1:00}", (int)playerTime, (int)(playerTime * 100 % 100)), s.ui.raceTimeData[3].text);
+		NoErrors();
+	}
+
+	[Fact]
+	public void Lifting_a_foot_after_set_is_a_false_start_and_the_start_is_run_again()
+	{
+		Scene s = TrackMeet(x => x.meet.gameData.usingKeyInput = true);
+		ChooseAndPlay(s, s.ui.OnClick100MeterEvent);
+		Hold(KeyCode.LeftArrow); Hold(KeyCode.RightArrow);
+		Assert.True(Host.StepUntil(() => s.meet.raceStatus == 1, 600));
+		Lift(KeyCode.LeftArrow);
+		Host.Step(2);
+		Assert.Equal(10, s.meet.raceStatus);
+		Assert.True(s.ui.readSetGoGO[3].activeSelf);
+		Host.Run(2.1f);
+		Assert.Equal(0, s.meet.raceStatus);
+		Assert.False(s.ui.readSetGoGO[3].activeSelf);
+		Hold(KeyCode.LeftArrow);
+		Assert.True(Host.StepUntil(() => s.meet.raceStatus == 2, 600));
+	}
+
+	[Fact]
+	public void A_mat_step_reaches_the_runner_through_the_detector()
+	{
+		Host.SetPlatform(RuntimePlatform.Android);
+		Host.Mat.Connected = 1;
+		PlayerPrefs.SetInt("useMat", 1);
+		Scene s = TrackMeet();
+		Assert.True(s.meet.gameData.usingGARNORENMatInput);
+		ChooseAndPlay(s, s.ui.OnClick100MeterEvent);
+		Host.Run(0.6f);
+		Host.Mat.Queue((int)BT_MAT_CODE.LEFT_PRESSED);
+		Host.Mat.Queue((int)BT_MAT_CODE.RIGHT_PRESSED);
+		Assert.True(Host.StepUntil(() => s.meet.raceStatus == 2, 600));
+		Assert.Equal(0, s.meet.playerRMC.runStatus == RunnerMoveControl.RUN_START ? 1 : 0);
+		Host.Mat.Queue((int)BT_MAT_CODE.LEFT_RELEASED);
+		Host.Step(2);
+		Assert.Equal(RunnerMoveControl.RUN_START, s.meet.playerRMC.runStatus);
+		Assert.Contains("BTGetInput", Host.Mat.Calls);
+	}
+
+	[Fact]
+	public void A_runner_in_top_gear_asked_for_gear_0_drops_one_gear()
+	{
+		var rmc = new GameObject("Runner").AddComponent<RunnerMoveControl>();
+		rmc.currentGear = 5;
+		rmc.ChangeGear(0);
+		Assert.Equal(4, rmc.changeGearTo);
+	}
+}

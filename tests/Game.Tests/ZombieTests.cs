@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>World 3, Zombie Island: the intro, the course lists, a level run, the finale, dressing a zombie.</summary>
+public class ZombieTests : GameTest
+{
+	// ---- scene building: the scene's inspector fields, filled with blank objects under an inactive root ----
+
+	readonly Dictionary<Type, Component> shared = new Dictionary<Type, Component>();
+	// Types a scene holds several of (one per field), so they are not shared by type.
+	static readonly HashSet<Type> perField = new HashSet<Type> { typeof(WayPointsFollow), typeof(RunnerGetDressed),
+		typeof(Button2D), typeof(GiantMoveControl), typeof(RaceVehicleData), typeof(Rank), typeof(BlindScaleProfile) };
+	GameObject root;
+
+	// A profile as the Locker Room leaves it: eye and hair colours count from 1.
+	public ZombieTests()
+	{
+		PlayerProfiles.SetEyesId(PlayerProfiles.GetCurrentPlayer(), 1);
+		PlayerProfiles.SetHairColId(PlayerProfiles.GetCurrentPlayer(), 1);
+	}
+
+	T Scene<T>(string scene) where T : Component
+	{
+		root = Inactive(scene);
+		return Add<T>(scene);
+	}
+
+	T Add<T>(string name) where T : Component { return (T)Add(typeof(T), name); }
+
+	Component Add(Type type, string name)
+	{
+		var go = new GameObject(name);
+		go.transform.SetParent(root.transform, false);
+		Component c = go.AddComponent(type);
+		if (type.Assembly == typeof(SelraRaZombieIsland).Assembly && !perField.Contains(type)) shared[type] = c;
+		return c;
+	}
+
+	/// <summary>Fills the unset inspector fields (public or [SerializeField]) of c and of what it creates, depth first.</summary>
+	void Fill(object c, int depth = 0)
+	{
+		if (depth > 3) return;
+		for (Type t = c.GetType(); t != null && t.Assembly == typeof(SelraRaZombieIsland).Assembly; t = t.BaseType)
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+			{
+				if (f.IsLiteral || f.IsInitOnly || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+				object v = f.GetValue(c);
+				if (f.FieldType.IsArray && (v == null || ((Array)v).Length == 0))
+				{
+					Type e = f.FieldType.GetElementType();
+					bool isObject = typeof(UnityEngine.Object).IsAssignableFrom(e);
+					var arr = Array.CreateInstance(e, isObject ? 16 : 200);
+					for (int i = 0; i < arr.Length; i++) arr.SetValue(e == typeof(string) ? "" : New(e, f.Name + " " + i, depth), i);
+					f.SetValue(c, arr);
+				}
+				else if (v == null || (v is UnityEngine.Object o && !o))
+				{
+					object n = New(f.FieldType, f.Name, depth);
+					if (n != null) f.SetValue(c, n);
+				}
+			}
+	}
+
+	object New(Type type, string name, int depth)
+	{
+		if (type == typeof(GameObject)) { var go = new GameObject(name); go.transform.SetParent(root.transform, false); return go; }
+		if (type == typeof(Transform)) return ((GameObject)New(typeof(GameObject), name, depth)).transform;
+		if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
+		{
+			if (shared.TryGetValue(type, out Component s)) return s;
+			Component c = Add(type, name);
+			Fill(c, depth + 1);
+			return c;
+		}
+		if (type == typeof(GUIStyle)) return new GUIStyle();
+		if (type == typeof(Material)) return new Material((Shader)null);
+		if (type.Assembly == typeof(SelraRaZombieIsland).Assembly && type.IsClass && type.GetConstructor(Type.EmptyTypes) != null)
+			return Activator.CreateInstance(type);
+		if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
+			return Activator.CreateInstance(type);
+		return type.IsValueType ? Activator.CreateInstance(type) : null;
+	}
+
+	static T Get<T>(object target, string field)
+	{
+		return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+	}
+
+	void AssertNoErrors()
+	{
+		Assert.Empty(Host.Log.Where(l => l.Contains("Exception")));
+	}
+
+	// ---- the intro ("World 3 Intro Zombie Island") ----
+
+	[Fact]
+	public void IntroRunsItsShotsWaitsForTheSpeechThenSavesCourseOneAndGoesToTheIsland()
+	{
+		PlayerProfiles.SetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer(), 7);
+		IntroZombieCutScene intro = Scene<IntroZombieCutScene>("World 3 Intro Zombie Island");
+		Fill(intro);
+		intro.loadPrefab = Loading(intro.language, root.transform);
+		root.SetActive(true);
+
+		Host.Run(3.3f);
+		System.IO.File.WriteAllLines("/tmp/z9log.txt", Host.Log);
+		Assert.Equal("Zombie_Intro_Shot_02", intro.zombieSceneCamAnim.Current);
+		Host.Run(16.4f);
+		Assert.Equal(5, intro.cutSceneState);
+		Host.Run(10f); // the clock waits while the speech is up
+		Assert.Equal(5, intro.cutSceneState);
+		Assert.Equal(intro.language.levelStoryIntroZombie[0][0], intro.speechBubble.speechBubbleText.text);
+		while (!intro.speechBubble.allMessagesDisplayed) intro.speechBubble.continueButton.onClick.Invoke();
+		Host.Step(2);
+		Assert.Equal("Zombie_Intro_Shot_06", intro.zombieSceneCamAnim.Current);
+		Host.Run(2f);
+		Assert.Equal("Zombie_Intro_Shot_07", intro.zombieSceneCamAnim.Current);
+		Assert.Null(Host.RequestedScene);
+		Host.Run(4.5f);
+		Assert.Equal("World 3 Zombie Island", Host.RequestedScene);
+		Assert.Equal(1, PlayerProfiles.GetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer()));
+		AssertNoErrors();
+	}
+}
