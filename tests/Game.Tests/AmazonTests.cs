@@ -83,6 +83,8 @@ public class AmazonTests : GameTest
 			return c;
 		}
 		if (type == typeof(GUIStyle)) return new GUIStyle();
+		if (type == typeof(Material)) return new Material((Shader)null);
+		if (type.Name.StartsWith("Zombie")) return null; // the other world's parts
 		if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
 			return Activator.CreateInstance(type);
 		if (type.IsValueType) return Activator.CreateInstance(type);
@@ -327,10 +329,9 @@ public class AmazonTests : GameTest
 		PlayerProfiles.SetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer(), course);
 		SelraRaGameScript game = Scene<SelraRaGameScript>("World 2 Aztec Theme Park");
 		game.trackCurrent = new GameObject[5];
-		game.courseData = Add<CourseData>("Course Data");
+		Fill(game);
 		game.courseData.trackSizeX = game.courseData.trackSizeY = 40f;
 		game.courseData.trackDistRun = Enumerable.Repeat(40f, 200).ToArray();
-		Fill(game);
 		game.gameData.usingKeyInput = true;
 		game.gameData.loadPrefab = Loading(game.language, root.transform);
 		game.tilePrefab.InitTilePrefabNames();

@@ -229,7 +229,7 @@ public class TrackAndFieldTests : GameTest
 		}
 	}
 
-	static void NoErrors() { Assert.Empty(Host.Log.Where(l => l.Contains("Exception") && l.Contains("SelraRaTrackMeet"))); }
+	static void NoErrors() { Assert.DoesNotContain(Host.Log, l => l.Contains("Exception") && l.Contains("SelraRaTrackMeet")); }
 
 	// ---- jobs ----
 
@@ -264,7 +264,7 @@ public class TrackAndFieldTests : GameTest
 		Hold(KeyCode.LeftArrow); Hold(KeyCode.RightArrow);
 		Assert.True(Host.StepUntil(() => s.meet.raceStatus == 1, 600));
 		Lift(KeyCode.LeftArrow);
-		Host.Step(2);
+		Host.Step(3);
 		Assert.Equal(10, s.meet.raceStatus);
 		Assert.True(s.ui.readSetGoGO[3].activeSelf);
 		Host.Run(2.1f);

@@ -68,7 +68,14 @@ public class ZombieTests : GameTest
 
 	object New(Type type, string name, int depth)
 	{
-		if (type == typeof(GameObject)) { var go = new GameObject(name); go.transform.SetParent(root.transform, false); return go; }
+		if (type == typeof(GameObject))
+		{
+			// Body parts and props carry a renderer in the scene.
+			var go = new GameObject(name);
+			go.transform.SetParent(root.transform, false);
+			go.AddComponent<MeshRenderer>().materials = Enumerable.Range(0, 4).Select(i => new Material((Shader)null)).ToArray();
+			return go;
+		}
 		if (type == typeof(Transform)) return ((GameObject)New(typeof(GameObject), name, depth)).transform;
 		if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
 		{
