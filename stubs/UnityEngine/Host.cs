@@ -20,7 +20,6 @@ namespace UnityEngine
 		public static IReadOnlyList<string> SceneRequests { get { return sceneRequests; } }
 		/// <summary>The scene the game asked for last, or null.</summary>
 		public static string RequestedScene { get { return sceneRequests.Count == 0 ? null : sceneRequests[sceneRequests.Count - 1]; } }
-		public static string ActiveScene { get { return World.activeScene; } }
 		public static readonly MatDevice Mat = new MatDevice();
 
 		internal static void Write(string line)
@@ -51,9 +50,7 @@ namespace UnityEngine
 		}
 
 		public static void SetPlatform(RuntimePlatform platform) { Application.platform = platform; }
-		public static void SetScreen(int width, int height) { Screen.width = width; Screen.height = height; }
 		public static void SetPersistentDataPath(string path) { Application.persistentDataPath = path; }
-		public static void SetPlayerPrefsFile(string path) { PlayerPrefs.Path_ = path; }
 		public static void RegisterResource(string path, Object asset) { Resources.assets[path] = asset; }
 
 		/// <summary>A prefab: an object kept out of the scene (no messages, not found), copied by Instantiate.</summary>

@@ -43,12 +43,6 @@ namespace UnityEngine
 		public static Vector3 Cross (Vector3 a, Vector3 b) { return new Vector3 (a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x); }
 		public static float Distance (Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Lerp (Vector3 a, Vector3 b, float t) { return a + (b - a) * Mathf.Clamp01 (t); }
-		public static Vector3 MoveTowards (Vector3 from, Vector3 to, float maxStep)
-		{
-			Vector3 d = to - from;
-			float m = d.magnitude;
-			return (m <= maxStep || m == 0f) ? to : from + d / m * maxStep;
-		}
 		// Unsigned angle in degrees between two directions.
 		public static float Angle (Vector3 a, Vector3 b)
 		{
@@ -223,7 +217,6 @@ namespace UnityEngine
 	{
 		public const float PI = (float)Math.PI;
 		public const float Deg2Rad = PI / 180f;
-		public const float Rad2Deg = 180f / PI;
 		public static float Abs (float f) { return Math.Abs (f); }
 		public static float Sqrt (float f) { return (float)Math.Sqrt (f); }
 		public static float Cos (float f) { return (float)Math.Cos (f); }

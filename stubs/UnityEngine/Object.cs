@@ -326,8 +326,6 @@ namespace UnityEngine
 		public void CancelInvoke(string methodName) { invokes.RemoveAll(i => i.method == methodName); }
 	}
 
-	public class YieldInstruction { }
-
 	/// <summary>Calls a script's message method by name, as the engine does (any visibility, inherited too).</summary>
 	static class Messages
 	{

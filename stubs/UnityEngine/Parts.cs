@@ -23,22 +23,16 @@ namespace UnityEngine
 	}
 
 	public enum WrapMode { Once = 1, Loop = 2, PingPong = 4, Default = 0, ClampForever = 8, Clamp = 1 }
-	public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
-
-	public class AnimationClip : Object { public float length { get; set; } = 1f; }
 
 	public class AnimationState
 	{
 		public string name { get; internal set; }
 		public float speed { get; set; } = 1f;
 		public float time { get; set; }
-		public float normalizedTime { get; set; }
 		public float length { get; set; } = 1f;
 		public WrapMode wrapMode { get; set; }
 		public bool enabled { get; set; }
-		public float weight { get; set; }
 		public int layer { get; set; }
-		public AnimationClip clip { get; set; }
 	}
 
 	/// <summary>Keeps the clips asked for; plays nothing, so IsPlaying answers false.</summary>
@@ -47,7 +41,6 @@ namespace UnityEngine
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		public readonly List<string> Played = new List<string>();
 		public WrapMode wrapMode { get; set; }
-		public AnimationClip clip { get; set; }
 		public bool isPlaying { get { return false; } }
 		public AnimationState this[string name]
 		{
@@ -59,24 +52,16 @@ namespace UnityEngine
 		}
 		public bool Play() { return true; }
 		public bool Play(string animation) { Played.Add(animation); return true; }
-		public bool Play(string animation, PlayMode mode) { return Play(animation); }
-		public void CrossFade(string animation) { Played.Add(animation); }
-		public void CrossFade(string animation, float fadeLength) { Played.Add(animation); }
-		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Played.Add(animation); }
 		public AnimationState PlayQueued(string animation) { Played.Add(animation); return this[animation]; }
-		public AnimationState CrossFadeQueued(string animation) { Played.Add(animation); return this[animation]; }
-		public AnimationState CrossFadeQueued(string animation, float fadeLength) { Played.Add(animation); return this[animation]; }
 		public bool IsPlaying(string name) { return false; }
 		public void Stop() { }
 		public void Stop(string name) { }
-		public void Sample() { }
 		public string Current { get { return Played.Count == 0 ? null : Played[Played.Count - 1]; } }
 	}
 
 	public struct AnimatorStateInfo
 	{
 		internal string state;
-		public float normalizedTime { get; internal set; }
 		public float length { get { return 1f; } }
 		public bool IsName(string name) { return state == name; }
 	}
@@ -90,13 +75,10 @@ namespace UnityEngine
 		public void Play(string stateName) { Played.Add(stateName); }
 		public void Play(string stateName, int layer) { Played.Add(stateName); }
 		public void Play(string stateName, int layer, float normalizedTime) { Played.Add(stateName); }
-		public void CrossFade(string stateName, float normalizedTransitionDuration) { Played.Add(stateName); }
 		public void SetTrigger(string name) { parameters[name] = true; }
 		public void ResetTrigger(string name) { parameters.Remove(name); }
-		public void SetBool(string name, bool value) { parameters[name] = value; }
 		public bool GetBool(string name) { return parameters.TryGetValue(name, out object v) && v is bool b && b; }
 		public void SetFloat(string name, float value) { parameters[name] = value; }
-		public void SetInteger(string name, int value) { parameters[name] = value; }
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			return new AnimatorStateInfo { state = Played.Count == 0 ? null : Played[Played.Count - 1] };
@@ -112,38 +94,20 @@ namespace UnityEngine
 		public float volume { get; set; } = 1f;
 		public float pitch { get; set; } = 1f;
 		public bool loop { get; set; }
-		public bool mute { get; set; }
-		public bool playOnAwake { get; set; } = true;
 		public float time { get; set; }
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Play(ulong delay) { isPlaying = true; }
-		public void PlayDelayed(float delay) { isPlaying = true; }
-		public void PlayOneShot(AudioClip clip) { }
-		public void PlayOneShot(AudioClip clip, float volumeScale) { }
 		public void Stop() { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
-		public void UnPause() { isPlaying = true; }
 	}
 
 	public class ParticleSystem : Component
 	{
 		public bool isPlaying { get; private set; }
-		public bool isStopped { get { return !isPlaying; } }
 		public bool loop { get; set; }
 		public void Play() { isPlaying = true; }
-		public void Play(bool withChildren) { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
-		public void Stop(bool withChildren) { isPlaying = false; }
-		public void Pause() { isPlaying = false; }
 		public void Clear() { }
-		public void Emit(int count) { }
-		public void Simulate(float t) { }
-	}
-
-	public class Shader : Object
-	{
-		public static Shader Find(string name) { return new Shader { name = name }; }
 	}
 
 	public class Texture : Object
@@ -151,34 +115,24 @@ namespace UnityEngine
 		public int width { get; set; } = 1;
 		public int height { get; set; } = 1;
 	}
-	public class Texture2D : Texture
-	{
-		public Texture2D(int width, int height) { this.width = width; this.height = height; }
-	}
 
 	public class Sprite : Object
 	{
-		public Texture2D texture { get; set; }
 		public Rect rect { get; set; }
 	}
 
+	public class Shader : Object { }
+
 	public class Material : Object
 	{
-		readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 		public Material(Shader shader) { this.shader = shader; }
-		public Material(Material source) { shader = source.shader; color = source.color; mainTexture = source.mainTexture; name = source.name; }
 		public Shader shader { get; set; }
+		readonly Dictionary<string, object> properties = new Dictionary<string, object>();
 		public Color color { get; set; } = Color.white;
 		public Texture mainTexture { get; set; }
-		public Vector2 mainTextureOffset { get; set; }
-		public Vector2 mainTextureScale { get; set; } = Vector2.one;
 		public void SetColor(string name, Color value) { properties[name] = value; if (name == "_Color") color = value; }
-		public Color GetColor(string name) { return properties.TryGetValue(name, out object v) ? (Color)v : color; }
-		public void SetTexture(string name, Texture value) { properties[name] = value; if (name == "_MainTex") mainTexture = value; }
-		public Texture GetTexture(string name) { return properties.TryGetValue(name, out object v) ? (Texture)v : mainTexture; }
 		public void SetFloat(string name, float value) { properties[name] = value; }
 		public float GetFloat(string name) { return properties.TryGetValue(name, out object v) ? (float)v : 0f; }
-		public void SetTextureOffset(string name, Vector2 value) { if (name == "_MainTex") mainTextureOffset = value; }
 	}
 
 	/// <summary>Keeps its materials; draws nothing.</summary>
@@ -186,11 +140,8 @@ namespace UnityEngine
 	{
 		Material[] _materials = { new Material((Shader)null) };
 		public bool enabled { get; set; } = true;
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 		public Material material { get { return _materials.Length > 0 ? _materials[0] : null; } set { if (_materials.Length == 0) _materials = new Material[1]; _materials[0] = value; } }
-		public Material sharedMaterial { get { return material; } set { material = value; } }
 		public Material[] materials { get { return _materials; } set { _materials = value; } }
-		public Material[] sharedMaterials { get { return _materials; } set { _materials = value; } }
 		internal override Component CloneComponent()
 		{
 			var r = (Renderer)base.CloneComponent();
@@ -201,67 +152,33 @@ namespace UnityEngine
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer { }
 
-	public enum CameraClearFlags { Skybox = 1, SolidColor = 2, Depth = 3, Nothing = 4 }
-
 	public class Camera : Behaviour
 	{
 		public float fieldOfView { get; set; } = 60f;
-		public bool orthographic { get; set; }
 		public float orthographicSize { get; set; } = 5f;
-		public float nearClipPlane { get; set; } = 0.3f;
-		public float farClipPlane { get; set; } = 1000f;
 		public float depth { get; set; }
-		public Color backgroundColor { get; set; }
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
 		public float aspect { get { return (float)Screen.width / Screen.height; } }
 
 		/// <summary>The ray from the camera through a screen point (pixels, origin bottom left).</summary>
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			float nx = 2f * position.x / Screen.width - 1f, ny = 2f * position.y / Screen.height - 1f;
-			if (orthographic)
-			{
-				Vector3 origin = transform.position + transform.right * (nx * orthographicSize * aspect) + transform.up * (ny * orthographicSize);
-				return new Ray(origin, transform.forward);
-			}
 			float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
 			Vector3 dir = transform.rotation * new Vector3(nx * t * aspect, ny * t, 1f);
 			return new Ray(transform.position, dir.normalized);
 		}
-		public Vector3 WorldToScreenPoint(Vector3 position)
-		{
-			Vector3 local = Quaternion.Inverse(transform.rotation) * (position - transform.position);
-			float t = Mathf.Tan(fieldOfView * 0.5f * Mathf.Deg2Rad);
-			float nx = orthographic ? local.x / (orthographicSize * aspect) : local.x / (local.z * t * aspect);
-			float ny = orthographic ? local.y / orthographicSize : local.y / (local.z * t);
-			return new Vector3((nx + 1f) * 0.5f * Screen.width, (ny + 1f) * 0.5f * Screen.height, local.z);
-		}
 	}
-
-	public class Light : Behaviour
-	{
-		public Color color { get; set; } = Color.white;
-		public float intensity { get; set; } = 1f;
-	}
-
-	public class Skybox : Behaviour { public Material material { get; set; } }
 
 	public static class RenderSettings
 	{
 		public static Material skybox { get; set; }
-		public static bool fog { get; set; }
 		public static Color fogColor { get; set; }
-		public static float fogDensity { get; set; }
-		public static float fogStartDistance { get; set; }
 		public static float fogEndDistance { get; set; }
-		public static Color ambientLight { get; set; }
 	}
 
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
-		public Rigidbody attachedRigidbody { get { return gameObject.GetComponent<Rigidbody>(); } }
 
 		/// <summary>Distance along the ray to this collider's world bounds, or -1.</summary>
 		internal virtual float Hit(Ray ray) { return -1f; }
@@ -314,9 +231,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class MeshCollider : Collider { }
-	public class CapsuleCollider : Collider { }
-
 	public enum ForceMode { Force = 0, Acceleration = 5, Impulse = 1, VelocityChange = 2 }
 
 	/// <summary>Keeps velocity and the forces applied; there is no simulation.</summary>
@@ -324,10 +238,8 @@ namespace UnityEngine
 	{
 		public Vector3 velocity { get; set; }
 		public Vector3 angularVelocity { get; set; }
-		public bool isKinematic { get; set; }
 		public bool useGravity { get; set; } = true;
 		public float mass { get; set; } = 1f;
-		public float drag { get; set; }
 		public void AddForce(Vector3 force) { AddForce(force, ForceMode.Force); }
 		public void AddForce(Vector3 force, ForceMode mode)
 		{
@@ -335,11 +247,7 @@ namespace UnityEngine
 			else if (mode == ForceMode.VelocityChange) velocity += force;
 		}
 		public void AddForce(float x, float y, float z) { AddForce(new Vector3(x, y, z)); }
-		public void AddRelativeForce(Vector3 force) { AddForce(transform.TransformDirection(force)); }
-		public void AddTorque(Vector3 torque) { }
 		public void MovePosition(Vector3 position) { transform.position = position; }
-		public void Sleep() { }
-		public void WakeUp() { }
 	}
 
 	public struct RaycastHit
@@ -385,18 +293,13 @@ namespace UnityEngine
 		public int fontSize { get; set; }
 	}
 
-	public enum RenderMode { ScreenSpaceOverlay, ScreenSpaceCamera, WorldSpace }
 	public class Canvas : Behaviour
 	{
-		public RenderMode renderMode { get; set; }
-		public Camera worldCamera { get; set; }
-		public int sortingOrder { get; set; }
 	}
 
 	public class CanvasGroup : Component
 	{
 		public float alpha { get; set; } = 1f;
-		public bool interactable { get; set; } = true;
 		public bool blocksRaycasts { get; set; } = true;
 	}
 }

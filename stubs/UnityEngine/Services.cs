@@ -25,7 +25,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId { get; set; }
 		public Vector2 position { get; set; }
 		public Vector2 deltaPosition { get; set; }
 		public TouchPhase phase { get; set; }
@@ -38,10 +37,8 @@ namespace UnityEngine
 		internal static Touch[] touches = new Touch[0];
 
 		public static Vector3 mousePosition { get; internal set; }
-		public static bool GetKey(KeyCode key) { return held.Contains(key); }
 		public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
 		public static bool GetKeyUp(KeyCode key) { return up.Contains(key); }
-		public static bool GetMouseButton(int button) { return mouseHeld[button]; }
 		public static bool GetMouseButtonDown(int button) { return mouseDown[button]; }
 		public static bool GetMouseButtonUp(int button) { return mouseUp[button]; }
 		public static int touchCount { get { return touches.Length; } }
@@ -92,8 +89,6 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue) { return Values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string defaultValue) { return Values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
-		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); }
 		public static void DeleteAll() { Values.Clear(); }
 		public static void Save()
 		{
@@ -106,8 +101,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Host.Write(message == null ? "Null" : message.ToString()); }
-		public static void LogWarning(object message) { Host.Write("Warning: " + message); }
-		public static void LogError(object message) { Host.Write("Error: " + message); }
 		public static void LogException(Exception exception) { Host.Write("Exception: " + exception); }
 	}
 
@@ -127,7 +120,7 @@ namespace UnityEngine
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation(); }
 	}
 
-	public class AsyncOperation : YieldInstruction { }
+	public class AsyncOperation { }
 
 	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11, LinuxPlayer = 13, LinuxEditor = 16 }
 
@@ -153,7 +146,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>The Android bridge: "currentActivity" answers the mat plug-in's calls from the host's device state.</summary>
-	public class AndroidJavaObject : IDisposable
+	public class AndroidJavaObject
 	{
 		internal readonly string className;
 		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
@@ -164,7 +157,6 @@ namespace UnityEngine
 			if (fieldName == "currentActivity" && typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject("currentActivity");
 			return default(T);
 		}
-		public void Dispose() { }
 	}
 
 	public class AndroidJavaClass : AndroidJavaObject

@@ -6,28 +6,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
-	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
-
-	public class Font : Object { }
-
-	public class GUIStyleState
-	{
-		public Color textColor { get; set; } = Color.black;
-		public Texture2D background { get; set; }
-	}
 
 	public class GUIStyle
 	{
 		public GUIStyle() { }
-		public GUIStyle(GUIStyle other) { fontSize = other.fontSize; font = other.font; alignment = other.alignment; normal.textColor = other.normal.textColor; }
-		public GUIStyleState normal { get; set; } = new GUIStyleState();
 		public int fontSize { get; set; }
-		public Font font { get; set; }
-		public TextAnchor alignment { get; set; }
-		public FontStyle fontStyle { get; set; }
-		public bool wordWrap { get; set; }
 	}
 
 	/// <summary>Draws nothing; Button answers true in the pass of the frame in which the host's click falls in its rect.</summary>
@@ -57,8 +40,6 @@ namespace UnityEngine
 		public static void Label(Rect position, string text, GUIStyle style) { }
 		public static void Label(Rect position, Texture image) { }
 		public static void DrawTexture(Rect position, Texture image) { }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode, bool alphaBlend, float imageAspect) { }
-		public static void DrawTexture(Rect position, Texture image, ScaleMode scaleMode) { }
 	}
 }
 
@@ -77,7 +58,6 @@ namespace UnityEngine.Events
 			while (persistent.Count <= index) persistent.Add(UnityEventCallState.RuntimeOnly);
 			persistent[index] = state;
 		}
-		public int GetPersistentEventCount() { return persistent.Count; }
 	}
 
 	public class UnityEvent : UnityEventBase
@@ -113,8 +93,6 @@ namespace UnityEngine.EventSystems
 		internal override void OnEnableInternal() { current = this; }
 		/// <summary>No UI raycasts run headless, so the pointer is never over a UI object.</summary>
 		public bool IsPointerOverGameObject() { return false; }
-		public GameObject currentSelectedGameObject { get; set; }
-		public void SetSelectedGameObject(GameObject selected) { currentSelectedGameObject = selected; }
 	}
 }
 
@@ -126,45 +104,26 @@ namespace UnityEngine.UI
 	{
 		public Color color { get; set; } = Color.white;
 		public RectTransform rectTransform { get { return (RectTransform)transform; } }
-		public bool raycastTarget { get; set; } = true;
 		public Material material { get; set; }
-		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale) { color = new Color(color.r, color.g, color.b, alpha); }
 	}
 
-	public class MaskableGraphic : Graphic { }
-
-	public class Image : MaskableGraphic
+	public class Image : Graphic
 	{
-		public enum FillMethod { Horizontal, Vertical, Radial90, Radial180, Radial360 }
-		public enum Type { Simple, Sliced, Tiled, Filled }
 		public Sprite sprite { get; set; }
-		public float fillAmount { get; set; } = 1f;
-		public Type type { get; set; }
-		public FillMethod fillMethod { get; set; }
-		public void SetNativeSize() { }
 	}
 
-	public class RawImage : MaskableGraphic { public Texture texture { get; set; } }
-
-	public class Text : MaskableGraphic
+	public class Text : Graphic
 	{
 		public string text { get; set; } = "";
 		public int fontSize { get; set; } = 14;
-		public Font font { get; set; }
-		public TextAnchor alignment { get; set; }
-		public FontStyle fontStyle { get; set; }
 		/// <summary>The text's width at a nominal glyph width of half the font size.</summary>
 		public float preferredWidth { get { return (text ?? "").Length * fontSize * 0.5f; } }
 		public bool resizeTextForBestFit { get; set; }
-		public float preferredHeight { get { return fontSize * 1.2f; } }
 	}
 
 	public class Selectable : Behaviour
 	{
-		public bool interactable { get; set; } = true;
-		public Graphic targetGraphic { get; set; }
-		public Image image { get { return targetGraphic as Image; } set { targetGraphic = value; } }
-		public void Select() { }
+		public Image image { get; set; }
 	}
 
 	public class Button : Selectable
@@ -205,33 +164,18 @@ namespace UnityEngine.UI
 				onValueChanged.Invoke(v);
 			}
 		}
-		public Graphic fillRect { get; set; }
 	}
 
 	public class ScrollRect : Behaviour
 	{
 		public RectTransform content { get; set; }
-		public float verticalNormalizedPosition { get; set; } = 1f;
-		public float horizontalNormalizedPosition { get; set; }
 		public bool horizontal { get; set; } = true;
 		public bool vertical { get; set; } = true;
-		public Vector2 normalizedPosition { get; set; }
 		public Vector2 velocity { get; set; }
-		public void StopMovement() { velocity = Vector2.zero; }
 	}
 
 	public class ContentSizeFitter : Behaviour
 	{
-		public enum FitMode { Unconstrained, MinSize, PreferredSize }
-		public FitMode horizontalFit { get; set; }
-		public FitMode verticalFit { get; set; }
-		public void SetLayoutHorizontal() { }
-		public void SetLayoutVertical() { }
-	}
-
-	public class LayoutRebuilder
-	{
-		public static void ForceRebuildLayoutImmediate(RectTransform layoutRoot) { }
 	}
 }
 

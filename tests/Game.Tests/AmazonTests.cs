@@ -50,7 +50,7 @@ public class AmazonTests : GameTest
 			{
 				if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 				object v = f.GetValue(c);
-				if (f.FieldType.IsArray && (v == null || ((Array)v).Length == 0))
+				if (f.FieldType.IsArray && v == null)
 				{
 					Type e = f.FieldType.GetElementType();
 					bool isObject = typeof(UnityEngine.Object).IsAssignableFrom(e);
@@ -68,11 +68,15 @@ public class AmazonTests : GameTest
 
 	object New(Type type, string name, int depth)
 	{
+		if (type.Name.StartsWith("Zombie")) return null; // the other world's parts
 		if (type == typeof(GameObject))
 		{
 			var go = new GameObject(name);
 			go.transform.SetParent(root.transform, false);
+			// the parts the scripts look up on a scene object: renderer, animation, a button pulse
 			go.AddComponent<MeshRenderer>();
+			go.AddComponent<Animation>();
+			go.AddComponent<BlindScaleProfile>().profileGO = go;
 			return go;
 		}
 		if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
@@ -84,7 +88,6 @@ public class AmazonTests : GameTest
 		}
 		if (type == typeof(GUIStyle)) return new GUIStyle();
 		if (type == typeof(Material)) return new Material((Shader)null);
-		if (type.Name.StartsWith("Zombie")) return null; // the other world's parts
 		if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
 			return Activator.CreateInstance(type);
 		if (type.IsValueType) return Activator.CreateInstance(type);
@@ -279,6 +282,7 @@ public class AmazonTests : GameTest
 	public void TheEndingGoesToModeSelectAfterItsTimeOrOnEscape()
 	{
 		AmazonEnding ending = Scene<AmazonEnding>("Amazon_Ending");
+		ending.runnerOutfits = new RunnerGetDressed[0];
 		Fill(ending);
 		ending.loadPrefab = Loading(ending.language, root.transform);
 		root.SetActive(true);
@@ -289,6 +293,7 @@ public class AmazonTests : GameTest
 
 		Host.Reset("Amazon_Ending");
 		ending = Scene<AmazonEnding>("Amazon_Ending");
+		ending.runnerOutfits = new RunnerGetDressed[0];
 		Fill(ending);
 		ending.loadPrefab = Loading(ending.language, root.transform);
 		root.SetActive(true);
@@ -329,6 +334,11 @@ public class AmazonTests : GameTest
 		PlayerProfiles.SetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer(), course);
 		SelraRaGameScript game = Scene<SelraRaGameScript>("World 2 Aztec Theme Park");
 		game.trackCurrent = new GameObject[5];
+		UIAmazon ui = Add<UIAmazon>("UI");
+		ui.markerBarPrefabs = Enumerable.Range(0, 200).Select(i => Host.NewPrefab("Marker " + i)).ToArray();
+		Fill(ui);
+		ui.timeData.gameObject.AddComponent<Animator>();
+		ui.coinData.transform.parent.gameObject.AddComponent<Animator>();
 		Fill(game);
 		game.courseData.trackSizeX = game.courseData.trackSizeY = 40f;
 		game.courseData.trackDistRun = Enumerable.Repeat(40f, 200).ToArray();
@@ -344,16 +354,98 @@ public class AmazonTests : GameTest
 		return game;
 	}
 
+	/// <summary>Both feet on the start pads through the countdown, then the race is on.</summary>
+	static void StartRace(SelraRaGameScript game)
+	{
+		Host.Key(KeyCode.LeftArrow, true);
+		Host.Key(KeyCode.RightArrow, true);
+		Host.StepUntil(() => game.gameData.raceStatus == 14, 600);
+		Host.Key(KeyCode.LeftArrow, false);
+		Host.Key(KeyCode.RightArrow, false);
+	}
+
+	static void Finish(SelraRaGameScript game)
+	{
+		var line = new GameObject("Finish Line").AddComponent<BoxCollider>();
+		Host.Trigger(game.playerRMC.airborneState.gameObject, "OnTriggerEnter", line);
+		Host.Step(2);
+	}
+
 	[Fact]
 	public void ALevelRunBuildsTheRouteCountsDownAndTheFinishSavesTheBestTime()
+	{
+		PlayerProfiles.SetName(PlayerProfiles.GetCurrentPlayer(), "Ana");
+		SelraRaGameScript game = Level(1);
+		root.SetActive(true);
+		Host.Step();
+		int[] route = game.courseData.course.trackRouteTile;
+		Assert.Equal(route.Length, game.trackLoopsALL.Length);
+		Assert.Equal(game.tilePrefab.tilePrefabName[route[1]] + "(Clone)", game.trackLoopsALL[1].name);
+		Assert.Equal(new Vector3(40f, 0f, 0f), game.trackLoopsALL[1].transform.position);
+		Assert.True(game.trackLoopsALL[4].activeSelf);
+		Assert.False(game.trackLoopsALL[5].activeSelf);
+
+		StartRace(game);
+		for (int i = 0; i < 10; i++)
+		{
+			Host.TapKey(KeyCode.LeftArrow);
+			Host.TapKey(KeyCode.RightArrow);
+		}
+		Assert.True(game.playerRMC.speed > 0f);
+		Host.Run(20f);
+		Finish(game);
+		float time = game.gameData.raceTime;
+		Assert.InRange(time, 20f, 21f);
+		Assert.Equal(time, PlayerProfiles.GetBestAmazonCourseTime(1));
+		Assert.Equal("Ana", PlayerProfiles.GetBestAmazonCourseName(1));
+		Assert.Equal(1, PlayerProfiles.GetPlayerLastCompletedRaceCourse(PlayerProfiles.GetCurrentPlayer()));
+	}
+
+	[Fact]
+	public void ASlowerRunKeepsTheBestTime()
+	{
+		PlayerProfiles.SetBestAmazonCourseTimeName(1, 10f, "Bo");
+		SelraRaGameScript game = Level(1);
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		Host.Run(12f);
+		Finish(game);
+		Assert.True(game.gameData.raceCompleted);
+		Assert.Equal(10f, PlayerProfiles.GetBestAmazonCourseTime(1));
+		Assert.Equal("Bo", PlayerProfiles.GetBestAmazonCourseName(1));
+	}
+
+	[Fact]
+	public void LiftingAFootDuringTheCountdownIsAFalseStart()
 	{
 		SelraRaGameScript game = Level(1);
 		root.SetActive(true);
 		Host.Step();
-		Assert.Equal(game.courseData.course.trackRouteTile.Length, game.trackLoopsALL.Length);
 		Host.Key(KeyCode.LeftArrow, true);
 		Host.Key(KeyCode.RightArrow, true);
-		Host.Run(3.5f);
-		Assert.Equal(14, game.gameData.raceStatus);
+		Host.Run(1.5f);
+		Assert.Equal(12, game.gameData.raceStatus);
+		Host.Key(KeyCode.RightArrow, false);
+		Host.Step(2);
+		Assert.Equal(10, game.gameData.raceStatus);
+		Host.Run(2.1f);
+		Assert.Equal(11, game.gameData.raceStatus);
+	}
+
+	[Fact]
+	public void RunningOutOfTimeFailsTheLevel()
+	{
+		SelraRaGameScript game = Level(1);
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		game.gameData.raceTime = 149.9f;
+		Host.Run(0.5f);
+		Assert.True(game.gameData.raceCompleted);
+		Assert.Equal(150f, game.gameData.raceTime);
+		Finish(game);
+		Assert.Equal(0f, PlayerProfiles.GetBestAmazonCourseTime(1));
+		Assert.Equal(0, PlayerProfiles.GetPlayerLastCompletedRaceCourse(PlayerProfiles.GetCurrentPlayer()));
 	}
 }

@@ -125,7 +125,9 @@ public class TrackAndFieldTests : GameTest
 		m.sFX = s.ui.sFX = Fill(Child<SFXManager>("SFX", t));
 		s.ui.sfxTrackMusic = Fill(Child<SFXManagerTrackMusic>("Music", t));
 		m.commentator = Fill(Child<CommentatorManager>("Commentator", t));
-		m.camDirector = Fill(Child<CamDirector>("Cam Director", t));
+		m.camDirector = Child<CamDirector>("Cam Director", t);
+		m.camDirector.camPosition = Enumerable.Range(0, 10).Select(i => Marker("Cam " + i, t, Vector3.zero)).ToArray();
+		Fill(m.camDirector);
 		m.cineCamera = stadiumCam;
 		m.matLeft = Fill(Child<Button2D>("Mat Left", t));
 		m.matRight = Fill(Child<Button2D>("Mat Right", t));
@@ -292,6 +294,43 @@ public class TrackAndFieldTests : GameTest
 		Host.Step(2);
 		Assert.Equal(RunnerMoveControl.RUN_START, s.meet.playerRMC.runStatus);
 		Assert.Contains("BTGetInput", Host.Mat.Calls);
+	}
+
+	[Fact]
+	public void A_long_jump_taken_off_past_the_board_is_a_foul_with_no_distance()
+	{
+		Scene s = TrackMeet(x =>
+		{
+			x.meet.gameData.usingKeyInput = true;
+			x.meet.runnerStartPosLongJump.transform.rotation = Quaternion.Euler(0, 90, 0);
+			x.meet.markerLongjumpBoard.transform.position = new Vector3(10, 0, 0);
+			x.meet.marker02.transform.position = new Vector3(1, 0, 0);
+		});
+		ChooseAndPlay(s, s.ui.OnClickLongJumpEvent);
+		Assert.Equal(GameData.EVT_LONG_JUMP, s.meet.gameData.eventId);
+		Host.Run(0.6f);
+		KeyCode foot = KeyCode.LeftArrow;
+		bool slowMo = false, both = false;
+		for (int f = 0; f < 1500 && s.meet.gameState == 4; f++)
+		{
+			float x = s.player.transform.position.x;
+			if (!slowMo && x >= 5) { slowMo = true; Host.Trigger(s.player, "OnTriggerEnter", new GameObject("Slow Mo").AddComponent<BoxCollider>()); }
+			if (x < 9.5f)
+			{
+				if (f % 18 == 0) Lift(foot);
+				if (f % 18 == 1) { Hold(foot); foot = foot == KeyCode.LeftArrow ? KeyCode.RightArrow : KeyCode.LeftArrow; }
+			}
+			else if (!both) { both = true; Hold(KeyCode.LeftArrow); Hold(KeyCode.RightArrow); }
+			else if (x >= 10.05f) { Lift(KeyCode.LeftArrow); Lift(KeyCode.RightArrow); }
+			if (s.player.GetComponent<AirborneScript>().isAirborne == false && s.meet.camDirector.gameCam.transform.parent == s.meet.camDirector.camPosition[8].transform)
+				Host.Trigger(s.player, "OnTriggerEnter", new GameObject("Landing Jump").AddComponent<BoxCollider>());
+			Host.Step();
+		}
+		Assert.Equal(5, s.meet.gameState);
+		Assert.Equal(1, s.meet.numberOfJumps);
+		Assert.Equal(0f, s.meet.longJumpDistance[0]);
+		Assert.True(s.ui.longJumpStatusGO[0].activeSelf);
+		NoErrors();
 	}
 
 	[Fact]

@@ -115,7 +115,6 @@ public class ZombieTests : GameTest
 		root.SetActive(true);
 
 		Host.Run(3.3f);
-		System.IO.File.WriteAllLines("/tmp/z9log.txt", Host.Log);
 		Assert.Equal("Zombie_Intro_Shot_02", intro.zombieSceneCamAnim.Current);
 		Host.Run(16.4f);
 		Assert.Equal(5, intro.cutSceneState);
@@ -125,12 +124,136 @@ public class ZombieTests : GameTest
 		while (!intro.speechBubble.allMessagesDisplayed) intro.speechBubble.continueButton.onClick.Invoke();
 		Host.Step(2);
 		Assert.Equal("Zombie_Intro_Shot_06", intro.zombieSceneCamAnim.Current);
-		Host.Run(2f);
+		Host.Run(2.5f);
 		Assert.Equal("Zombie_Intro_Shot_07", intro.zombieSceneCamAnim.Current);
 		Assert.Null(Host.RequestedScene);
-		Host.Run(4.5f);
+		Host.Run(4.1f);
 		Assert.Equal("World 3 Zombie Island", Host.RequestedScene);
 		Assert.Equal(1, PlayerProfiles.GetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer()));
+		AssertNoErrors();
+	}
+
+	// ---- the finale ("Zombie_Finale_v2") ----
+
+	FinaleZombieCutScene Finale()
+	{
+		PlayerProfiles.SetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer(), 16);
+		FinaleZombieCutScene finale = Scene<FinaleZombieCutScene>("Zombie_Finale_v2");
+		Fill(finale);
+		finale.loadPrefab = Loading(finale.language, root.transform);
+		root.SetActive(true);
+		return finale;
+	}
+
+	[Fact]
+	public void FinaleRunsThirtyTwoSecondsThenSetsCourseOneAndGoesToModeSelect()
+	{
+		FinaleZombieCutScene finale = Finale();
+		Host.Run(3.4f);
+		Assert.Equal("Zombie_Finale_Shot_02", finale.zombieSceneCamAnim.Current);
+		Assert.Equal(finale.language.levelStoryOutroZombie[15][0], finale.speechBubble.speechBubbleText.text);
+		Host.Run(28.5f);
+		Assert.Equal("Zombie_Finale_Shot_08", finale.zombieSceneCamAnim.Current);
+		Assert.Null(Host.RequestedScene);
+		Host.Run(0.2f);
+		Assert.Equal("Zombie Mode Select", Host.RequestedScene);
+		Assert.Equal(1, PlayerProfiles.GetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer()));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void EscapeLeavesTheFinaleAtOnce()
+	{
+		Finale();
+		Host.Step();
+		Host.TapKey(KeyCode.Escape);
+		Assert.Equal("Zombie Mode Select", Host.RequestedScene);
+		Assert.Equal(1, PlayerProfiles.GetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer()));
+	}
+
+	// ---- dressing a zombie ----
+
+	[Fact]
+	public void EachClothingTypeGetsItsOutfitAndAReusedZombieChangesItsShoes()
+	{
+		DressUpZombie zombie = Scene<DressUpZombie>("Zombie");
+		Fill(zombie);
+		foreach (string set in new[] { "shirtMat", "pantsMat", "shoesMat", "headMat", "bodyMat" })
+		{
+			Material[] mats = Get<Material[]>(zombie, set);
+			for (int i = 0; i < mats.Length; i++) mats[i].name = set + i;
+		}
+		root.SetActive(true);
+		Func<string> shirt = () => zombie.bodyGO.GetComponent<Renderer>().materials[0].name;
+		Func<string> pants = () => zombie.bodyGO.GetComponent<Renderer>().materials[1].name;
+		Func<string> shoes = () => zombie.shoesGO.GetComponent<Renderer>().materials[0].name;
+
+		zombie.DressUpAsType(1, false); // the uniform
+		Assert.Equal(new[] { "shirtMat0", "pantsMat0", "shoesMat0" }, new[] { shirt(), pants(), shoes() });
+		Assert.DoesNotContain(zombie.hatRenderers, h => h.enabled);
+
+		zombie.DressUpAsType(0, false);
+		Assert.InRange(int.Parse(shirt().Substring(8)), 5, 8);
+		Assert.InRange(int.Parse(pants().Substring(8)), 5, 6);
+		Assert.Equal("shoesMat4", shoes());
+
+		zombie.DressUpAsType(3, false);
+		Assert.Equal(shirt().Substring(8), pants().Substring(8));
+		Assert.InRange(int.Parse(shoes().Substring(8)), 2, 3);
+
+		zombie.DressUpAsType(2, true); // any other type: the plain outfit, with its own shoes
+		Assert.InRange(int.Parse(shirt().Substring(8)), 1, 2);
+		Assert.Equal("pantsMat1", pants());
+		Assert.Equal("shoesMat1", shoes());
+		Assert.Contains(zombie.hatRenderers.Skip(2), h => h.enabled); // a holiday hat
+		Assert.StartsWith("bodyMat", zombie.bodyGO.GetComponent<Renderer>().materials[2].name);
+	}
+
+	// ---- the course list ("Zombie Event Select") ----
+
+	[Fact]
+	public void ZombieCoursesOneToFiveAndTheHolidayOnesAreOpenOthersOnceTimedAndACourseGoesToTheIsland()
+	{
+		PlayerProfiles.SetBestZombieCourseTimeName(9, 83.47f, "Ana");
+		Host.RegisterResource("Prefabs/Audio Source MUSIC", Host.NewPrefab("Audio Source MUSIC"));
+		UISelectMode mode = Scene<UISelectMode>("Zombie Event Select");
+		mode.isZombieWorld = true;
+		mode.containsLevelListings = true;
+		mode.levelRank = new Rank[21];
+		for (int i = 0; i < 21; i++)
+		{
+			mode.levelRank[i] = Add<Rank>("Rank " + (i + 1));
+			mode.levelRank[i].rankGO = Enumerable.Range(0, 4).Select(r => new GameObject("Rank " + r)).ToArray();
+		}
+		mode.selectEventBtnGO = Enumerable.Range(0, 32).Select(i => Add<BlindScaleProfile>("Button " + i).gameObject).ToArray();
+		foreach (GameObject b in mode.selectEventBtnGO)
+		{
+			b.GetComponent<BlindScaleProfile>().profileGO = b;
+			b.GetComponent<BlindScaleProfile>().tweenTime = 0.1f;
+			b.AddComponent<Button>();
+		}
+		mode.uiCam = Add<Camera>("UI Camera");
+		Fill(mode);
+		mode.levelLock = Enumerable.Range(0, 21).Select(i => new GameObject("Lock " + i)).ToArray();
+		mode.amazonLS.loadPrefab = Loading(mode.languageText, root.transform);
+		Fill(mode.amazonLS);
+		var item = new GameObject("Item 18");
+		item.transform.SetParent(root.transform, false);
+		item.transform.position = new Vector3(0f, 0f, 10f);
+		item.AddComponent<BoxCollider>();
+		root.SetActive(true);
+		Host.Step();
+
+		bool[] open = mode.levelLock.Select(l => !l.activeSelf).ToArray();
+		Assert.Equal(new[] { 1, 2, 3, 4, 5, 9, 17, 18, 19, 20, 21 }, Enumerable.Range(1, 21).Where(n => open[n - 1]));
+		Assert.Equal("1:23:47", mode.levelTimeTextMesh[8].text);
+		Assert.Equal("Ana", mode.levelNameTextMesh[8].text);
+		Assert.Equal(mode.languageText.courseNameZombie[17], mode.levelCourseTitleTextMesh[17].text);
+
+		Host.Click(new Vector2(Screen.width / 2f, Screen.height / 2f));
+		Host.Run(0.5f);
+		Assert.Equal("World 3 Zombie Island", Host.RequestedScene);
+		Assert.Equal(18, PlayerProfiles.GetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer()));
 		AssertNoErrors();
 	}
 }
