@@ -118,6 +118,12 @@ namespace UnityEngine
 				if (c is MonoBehaviour mb && mb.isActiveAndEnabled) Messages.Call(mb, message, other);
 		}
 
+		/// <summary>The host's animation playback: from now on the animation's IsPlaying(clip) answers playing.</summary>
+		public static void SetPlaying(Animation animation, string clip, bool playing)
+		{
+			if (playing) animation.hostPlaying.Add(clip); else animation.hostPlaying.Remove(clip);
+		}
+
 		/// <summary>The touches that Input reports for the next frame.</summary>
 		public static void Touches(params Touch[] touches) { Input.touches = touches; }
 	}

@@ -35,7 +35,7 @@ namespace UnityEngine
 		public int layer { get; set; }
 	}
 
-	/// <summary>Keeps the clips asked for; plays nothing, so IsPlaying answers false.</summary>
+	/// <summary>Keeps the clips asked for; plays nothing, so IsPlaying answers false unless the host says a clip plays.</summary>
 	public class Animation : Behaviour
 	{
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
@@ -53,7 +53,8 @@ namespace UnityEngine
 		public bool Play() { return true; }
 		public bool Play(string animation) { Played.Add(animation); return true; }
 		public AnimationState PlayQueued(string animation) { Played.Add(animation); return this[animation]; }
-		public bool IsPlaying(string name) { return false; }
+		internal readonly HashSet<string> hostPlaying = new HashSet<string>();
+		public bool IsPlaying(string name) { return hostPlaying.Contains(name); }
 		public void Stop() { }
 		public void Stop(string name) { }
 		public string Current { get { return Played.Count == 0 ? null : Played[Played.Count - 1]; } }

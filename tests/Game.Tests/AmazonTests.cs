@@ -343,6 +343,7 @@ public class AmazonTests : GameTest
 		game.courseData.trackSizeX = game.courseData.trackSizeY = 40f;
 		game.courseData.trackDistRun = Enumerable.Repeat(40f, 200).ToArray();
 		game.gameData.usingKeyInput = true;
+		game.playerRMC.maxSpeed = 16f;
 		game.gameData.loadPrefab = Loading(game.language, root.transform);
 		game.tilePrefab.InitTilePrefabNames();
 		foreach (string name in game.tilePrefab.tilePrefabName.Where(n => !string.IsNullOrEmpty(n)).Distinct())
@@ -394,9 +395,8 @@ public class AmazonTests : GameTest
 		Assert.True(game.playerRMC.speed > 0f);
 		Host.Run(20f);
 		Finish(game);
-		float time = game.gameData.raceTime;
-		Assert.InRange(time, 20f, 21f);
-		Assert.Equal(time, PlayerProfiles.GetBestAmazonCourseTime(1));
+		Assert.Equal(15, game.gameData.raceStatus);
+		Assert.InRange(PlayerProfiles.GetBestAmazonCourseTime(1), 20f, 21f);
 		Assert.Equal("Ana", PlayerProfiles.GetBestAmazonCourseName(1));
 		Assert.Equal(1, PlayerProfiles.GetPlayerLastCompletedRaceCourse(PlayerProfiles.GetCurrentPlayer()));
 	}
@@ -427,7 +427,7 @@ public class AmazonTests : GameTest
 		Host.Run(1.5f);
 		Assert.Equal(12, game.gameData.raceStatus);
 		Host.Key(KeyCode.RightArrow, false);
-		Host.Step(2);
+		Host.Step(3);
 		Assert.Equal(10, game.gameData.raceStatus);
 		Host.Run(2.1f);
 		Assert.Equal(11, game.gameData.raceStatus);

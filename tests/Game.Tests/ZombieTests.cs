@@ -54,7 +54,7 @@ public class ZombieTests : GameTest
 				{
 					Type e = f.FieldType.GetElementType();
 					bool isObject = typeof(UnityEngine.Object).IsAssignableFrom(e);
-					var arr = Array.CreateInstance(e, isObject ? 16 : 200);
+					var arr = Array.CreateInstance(e, isObject ? 24 : 200);
 					for (int i = 0; i < arr.Length; i++) arr.SetValue(e == typeof(string) ? "" : New(e, f.Name + " " + i, depth), i);
 					f.SetValue(c, arr);
 				}
@@ -234,7 +234,6 @@ public class ZombieTests : GameTest
 		}
 		mode.uiCam = Add<Camera>("UI Camera");
 		Fill(mode);
-		mode.levelLock = Enumerable.Range(0, 21).Select(i => new GameObject("Lock " + i)).ToArray();
 		mode.amazonLS.loadPrefab = Loading(mode.languageText, root.transform);
 		Fill(mode.amazonLS);
 		var item = new GameObject("Item 18");
