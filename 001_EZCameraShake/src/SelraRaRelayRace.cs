@@ -923,7 +923,10 @@ public class SelraRaRelayRace : MonoBehaviour {
 		//FOLLOW THE WAYPOINT
 		if(eventId==3){
 			//HUMAN
-			float distance = Vector3.Distance (athleteAnimGO.transform.position, wP400m.waypoints[wP400m.currentWp].transform.position);
+			float distance = 0;
+			Quaternion newRotation;
+			if(wP400m.currentWp < wP400m.waypoints.Length){
+			distance = Vector3.Distance (athleteAnimGO.transform.position, wP400m.waypoints[wP400m.currentWp].transform.position);
 			if(distance<=1){
 				wP400m.currentWp ++;
 				if(wP400m.currentWp>20){
@@ -932,19 +935,20 @@ public class SelraRaRelayRace : MonoBehaviour {
 
 			}
 
-			Quaternion newRotation = Quaternion.LookRotation(wP400m.waypoints[wP400m.currentWp].transform.position - athleteAnimGO.transform.position);
+			newRotation = Quaternion.LookRotation(wP400m.waypoints[Mathf.Min(wP400m.currentWp, wP400m.waypoints.Length - 1)].transform.position - athleteAnimGO.transform.position);
 			athleteAnimGO.transform.rotation = Quaternion.Slerp(athleteAnimGO.transform.rotation, newRotation, Time.deltaTime * 5);
+			}
 
 			//AI
 			for(int n=0;n<wP400mLaneAI.Length;n++){
 				//AI waypoints
-				if(wP400mLaneAI[n].waypoints[wP400mLaneAI[n].currentWp]!=null){
+				if(wP400mLaneAI[n].currentWp < wP400mLaneAI[n].waypoints.Length && wP400mLaneAI[n].waypoints[wP400mLaneAI[n].currentWp]!=null){
 					distance = Vector3.Distance (aiAnimGO[n].transform.position, wP400mLaneAI[n].waypoints[wP400mLaneAI[n].currentWp].transform.position);
 					if(distance<=1.4f){
 						wP400mLaneAI[n].currentWp += 1;
 					}
 					
-					newRotation = Quaternion.LookRotation(wP400mLaneAI[n].waypoints[wP400mLaneAI[n].currentWp].transform.position - aiAnimGO[n].transform.position);
+					newRotation = Quaternion.LookRotation(wP400mLaneAI[n].waypoints[Mathf.Min(wP400mLaneAI[n].currentWp, wP400mLaneAI[n].waypoints.Length - 1)].transform.position - aiAnimGO[n].transform.position);
 					aiAnimGO[n].transform.rotation = Quaternion.Slerp(aiAnimGO[n].transform.rotation, newRotation, Time.deltaTime * 5);
 				}
 				else{

@@ -2368,10 +2368,8 @@ public class SelraRaTrackMeet : MonoBehaviour
 					wP200m.currentWp++;
 				}
 
-				// When the last waypoint is reached, currentWp equals waypoints.Length, and this
-				// lookup needs an index inside the array.
 				Quaternion lookAtWP =
-					Quaternion.LookRotation(wP200m.waypoints[wP200m.currentWp].transform.position -
+					Quaternion.LookRotation(wP200m.waypoints[Mathf.Min(wP200m.currentWp, wP200m.waypoints.Length - 1)].transform.position -
 					                        athleteAnimGO.transform.position);
 				athleteAnimGO.transform.rotation = Quaternion.Slerp(athleteAnimGO.transform.rotation, lookAtWP,
 					Time.deltaTime * 5f);
@@ -2380,7 +2378,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			//ai
 			for (int i = 0; i < wP200mLaneAI.Length; i++)
 			{
-				if (wP200mLaneAI[i].waypoints[wP200mLaneAI[i].currentWp] != null)
+				if (wP200mLaneAI[i].currentWp < wP200mLaneAI[i].waypoints.Length && wP200mLaneAI[i].waypoints[wP200mLaneAI[i].currentWp] != null)
 				{
 					float distToWP = Vector3.Distance(aiAnimGO[i].transform.position,
 						wP200mLaneAI[i].waypoints[wP200mLaneAI[i].currentWp].transform.position);
@@ -2390,7 +2388,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 					}
 
 					Quaternion lookAtWP =
-						Quaternion.LookRotation(wP200mLaneAI[i].waypoints[wP200mLaneAI[i].currentWp].transform
+						Quaternion.LookRotation(wP200mLaneAI[i].waypoints[Mathf.Min(wP200mLaneAI[i].currentWp, wP200mLaneAI[i].waypoints.Length - 1)].transform
 							.position - aiAnimGO[i].transform.position);
 					aiAnimGO[i].transform.rotation =
 						Quaternion.Slerp(aiAnimGO[i].transform.rotation, lookAtWP, Time.deltaTime * 5f);
@@ -2419,7 +2417,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 				}
 
 				Quaternion lookAtWP =
-					Quaternion.LookRotation(wP400m.waypoints[wP400m.currentWp].transform.position -
+					Quaternion.LookRotation(wP400m.waypoints[Mathf.Min(wP400m.currentWp, wP400m.waypoints.Length - 1)].transform.position -
 					                        athleteAnimGO.transform.position);
 				athleteAnimGO.transform.rotation = Quaternion.Slerp(athleteAnimGO.transform.rotation, lookAtWP,
 					Time.deltaTime * 5f);
@@ -2428,7 +2426,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			//ai
 			for (int i = 0; i < wP400mLaneAI.Length; i++)
 			{
-				if (wP400mLaneAI[i].waypoints[wP400mLaneAI[i].currentWp] != null)
+				if (wP400mLaneAI[i].currentWp < wP400mLaneAI[i].waypoints.Length && wP400mLaneAI[i].waypoints[wP400mLaneAI[i].currentWp] != null)
 				{
 					float distToWP = Vector3.Distance(aiAnimGO[i].transform.position,
 						wP400mLaneAI[i].waypoints[wP400mLaneAI[i].currentWp].transform.position);
@@ -2438,7 +2436,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 					}
 
 					Quaternion lookAtWP =
-						Quaternion.LookRotation(wP400mLaneAI[i].waypoints[wP400mLaneAI[i].currentWp].transform
+						Quaternion.LookRotation(wP400mLaneAI[i].waypoints[Mathf.Min(wP400mLaneAI[i].currentWp, wP400mLaneAI[i].waypoints.Length - 1)].transform
 							.position - aiAnimGO[i].transform.position);
 					aiAnimGO[i].transform.rotation =
 						Quaternion.Slerp(aiAnimGO[i].transform.rotation, lookAtWP, Time.deltaTime * 5f);

@@ -26,6 +26,7 @@ public class AmazonTests : GameTest
 
 	T Scene<T>(string scene) where T : Component
 	{
+		shared.Clear();
 		root = Inactive(scene);
 		return Add<T>(scene);
 	}
@@ -337,9 +338,14 @@ public class AmazonTests : GameTest
 		UIAmazon ui = Add<UIAmazon>("UI");
 		ui.markerBarPrefabs = Enumerable.Range(0, 200).Select(i => Host.NewPrefab("Marker " + i)).ToArray();
 		Fill(ui);
+		foreach (GameObject button in new[] { ui.resumeButtonGO, ui.restartButtonGO, ui.quitButtonGO }) button.AddComponent<UguiActions>()._uguiGO = button;
 		ui.timeData.gameObject.AddComponent<Animator>();
-		ui.coinData.transform.parent.gameObject.AddComponent<Animator>();
+		var coinFrame = new GameObject("Coin Frame"); // the counter's frame, the coin text's parent
+		coinFrame.transform.SetParent(root.transform, false);
+		coinFrame.AddComponent<Animator>();
+		ui.coinData.transform.SetParent(coinFrame.transform, false);
 		Fill(game);
+		game.airborneState = game.gameData.airborneState = game.playerRMC.airborneState;
 		game.courseData.trackSizeX = game.courseData.trackSizeY = 40f;
 		game.courseData.trackDistRun = Enumerable.Repeat(40f, 200).ToArray();
 		game.gameData.usingKeyInput = true;
@@ -447,5 +453,269 @@ public class AmazonTests : GameTest
 		Finish(game);
 		Assert.Equal(0f, PlayerProfiles.GetBestAmazonCourseTime(1));
 		Assert.Equal(0, PlayerProfiles.GetPlayerLastCompletedRaceCourse(PlayerProfiles.GetCurrentPlayer()));
+	}
+	static void Mat(params BT_MAT_CODE[] codes)
+	{
+		foreach (BT_MAT_CODE code in codes)
+		{
+			Host.Mat.Queue((int)code);
+			Host.Step();
+		}
+	}
+
+	static void Touch(Camera cam, Component button, TouchPhase phase)
+	{
+		Vector3 at = button.transform.position - cam.transform.position;
+		float t = Mathf.Tan(cam.fieldOfView * 0.5f * Mathf.Deg2Rad) * at.z;
+		Host.Touches(new Touch { position = new Vector2(Screen.width / 2f * (1f + at.x / (t * cam.aspect)), Screen.height / 2f * (1f + at.y / t)), phase = phase });
+		Host.Step();
+	}
+
+	[Fact]
+	public void StepsOnTheMatOrByTouchSetTheSpeed()
+	{
+		PlayerPrefs.SetInt("useMat", 1);
+		Host.SetPlatform(RuntimePlatform.Android);
+		SelraRaGameScript game = Level(1);
+		game.gameData.usingKeyInput = false;
+		root.SetActive(true);
+		Host.Step();
+		Mat(BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_PRESSED);
+		Assert.True(Host.StepUntil(() => game.gameData.raceStatus == 14, 600));
+		for (int i = 0; i < 10; i++)
+			Mat(BT_MAT_CODE.LEFT_RELEASED, BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_RELEASED, BT_MAT_CODE.RIGHT_PRESSED);
+		Assert.True(game.playerRMC.speed > 0f);
+		Assert.True(game.uiAmazon.speedBar.speedUnitsGO[0].activeSelf);
+
+		Host.Reset("World 2 Aztec Theme Park");
+		PlayerPrefs.SetInt("useMat", 0);
+		game = Level(1);
+		game.gameData.usingKeyInput = false;
+		Camera cam = game.uiAmazon.uiCam;
+		BoxCollider[] feet = { new GameObject("Foot Left").AddComponent<BoxCollider>(), new GameObject("Foot Right").AddComponent<BoxCollider>() };
+		feet[0].transform.position = cam.transform.position + new Vector3(-2f, 0f, 10f);
+		feet[1].transform.position = cam.transform.position + new Vector3(2f, 0f, 10f);
+		root.SetActive(true);
+		Host.Step();
+		Touch(cam, feet[0], TouchPhase.Began);
+		Touch(cam, feet[1], TouchPhase.Began);
+		Assert.True(Host.StepUntil(() => game.gameData.raceStatus == 14, 600));
+		for (int i = 0; i < 10; i++)
+			foreach (BoxCollider foot in feet)
+			{
+				Touch(cam, foot, TouchPhase.Ended);
+				Touch(cam, foot, TouchPhase.Began);
+			}
+		Assert.True(game.playerRMC.speed > 0f);
+	}
+	/// <summary>A trigger collider named as the runner's AirborneScript expects.</summary>
+	static Collider Zone(string name)
+	{
+		var zone = new GameObject(name).AddComponent<BoxCollider>();
+		zone.gameObject.AddComponent<CoinCollectAmazon>().coinGO = zone.gameObject;
+		return zone;
+	}
+
+	static void Enter(SelraRaGameScript game, string zone, string message = "OnTriggerEnter")
+	{
+		Host.Trigger(game.airborneState.gameObject, message, Zone(zone));
+		Host.Step();
+	}
+
+	/// <summary>New Track Enter triggers, a second apart, until the runner is on the given tile.</summary>
+	static void EnterTile(SelraRaGameScript game, int tile)
+	{
+		for (int i = 0; i < 60 && game.gameData.currentRaceTrackOn != tile; i++)
+		{
+			Enter(game, "New Track Enter");
+			Host.Run(1.1f);
+		}
+		Assert.Equal(tile, game.gameData.currentRaceTrackOn);
+	}
+
+	/// <summary>Both feet down, then both up at once: a two-foot take-off.</summary>
+	static void Hop()
+	{
+		Host.Key(KeyCode.LeftArrow, true);
+		Host.Key(KeyCode.RightArrow, true);
+		Host.Step();
+		Host.Key(KeyCode.LeftArrow, false);
+		Host.Key(KeyCode.RightArrow, false);
+		Host.Step(2);
+	}
+
+	[Fact]
+	public void AHitCostsFiveCoinsNotBelowZeroAndCoinsAndGemsAreSavedAtOnce()
+	{
+		int player = PlayerProfiles.GetCurrentPlayer();
+		PlayerProfiles.SetCoinCount(player, 3);
+		SelraRaGameScript game = Level(1);
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		Enter(game, "Hit Slide");
+		Assert.Equal(0, PlayerProfiles.GetCoinCount(player));
+		Enter(game, "Hit Slide", "OnTriggerExit");
+		Host.Run(0.5f);
+
+		Enter(game, "Coin Amazon");
+		Assert.Equal(1, PlayerProfiles.GetCoinCount(player));
+		Enter(game, "Gem_Green");
+		Assert.Equal(11, PlayerProfiles.GetCoinCount(player));
+		Assert.Equal("11", game.uiAmazon.coinData.text);
+		Enter(game, "Hit Pitfall Jump");
+		Assert.Equal(6, PlayerProfiles.GetCoinCount(player));
+	}
+
+	[Fact]
+	public void JumpVaultAndSlideWorkInTheirZones()
+	{
+		SelraRaGameScript game = Level(1);
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		List<string> played = game.athleteAnim.athleteAnim.Played;
+		Hop();
+		Assert.DoesNotContain("Jump Amazon", played);
+		Enter(game, "Jump Zone");
+		Hop();
+		Assert.Contains("Jump Amazon", played);
+		Enter(game, "Jump Over Zone");
+		Hop();
+		Assert.Contains("Vault Over Obstacle", played);
+		Enter(game, "Slide Under Zone");
+		Host.TapKey(KeyCode.Space);
+		Assert.Contains("Slide Under Obstacle Start", played);
+	}
+
+	[Fact]
+	public void OnTheSteppingStonesTheRunnerChangesLanes()
+	{
+		SelraRaGameScript game = Level(6);
+		game.lanePos = new[] { 2f, 0f, 2f };
+		game.laneChangeTime = 0.25f;
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		EnterTile(game, 45);
+		float across = game.trackCurrent[1].transform.position.z;
+		Host.TapKey(KeyCode.W);
+		Host.TapKey(KeyCode.Q);
+		Host.TapKey(KeyCode.Q);
+		Assert.Equal(0, game.gameData.currentLane);
+		Host.Run(0.5f);
+		Assert.Equal(across + 2f, game.athleteAnimGO.transform.position.z, 3);
+	}
+
+	[Fact]
+	public void EscapeTheMatsCentreButtonAndThePauseButtonPauseAndResume()
+	{
+		PlayerPrefs.SetInt("useMat", 1);
+		Host.SetPlatform(RuntimePlatform.Android);
+		Host.Mat.Connected = 1;
+		SelraRaGameScript game = Level(1);
+		game.gameData.usingKeyInput = false;
+		UIAmazon ui = game.uiAmazon;
+		ui.pauseButtonGO.AddComponent<Button>().onClick.AddListener(ui.PressedPauseButton);
+		root.SetActive(true);
+		Host.Step();
+		Mat(BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_PRESSED);
+		Host.StepUntil(() => game.gameData.raceStatus == 14, 600);
+
+		Host.TapKey(KeyCode.Escape);
+		Host.Run(0.2f);
+		Assert.True(game.gameData.isPaused);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.True(ui.resumeButtonGO.activeSelf);
+		float raceTime = game.gameData.raceTime;
+		Host.Run(1f);
+		Assert.Equal(raceTime, game.gameData.raceTime);
+
+		Mat(BT_MAT_CODE.CENTER_BUTTON);
+		Host.Run(0.2f);
+		Assert.False(game.gameData.isPaused);
+		Assert.Equal(1f, Time.timeScale);
+		Assert.False(ui.resumeButtonGO.activeSelf);
+
+		ui.pauseButtonGO.GetComponent<Button>().onClick.Invoke();
+		Host.Run(0.2f);
+		Assert.True(game.gameData.isPaused);
+		Host.TapKey(KeyCode.Escape);
+		Assert.False(game.gameData.isPaused);
+	}
+
+	[Fact]
+	public void AStoryFinishCountsTheLevelEndAchievementsAndTheResultButtonsGoWhereUIAmazonSends()
+	{
+		PlayerProfiles.SetMode(1);
+		SelraRaGameScript game = Level(1);
+		game.totemsGO.AddComponent<SetCollectable>().itemGO = Enumerable.Range(0, 16).Select(i => new GameObject("Item " + i)).ToArray();
+		UIAmazon ui = game.uiAmazon;
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		Host.Run(5f);
+		Finish(game);
+		Host.StepUntil(() => game.gameData.fadeOutShamenState == 6, 1200);
+		Assert.Equal(1, game.achievementManager.achievements[45].achievementValue);
+		Assert.Equal(0, game.achievementManager.achievements[41].achievementValue);
+		Assert.Equal(1, PlayerProfiles.GetCompletedStoryLevel(1));
+
+		ui.PressedNextButton();
+		Assert.Equal(new[] { true, false, true }, ui.mainGameButtonsGO.Take(3).Select(b => b.activeSelf));
+		ui.PressedContinueButton();
+		ui.PressedRetryButton();
+		ui.PressedQuitButton();
+		ui.PressedWorldButton();
+		ui.PressedEventButton();
+		ui.PressedProfileButton();
+		Assert.Equal(new[] { "Level Select Amazon", "World 2 Aztec Theme Park", "Amazon Mode Select", "Select World", "Amazon Event Select", "Locker Room" },
+			Host.SceneRequests);
+	}
+
+	/// <summary>Quick steps, both feet, for the given time: the runner's effort at top gear.</summary>
+	static void Sprint(float seconds)
+	{
+		for (float t = 0f; t < seconds; t += 4 * Host.FrameTime)
+		{
+			Host.TapKey(KeyCode.LeftArrow);
+			Host.TapKey(KeyCode.RightArrow);
+		}
+	}
+
+	[Fact]
+	public void TheTileChallengesAreWonByEffort()
+	{
+		// the mud climb: each burst of effort moves the runner a stage up the slope, a lapse a stage down
+		SelraRaGameScript game = Level(8);
+		GameObject mudTile = (GameObject)Resources.Load("Prefabs/Amazon Tiles/" + game.tilePrefab.tilePrefabName[33]);
+		ClimbMudSteep mud = mudTile.AddComponent<ClimbMudSteep>();
+		mud.stages = Enumerable.Range(0, 6).Select(i => new GameObject("Stage " + i)).ToArray();
+		for (int i = 0; i < 6; i++) mud.stages[i].transform.position = new Vector3(0f, i, 0f);
+		game.mudslideUpTime = 0.5f;
+		game.mudslideDownTime = 1f;
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		EnterTile(game, 33);
+		Enter(game, "Start of Steep Mud Climb");
+		Sprint(1.2f);
+		Assert.Equal(2, game.climbMudSteep.currentStage);
+		Host.Run(1.1f);
+		Assert.Equal(1, game.climbMudSteep.currentStage);
+		Sprint(2.5f);
+		Assert.False(game.airborneState.isClimbingMud);
+		Assert.Equal(5, game.climbMudSteep.currentStage);
+		Assert.Equal(4f, game.athleteAnimGO.transform.position.y, 3);
+	}
+
+	[Fact]
+	public void ZZScratch()
+	{
+		var m = new GameObject("m").AddComponent<WorldTileMap>();
+		m.CreateLevelsNew();
+		var sb = new System.Text.StringBuilder();
+		for (int l = 1; l <= 16; l++) { m.SetLevel(l); sb.AppendLine(l + ": " + string.Join(",", m.trackRouteTile)); }
+		System.IO.File.WriteAllText("/tmp/routes8.txt", sb.ToString());
 	}
 }

@@ -44,7 +44,7 @@ public class ZombieTests : GameTest
 	/// <summary>Fills the unset inspector fields (public or [SerializeField]) of c and of what it creates, depth first.</summary>
 	void Fill(object c, int depth = 0)
 	{
-		if (depth > 3) return;
+		if (depth > 5) return;
 		for (Type t = c.GetType(); t != null && t.Assembly == typeof(SelraRaZombieIsland).Assembly; t = t.BaseType)
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 			{
@@ -77,6 +77,7 @@ public class ZombieTests : GameTest
 			return go;
 		}
 		if (type == typeof(Transform)) return ((GameObject)New(typeof(GameObject), name, depth)).transform;
+		if (type == typeof(ZombieAI)) return null; // zombies come from the pool
 		if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
 		{
 			if (shared.TryGetValue(type, out Component s)) return s;
@@ -253,6 +254,255 @@ public class ZombieTests : GameTest
 		Host.Run(0.5f);
 		Assert.Equal("World 3 Zombie Island", Host.RequestedScene);
 		Assert.Equal(18, PlayerProfiles.GetPlayerCurrentRaceCourse(PlayerProfiles.GetCurrentPlayer()));
+		AssertNoErrors();
+	}
+
+	// ---- a level ("World 3 Zombie Island") ----
+
+	const int POOL = 12;
+
+	/// <summary>A pooled zombie as the scene holds it: its AI, animation, colliders, body and outfit on one object.</summary>
+	ZombieAI PooledZombie(int i, GameData gameData)
+	{
+		var go = new GameObject("Zombie Pool " + i);
+		go.transform.SetParent(root.transform, false);
+		go.transform.position = new Vector3(-500f, 0f, 0f);
+		ZombieAI ai = go.AddComponent<ZombieAI>();
+		ai.gameData = gameData;
+		ai.animGO = go;
+		ai.animRB = go.AddComponent<Rigidbody>();
+		ai.zombieAnim = go.AddComponent<ZombieAnimation>();
+		ai.zombieAnim.anim = go.AddComponent<Animation>();
+		ZombiePoolGroup group = go.AddComponent<ZombiePoolGroup>();
+		group.zombieAiScript = ai;
+		group.zombieAnimation = ai.zombieAnim;
+		group.rigidBody = ai.animRB;
+		group.rootSphereCollider = go.AddComponent<SphereCollider>();
+		group.sphereCollider = group.rootSphereCollider;
+		Fill(go.AddComponent<DressUpZombie>());
+		Fill(ai);
+		return ai;
+	}
+
+	static GameObject[] Points(string name, Transform parent, int count, float startZ)
+	{
+		return Enumerable.Range(0, count).Select(i =>
+		{
+			var p = new GameObject(name + " " + i);
+			p.transform.SetParent(parent, false);
+			p.transform.localPosition = new Vector3(0f, 0f, startZ + 4f * i);
+			return p;
+		}).ToArray();
+	}
+
+	/// <summary>Blank tiles for the route's names, with the parts the level looks up on a tile.</summary>
+	static void RegisterTiles(int[] route)
+	{
+		var names = new GameObject("Names").AddComponent<ZombieTilePrefab>();
+		names.InitTilePrefabNames();
+		foreach (string name in route.Select(t => names.tilePrefabName[t]).Distinct())
+		{
+			GameObject tile = Host.NewPrefab(name);
+			tile.AddComponent<ZombieTileInfo>();
+			WayPointsFollow path = tile.AddComponent<WayPointsFollow>();
+			path.waypoints = Points("Waypoint", tile.transform, 10, 0f);
+			ZombieInit init = tile.AddComponent<ZombieInit>();
+			init.startPos = Points("Start", tile.transform, 3, 20f);
+			init.zombieWP = path;
+			tile.AddComponent<SteppingStones>().stones = Points("Stone", tile.transform, 3, 10f);
+			tile.AddComponent<TileObjects>().stoppingPointCliff = Points("Stop", tile.transform, 1, 30f)[0];
+			Host.RegisterResource("Prefabs/Zombie Tiles/" + name, tile);
+		}
+	}
+
+	SelraRaZombieIsland Level(int course, int mode = 1, int coins = 7)
+	{
+		int player = PlayerProfiles.GetCurrentPlayer();
+		PlayerProfiles.SetPlayerCurrentRaceCourse(player, course);
+		PlayerProfiles.SetMode(mode);
+		PlayerProfiles.SetCoinCount(player, coins);
+		PlayerProfiles.SetName(player, "Ana");
+		var map = new GameObject("Map").AddComponent<WorldTileMap>();
+		map.CreateLevelsZombieWorld();
+		map.SetLevelZombieWorld(course);
+		RegisterTiles(map.trackRouteTile);
+
+		SelraRaZombieIsland level = Scene<SelraRaZombieIsland>("World 3 Zombie Island");
+		level.gameData = Add<GameData>("Game Data");
+		level.gameData.usingKeyInput = true;
+		level.zombiePoolAI = Enumerable.Range(0, POOL).Select(i => PooledZombie(i, level.gameData)).ToArray();
+		level.zombiePoolGO = level.zombiePoolAI.Select(z => z.gameObject).ToArray();
+		level.trackCurrent = new GameObject[4];
+		level.courseData = Add<CourseData>("Course Data");
+		level.courseData.trackSizeX = level.courseData.trackSizeY = 40f;
+		level.courseData.trackPosY = new float[133];
+		level.courseData.trackDistRun = Enumerable.Repeat(40f, 133).ToArray();
+		level.lanePos = new[] { -2f, 0f, 2f };
+		level.laneChangeTime = 0.25f;
+		level.regularMaxSpeed = 15f;
+		level.tricycleMaxSpeed = 12f;
+		level.uiAmazon = Add<UIAmazon>("UI");
+		level.uiAmazon.isZombieWorld = true;
+		level.uiAmazon.markerBarPrefabs = Enumerable.Range(0, 133).Select(i => Host.NewPrefab("Marker " + i)).ToArray();
+		foreach (string button in new[] { "pauseButtonGO", "arrowLeftGO", "arrowRightGO", "mightyEffectLeftGO", "mightyEffectRightGO", "footLeftGO", "footRightGO" })
+		{
+			BlindScaleProfile pulse = Add<BlindScaleProfile>(button);
+			pulse.profileGO = pulse.gameObject;
+			pulse.tweenTime = 0.1f;
+			typeof(UIAmazon).GetField(button).SetValue(level.uiAmazon, pulse.gameObject);
+		}
+		foreach (string button in new[] { "resumeButtonGO", "restartButtonGO", "quitButtonGO" })
+		{
+			UguiActions actions = Add<UguiActions>(button);
+			actions.gameObject.AddComponent<RectTransform>();
+			typeof(UIAmazon).GetField(button).SetValue(level.uiAmazon, actions.gameObject);
+		}
+		SpeechBubbleBehaviour speech = Add<SpeechBubbleBehaviour>("Speech Bubble");
+		level.uiAmazon.speechBubbleGO = speech.gameObject;
+		Fill(speech);
+		Fill(level.gameData);
+		Fill(level.courseData);
+		Fill(level.uiAmazon);
+		Fill(level);
+		level.sweetpostGO.gameObject.AddComponent<Rigidbody>();
+		level.athleteTargetGO.transform.SetParent(level.athleteAnimGO.transform, false); // what the zombies chase
+		level.loadPrefab = Loading(level.language, root.transform);
+		Get<Animator>(level.achievementManager, "_topPanelAnim").Play("Base Layer.TopAchievementPopdown_offscreen");
+		// the coin box's animator sits on the coin text's parent, the time box's on the text
+		var coinBox = new GameObject("Coin Box");
+		coinBox.transform.SetParent(root.transform, false);
+		coinBox.AddComponent<Animator>();
+		level.uiAmazon.coinData.transform.SetParent(coinBox.transform, false);
+		level.uiAmazon.timeData.gameObject.AddComponent<Animator>();
+		// each kid stands under its own holder
+		foreach (RunnerGetDressed kid in Get<RunnerGetDressed[]>(level, "_outroSceneRescuedKids").Append(Get<RunnerGetDressed>(level, "_rescuedKid")))
+		{
+			var holder = new GameObject(kid.name + " Holder");
+			holder.transform.SetParent(root.transform, false);
+			kid.transform.SetParent(holder.transform, false);
+		}
+		root.SetActive(true);
+		return level;
+	}
+
+	/// <summary>Both feet held through the countdown until "Go".</summary>
+	static void CountDown()
+	{
+		Host.Key(KeyCode.LeftArrow, true);
+		Host.Key(KeyCode.RightArrow, true);
+		Host.Run(3.1f);
+	}
+
+	/// <summary>Steps by the arrow keys: a foot is lifted (the step), then put down again.</summary>
+	static void Stride(int steps)
+	{
+		for (int i = 0; i < steps; i++)
+		{
+			KeyCode foot = i % 2 == 0 ? KeyCode.LeftArrow : KeyCode.RightArrow;
+			Host.Key(foot, false);
+			Host.Step(8);
+			Host.Key(foot, true);
+		}
+	}
+
+	/// <summary>The runner runs into something: the host delivers the trigger with a collider of that name.</summary>
+	static void Touch(SelraRaZombieIsland level, string name)
+	{
+		var other = new GameObject(name);
+		Touch(level, other.AddComponent<BoxCollider>());
+	}
+
+	static void Touch(SelraRaZombieIsland level, Collider other)
+	{
+		Host.Trigger(level.airborneState.gameObject, "OnTriggerEnter", other);
+	}
+
+	static ZombieAI[] Active(SelraRaZombieIsland level)
+	{
+		return level.zombiePoolAI.Where((z, i) => level.zombiePoolActive[i]).ToArray();
+	}
+
+	[Fact]
+	public void AZombieLevelRunsFromTheCountdownPastTheZombiesToTheRescue()
+	{
+		SelraRaZombieIsland level = Level(2);
+		Host.Step();
+		var names = new GameObject("Names").AddComponent<ZombieTilePrefab>();
+		names.InitTilePrefabNames();
+		Assert.Equal(level.courseData.course.trackRouteTile.Select(t => names.tilePrefabName[t] + "(Clone)"), level.trackLoopsALL.Select(t => t.name));
+		Assert.Equal(4, level.trackLoopsALL.Count(t => t.activeSelf));
+
+		// the two tiles ahead take three zombies each from the pool: the school's stand, the street's walk
+		Host.Run(2f);
+		Assert.Equal(new[] { 122, 122, 122, 106, 106, 106 }, Active(level).Select(z => z.tileId));
+		Assert.All(Active(level), z => Assert.Equal("Zombie", z.name));
+		ZombieAI walker = Active(level)[3];
+		Assert.Equal(ZombieAnimation.WALKING, walker.zombieAnim.animStatus);
+		Assert.Equal(ZombieAnimation.STATIC_ZOMBIE, Active(level)[0].zombieAnim.animStatus);
+
+		// a foot lifted during the countdown is a false start, and the countdown begins again
+		Host.Key(KeyCode.LeftArrow, true);
+		Host.Key(KeyCode.RightArrow, true);
+		Host.Run(1.1f);
+		Assert.Equal(12, level.gameData.raceStatus);
+		Host.Key(KeyCode.LeftArrow, false);
+		Host.Step(3);
+		Assert.Equal(GameData.RACE_FALSE_START, level.gameData.raceStatus);
+		Host.Run(2.1f);
+		Assert.Equal(GameData.RACE_3, level.gameData.raceStatus);
+		CountDown();
+		Assert.Equal(GameData.RACE_GO_CD, level.gameData.raceStatus);
+		Stride(12);
+		Assert.True(level.playerRMC.speed > 10f);
+		Assert.True(level.gameData.raceTime > 1.5f);
+
+		// paused, the clock stands still
+		Host.TapKey(KeyCode.Escape);
+		Host.Run(0.5f);
+		Assert.True(level.gameData.isPaused);
+		float time = level.gameData.raceTime;
+		Host.Run(1f);
+		Assert.Equal(time, level.gameData.raceTime);
+		Host.TapKey(KeyCode.Escape);
+		Assert.False(level.gameData.isPaused);
+
+		// a walking zombie chases the runner who comes near and grabs at him close up
+		level.athleteAnimGO.transform.position = walker.transform.position + new Vector3(0f, 0f, 12f);
+		Host.Step();
+		Assert.Equal(ZombieAnimation.CHASING, walker.zombieAnim.animStatus);
+		Assert.Equal(ZombieAI.WALKING_CHASE, walker.moveStatus);
+		level.athleteAnimGO.transform.position = walker.transform.position + new Vector3(0f, 0f, 0.2f);
+		Host.Step(2);
+		Assert.Equal(ZombieAnimation.GRABBING, walker.zombieAnim.animStatus);
+
+		// two tiles on: the route moves along, the zombies of the tile left behind go back to the pool
+		// and the tile ahead takes its own (the police street's)
+		Touch(level, "New Track Enter");
+		Host.Run(1.1f);
+		Assert.Equal(122, level.gameData.currentRaceTrackOn);
+		Touch(level, "New Track Enter");
+		Host.Run(1.5f);
+		Assert.Equal(106, level.gameData.currentRaceTrackOn);
+		Assert.Same(level.trackLoopsALL[4], level.trackCurrent[3]);
+		Assert.Equal(new[] { 106, 106, 106, 101, 101, 101 }, Active(level).Select(z => z.tileId).OrderBy(t => -t));
+
+		// the finish line: the time is the best, the story part done, the rescued kid runs on
+		float raceTime = level.gameData.raceTime;
+		Touch(level, "Finish Line");
+		Host.Step();
+		Assert.Equal(raceTime, PlayerProfiles.GetBestZombieCourseTime(2));
+		Assert.Equal("Ana", PlayerProfiles.GetBestZombieCourseName(2));
+		Assert.Equal(2, PlayerProfiles.GetCompletedStoryZombieLevel(2));
+		Assert.Equal(new[] { true, false, true, false, false, false }, level.uiAmazon.mainGameButtonsGO.Take(6).Select(b => b.activeSelf));
+		Host.Run(3.2f);
+		Assert.Contains("Run on from Left", level._rescuedKidAnim.Played);
+		Assert.True(Get<RunnerGetDressed>(level, "_rescuedKid").transform.parent.gameObject.activeInHierarchy);
+		Assert.Equal(6, level.gameData.fadeOutShamenState);
+		Assert.True(level.outroSceneGO.activeSelf);
+		AchievementData kid = level.achievementManager.achievements[level.achievementManager.GetRescuedKidAchievementIndex(4)];
+		Assert.Equal(1, kid.achievementValue);
+		Assert.Equal(level.language.levelStoryOutroZombie[1][0].Replace("{0}", "Ana"), level.uiAmazon.speechBubbleGO.GetComponent<SpeechBubbleBehaviour>().speechBubbleText.text);
+		Assert.Null(Host.RequestedScene);
 		AssertNoErrors();
 	}
 }
