@@ -356,6 +356,7 @@ public class AmazonTests : GameTest
 		{
 			GameObject tile = Host.NewPrefab(name);
 			tile.AddComponent<CoinTileStore>().coinTileGO = new GameObject[0];
+			tile.AddComponent<WayPointsFollow>().waypoints = new GameObject[0];
 			Host.RegisterResource("Prefabs/Amazon Tiles/" + name, tile);
 		}
 		return game;
@@ -684,9 +685,8 @@ public class AmazonTests : GameTest
 	}
 
 	[Fact]
-	public void TheTileChallengesAreWonByEffort()
+	public void TheMudClimbMovesTheRunnerUpWithEffortAndDownOnALapse()
 	{
-		// the mud climb: each burst of effort moves the runner a stage up the slope, a lapse a stage down
 		SelraRaGameScript game = Level(8);
 		GameObject mudTile = (GameObject)Resources.Load("Prefabs/Amazon Tiles/" + game.tilePrefab.tilePrefabName[33]);
 		ClimbMudSteep mud = mudTile.AddComponent<ClimbMudSteep>();
@@ -699,23 +699,16 @@ public class AmazonTests : GameTest
 		StartRace(game);
 		EnterTile(game, 33);
 		Enter(game, "Start of Steep Mud Climb");
-		Sprint(1.2f);
-		Assert.Equal(2, game.climbMudSteep.currentStage);
-		Host.Run(1.1f);
+		Sprint(0.6f);
 		Assert.Equal(1, game.climbMudSteep.currentStage);
-		Sprint(2.5f);
+		Host.Run(1.5f); // the effort runs on until the gear drops
+		Assert.Equal(3, game.climbMudSteep.currentStage);
+		Host.Run(3f);
+		Assert.Equal(0, game.climbMudSteep.currentStage);
+		Sprint(3f);
 		Assert.False(game.airborneState.isClimbingMud);
 		Assert.Equal(5, game.climbMudSteep.currentStage);
-		Assert.Equal(4f, game.athleteAnimGO.transform.position.y, 3);
-	}
+		Assert.Equal(5f, game.athleteAnimGO.transform.position.y, 3);
 
-	[Fact]
-	public void ZZScratch()
-	{
-		var m = new GameObject("m").AddComponent<WorldTileMap>();
-		m.CreateLevelsNew();
-		var sb = new System.Text.StringBuilder();
-		for (int l = 1; l <= 16; l++) { m.SetLevel(l); sb.AppendLine(l + ": " + string.Join(",", m.trackRouteTile)); }
-		System.IO.File.WriteAllText("/tmp/routes8.txt", sb.ToString());
 	}
 }

@@ -334,6 +334,8 @@ public class ZombieTests : GameTest
 		level.zombiePoolGO = level.zombiePoolAI.Select(z => z.gameObject).ToArray();
 		level.trackCurrent = new GameObject[4];
 		level.courseData = Add<CourseData>("Course Data");
+		level.courseData.course = Add<WorldTileMap>("Course");
+		level.courseData.course.isZombieWorld = true;
 		level.courseData.trackSizeX = level.courseData.trackSizeY = 40f;
 		level.courseData.trackPosY = new float[133];
 		level.courseData.trackDistRun = Enumerable.Repeat(40f, 133).ToArray();
@@ -503,6 +505,86 @@ public class ZombieTests : GameTest
 		Assert.Equal(1, kid.achievementValue);
 		Assert.Equal(level.language.levelStoryOutroZombie[1][0].Replace("{0}", "Ana"), level.uiAmazon.speechBubbleGO.GetComponent<SpeechBubbleBehaviour>().speechBubbleText.text);
 		Assert.Null(Host.RequestedScene);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void AGrabCostsFiveCoinsDownToNoneButAChargeBashesTheZombie()
+	{
+		SelraRaZombieIsland level = Level(2, mode: 2, coins: 7);
+		Host.Run(2f);
+		CountDown();
+		Stride(4);
+		ZombieAI[] zombies = Active(level);
+
+		Touch(level, zombies[3].GetComponent<Collider>());
+		Host.Step();
+		Assert.Equal(2, PlayerProfiles.GetCoinCount(PlayerProfiles.GetCurrentPlayer()));
+		Assert.Equal("2", level.uiAmazon.coinData.text);
+		Assert.False(zombies[3].isActive);
+		Assert.InRange(zombies[3].hitByPlayerState, 10, 12); // it grabs and recoils
+
+		// the slide button charges: the zombie met then is bashed and costs nothing
+		level.uiAmazon.MightyEffectLeftButtonDown();
+		level.uiAmazon.MightyEffectLeftButtonUp();
+		Touch(level, zombies[4].GetComponent<Collider>());
+		Host.Step();
+		Assert.InRange(zombies[4].hitByPlayerState, 1, 3); // knocked back
+		Assert.Equal(2, PlayerProfiles.GetCoinCount(PlayerProfiles.GetCurrentPlayer()));
+		Assert.Equal(1, level.achievementManager.achievements[40].achievementValue); // zombies bashed, lifetime
+		Assert.Equal(1, level.achievementManager.achievements[34].achievementValue); // the first basher step
+
+		Touch(level, zombies[5].GetComponent<Collider>());
+		Host.Step();
+		Assert.Equal(0, PlayerProfiles.GetCoinCount(PlayerProfiles.GetCurrentPlayer()));
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void ASlowerRunKeepsTheBestTimeAndATimeTrialGoesBackToEventSelect()
+	{
+		PlayerProfiles.SetBestZombieCourseTimeName(2, 1.5f, "Bo");
+		SelraRaZombieIsland level = Level(2, mode: 2);
+		Host.Step();
+		CountDown();
+		Stride(16);
+		Touch(level, "Finish Line");
+		Host.Step();
+		Assert.True(level.gameData.raceTime > 1.5f);
+		Assert.Equal(1.5f, PlayerProfiles.GetBestZombieCourseTime(2));
+		Assert.Equal("Bo", PlayerProfiles.GetBestZombieCourseName(2));
+		Assert.Equal(new[] { false, true, true, true, true, true }, level.uiAmazon.mainGameButtonsGO.Take(6).Select(b => b.activeSelf));
+		Host.Run(4f);
+		Assert.Equal("Zombie Event Select", Host.RequestedScene);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void OnALaneTileTheMatsLeftAndRightButtonsChangeLaneThatWay()
+	{
+		Host.SetPlatform(RuntimePlatform.Android);
+		Host.Mat.Connected = 1;
+		PlayerPrefs.SetInt("useMat", 1);
+		SelraRaZombieIsland level = Level(19, mode: 2);
+		level.gameData.usingKeyInput = false;
+		Host.Step();
+		Assert.True(level.gameData.usingGARNORENMatInput);
+		Host.Mat.Queue((int)BT_MAT_CODE.LEFT_PRESSED);
+		Host.Mat.Queue((int)BT_MAT_CODE.RIGHT_PRESSED);
+		Host.Run(3.2f);
+		Assert.Equal(GameData.RACE_GO_CD, level.gameData.raceStatus);
+		while (level.gameData.currentRaceTrackOn != WorldTileMap.TRACK_ZS_LANE_A)
+		{
+			Touch(level, "New Track Enter");
+			Host.Run(1.1f);
+		}
+		Assert.Equal(1, level.gameData.currentLane);
+		Host.Mat.Queue((int)BT_MAT_CODE.RIGHT_BUTTON);
+		Host.Step();
+		Assert.Equal(2, level.gameData.currentLane);
+		Host.Mat.Queue((int)BT_MAT_CODE.LEFT_BUTTON);
+		Host.Step();
+		Assert.Equal(1, level.gameData.currentLane);
 		AssertNoErrors();
 	}
 }
