@@ -338,6 +338,7 @@ public class AmazonTests : GameTest
 		UIAmazon ui = Add<UIAmazon>("UI");
 		ui.markerBarPrefabs = Enumerable.Range(0, 200).Select(i => Host.NewPrefab("Marker " + i)).ToArray();
 		Fill(ui);
+		Fill(ui.speechBubbleGO.AddComponent<SpeechBubbleBehaviour>());
 		foreach (GameObject button in new[] { ui.resumeButtonGO, ui.restartButtonGO, ui.quitButtonGO }) button.AddComponent<UguiActions>()._uguiGO = button;
 		ui.timeData.gameObject.AddComponent<Animator>();
 		var coinFrame = new GameObject("Coin Frame"); // the counter's frame, the coin text's parent
@@ -346,6 +347,8 @@ public class AmazonTests : GameTest
 		ui.coinData.transform.SetParent(coinFrame.transform, false);
 		Fill(game);
 		game.airborneState = game.gameData.airborneState = game.playerRMC.airborneState;
+		game.sweetspotSide.gameObject.AddComponent<Rigidbody>();
+		game.cameraCutScene.AddComponent<Camera>();
 		game.courseData.trackSizeX = game.courseData.trackSizeY = 40f;
 		game.courseData.trackDistRun = Enumerable.Repeat(40f, 200).ToArray();
 		game.gameData.usingKeyInput = true;
@@ -357,8 +360,16 @@ public class AmazonTests : GameTest
 			GameObject tile = Host.NewPrefab(name);
 			tile.AddComponent<CoinTileStore>().coinTileGO = new GameObject[0];
 			tile.AddComponent<WayPointsFollow>().waypoints = new GameObject[0];
+			if (name == game.tilePrefab.tilePrefabName[99]) // the trophy chamber: its totem's place and plinth
+			{
+				var chamber = tile.AddComponent<TrophyCollectChaber>();
+				chamber.trophyTileParent = chamber.playerPosTrophyRun = tile;
+				chamber.plinthAnim = tile.AddComponent<Animation>();
+				tile.GetComponent<WayPointsFollow>().waypoints = new[] { tile };
+			}
 			Host.RegisterResource("Prefabs/Amazon Tiles/" + name, tile);
 		}
+		game.totemsGO.AddComponent<SetCollectable>().itemGO = Enumerable.Range(0, 16).Select(i => new GameObject("Item " + i)).ToArray();
 		return game;
 	}
 
@@ -650,7 +661,6 @@ public class AmazonTests : GameTest
 	{
 		PlayerProfiles.SetMode(1);
 		SelraRaGameScript game = Level(1);
-		game.totemsGO.AddComponent<SetCollectable>().itemGO = Enumerable.Range(0, 16).Select(i => new GameObject("Item " + i)).ToArray();
 		UIAmazon ui = game.uiAmazon;
 		root.SetActive(true);
 		Host.Step();
@@ -710,5 +720,81 @@ public class AmazonTests : GameTest
 		Assert.Equal(5, game.climbMudSteep.currentStage);
 		Assert.Equal(5f, game.athleteAnimGO.transform.position.y, 3);
 
+	}
+
+	/// <summary>The part the level looks up on a tile, added to that tile's blank prefab with its fields filled.</summary>
+	T OnTile<T>(SelraRaGameScript game, int tile) where T : Component
+	{
+		T part = ((GameObject)Resources.Load("Prefabs/Amazon Tiles/" + game.tilePrefab.tilePrefabName[tile])).AddComponent<T>();
+		Fill(part);
+		return part;
+	}
+
+	[Fact]
+	public void TheWebTrapHoldsTheRunnerUntilAWriggleAtTopGearBreaksIt()
+	{
+		SelraRaGameScript game = Level(11);
+		SpideWebScript web = OnTile<SpideWebScript>(game, 71);
+		web.endPointWeb.transform.position = new Vector3(5f, 0f, 7f);
+		game.wiggleTime = 2f;
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		EnterTile(game, 71);
+		Enter(game, "Web Stop Trigger");
+		Host.Run(1f);
+		Assert.Equal(3, game.webTrapState);
+		Assert.True(game.runnerSpiderWebGO.activeSelf);
+		Sprint(2.5f);
+		Host.Run(0.5f);
+		Assert.False(game.airborneState.isWebTrap);
+		Assert.InRange(Vector3.Distance(new Vector3(5f, 0f, 7f), game.athleteAnimGO.transform.position), 0f, 0.5f);
+		Assert.Equal(1, game.achievementManager.achievements[98].achievementValue);
+	}
+
+	[Fact]
+	public void TheLiftingDoorRisesAStageForEachBurstOfEffortAndLetsTheRunnerThrough()
+	{
+		SelraRaGameScript game = Level(11);
+		TileObjects door = OnTile<TileObjects>(game, 76);
+		door.newPosition.transform.position = new Vector3(3f, 0f, 9f);
+		game.liftUpTime = 0.5f;
+		game.liftDownTime = 1f;
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		EnterTile(game, 76);
+		Enter(game, "Slow Down Skid Door");
+		Host.Run(0.5f);
+		Assert.True(game.templeDoorGO.activeSelf);
+		Sprint(1.2f);
+		Assert.Equal(2, game.uiAmazon.liftDoorGauge.currentStage);
+		Sprint(6f);
+		Assert.Equal(5, game.uiAmazon.liftDoorGauge.currentStage);
+		Assert.False(game.airborneState.isLiftingDoor);
+		Assert.Equal(3f, game.athleteAnimGO.transform.position.x, 3); // through the door at its far side, running on
+	}
+
+	[Fact]
+	public void TheChamberChaseStartsAtItsCutSceneAndTheFallingDebrisCatchesASlowRunner()
+	{
+		SelraRaGameScript game = Level(11);
+		OnTile<HopScotch>(game, 99);
+		game.fallingDebrisMC.maxSpeed = 20f;
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		EnterTile(game, 99);
+		Enter(game, "Slow Down Cut Scene");
+		Assert.True(Host.StepUntil(() => game.cutSceneStatusChamber == 7, 600));
+		Assert.True(game.fallingDebrisGO.activeSelf);
+		Host.Run(6f); // the runner takes no step; the debris keeps gaining speed
+		Assert.True(game.fallingDebrisMC.speed > game.playerRMC.speed + 5f);
+
+		Host.Trigger(game.airborneState.gameObject, "OnTriggerEnter", new GameObject("Falling Debris Runner Collider").AddComponent<BoxCollider>());
+		Host.StepUntil(() => game.gameData.fadeOutShamenState == 6, 1200);
+		Assert.False(game.gameData.raceCompleted && game.airborneState.crushedByFallingDebrisState != 3);
+		Assert.Equal("Flattened by Falling Debris! Unlucky, Try again!", game.uiAmazon.speechBubbleGO.GetComponent<SpeechBubbleBehaviour>().speechBubbleText.text);
+		Assert.Equal(0, PlayerProfiles.GetPlayerLastCompletedRaceCourse(PlayerProfiles.GetCurrentPlayer()));
 	}
 }

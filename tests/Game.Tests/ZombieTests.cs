@@ -26,6 +26,7 @@ public class ZombieTests : GameTest
 
 	T Scene<T>(string scene) where T : Component
 	{
+		shared.Clear();
 		root = Inactive(scene);
 		return Add<T>(scene);
 	}
@@ -311,6 +312,28 @@ public class ZombieTests : GameTest
 			init.zombieWP = path;
 			tile.AddComponent<SteppingStones>().stones = Points("Stone", tile.transform, 3, 10f);
 			tile.AddComponent<TileObjects>().stoppingPointCliff = Points("Stop", tile.transform, 1, 30f)[0];
+			// the vehicle tiles' parked vehicle, side lanes and cart obstacles; the bridge tiles' giant
+			RaceVehicleData vehicle = tile.AddComponent<RaceVehicleData>();
+			vehicle.startPosGO = Points("Vehicle Start", tile.transform, 1, 2f)[0];
+			vehicle.vehicleGO = Points("Vehicle", tile.transform, 1, 2f)[0];
+			tile.AddComponent<WayPointsFollowLeft>().waypoints = Points("Left Lane", tile.transform, 10, 0f);
+			tile.AddComponent<WayPointsFollowRight>().waypoints = Points("Right Lane", tile.transform, 10, 0f);
+			BoxcartDodgePos obstacles = tile.AddComponent<BoxcartDodgePos>();
+			obstacles.obstaclePos = Points("Obstacle", tile.transform, 24, 0f);
+			obstacles.obstacleGO = Enumerable.Range(0, 6).Select(i => Host.NewPrefab("Obstacle " + i)).ToArray();
+			ZombieAI obstacle = obstacles.obstacleGO[ObstacleDataSet.OBS_ZOMBIE].AddComponent<ZombieAI>();
+			obstacle.animGO = obstacle.gameObject;
+			obstacle.animRB = obstacle.gameObject.AddComponent<Rigidbody>();
+			obstacle.zombieAnim = obstacle.gameObject.AddComponent<ZombieAnimation>();
+			obstacle.zombieAnim.anim = obstacle.gameObject.AddComponent<Animation>();
+			tile.AddComponent<ZombieChaseTileObjects>().chaseGO = Points("Chase", tile.transform, 2, 0f);
+			TileZombieGiantMove giant = tile.AddComponent<TileZombieGiantMove>();
+			giant.startPointGO = Points("Giant Start", tile.transform, 1, 0f)[0];
+			giant.endPointGO = Points("Giant End", tile.transform, 1, 30f)[0];
+			giant.giantGO = Points("Giant", tile.transform, 1, 0f)[0];
+			giant.giantMC = giant.giantGO.AddComponent<GiantMoveControl>();
+			giant.zombieAnim = giant.giantGO.AddComponent<ZombieAnimation>();
+			giant.zombieAnim.anim = giant.giantGO.AddComponent<Animation>();
 			Host.RegisterResource("Prefabs/Zombie Tiles/" + name, tile);
 		}
 	}
@@ -585,6 +608,227 @@ public class ZombieTests : GameTest
 		Host.Mat.Queue((int)BT_MAT_CODE.LEFT_BUTTON);
 		Host.Step();
 		Assert.Equal(1, level.gameData.currentLane);
+		AssertNoErrors();
+	}
+
+	static void Mat(params BT_MAT_CODE[] codes)
+	{
+		foreach (BT_MAT_CODE code in codes)
+		{
+			Host.Mat.Queue((int)code);
+			Host.Step();
+		}
+	}
+
+	/// <summary>A touch on an on-screen button, at the screen point the UI camera sees it.</summary>
+	static void TouchButton(Camera cam, GameObject button, TouchPhase phase)
+	{
+		Vector3 at = button.transform.position - cam.transform.position;
+		float t = Mathf.Tan(cam.fieldOfView * 0.5f * Mathf.Deg2Rad) * at.z;
+		Host.Touches(new Touch { position = new Vector2(Screen.width / 2f * (1f + at.x / (t * cam.aspect)), Screen.height / 2f * (1f + at.y / t)), phase = phase });
+		Host.Step();
+		Host.Touches();
+	}
+
+	[Fact]
+	public void StepsOnTheMatOrOnTheScreensFeetSetTheSpeed()
+	{
+		Host.SetPlatform(RuntimePlatform.Android);
+		PlayerPrefs.SetInt("useMat", 1);
+		SelraRaZombieIsland level = Level(2, mode: 2);
+		level.gameData.usingKeyInput = false;
+		Host.Step();
+		Mat(BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_PRESSED);
+		Assert.True(Host.StepUntil(() => level.gameData.raceStatus == GameData.RACE_GO_CD, 600));
+		for (int i = 0; i < 8; i++)
+			Mat(BT_MAT_CODE.LEFT_RELEASED, BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_RELEASED, BT_MAT_CODE.RIGHT_PRESSED);
+		Assert.True(level.playerRMC.speed > 5f, "mat " + level.playerRMC.speed);
+
+		Host.Reset("World 3 Zombie Island");
+		PlayerPrefs.SetInt("useMat", 0);
+		level = Level(2, mode: 2);
+		level.gameData.usingKeyInput = false;
+		UIAmazon ui = level.uiAmazon;
+		GameObject[] feet = { ui.footLeftGO, ui.footRightGO };
+		feet[0].name = "Foot Left";
+		feet[1].name = "Foot Right";
+		ui.footLeftStartPosGO.transform.position = ui.footLeftEndPosGO.transform.position = new Vector3(-2f, 0f, 10f);
+		ui.footRightStartPosGO.transform.position = ui.footRightEndPosGO.transform.position = new Vector3(2f, 0f, 10f);
+		foreach (GameObject foot in feet) foot.AddComponent<BoxCollider>();
+		Host.Run(0.5f); // the feet slide on
+		Assert.True(level.gameData.usingTouchInput);
+		TouchButton(ui.uiCam, feet[0], TouchPhase.Began);
+		TouchButton(ui.uiCam, feet[1], TouchPhase.Began);
+		Assert.True(Host.StepUntil(() => level.gameData.raceStatus == GameData.RACE_GO_CD, 600));
+		for (int i = 0; i < 8; i++)
+			foreach (GameObject foot in feet)
+			{
+				TouchButton(ui.uiCam, foot, TouchPhase.Ended);
+				TouchButton(ui.uiCam, foot, TouchPhase.Began);
+			}
+		Assert.True(level.playerRMC.speed > 5f, "touch " + level.playerRMC.speed);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void RunningOutOfTimeFailsTheLevel()
+	{
+		SelraRaZombieIsland level = Level(2);
+		Host.Step();
+		CountDown();
+		Stride(4);
+		level.gameData.raceTime = 199.9f;
+		Host.Run(0.5f);
+		Assert.True(level.gameData.raceCompleted);
+		Assert.Equal(20, level.gameData.fadeOutShamenState);
+		Touch(level, "Finish Line");
+		Host.Run(5f);
+		Assert.Equal(0f, PlayerProfiles.GetBestZombieCourseTime(2));
+		Assert.Equal(0, PlayerProfiles.GetCompletedStoryZombieLevel(2));
+		Assert.Equal(level.language.zombieEndofLevelFailMsg[0], level.uiAmazon.speechBubbleGO.GetComponent<SpeechBubbleBehaviour>().speechBubbleText.text);
+		AssertNoErrors();
+	}
+
+	static void EnterTile(SelraRaZombieIsland level, int tile)
+	{
+		for (int i = 0; i < 40 && level.gameData.currentRaceTrackOn != tile; i++)
+		{
+			Touch(level, "New Track Enter");
+			Host.Run(1.1f);
+		}
+		Assert.Equal(tile, level.gameData.currentRaceTrackOn);
+	}
+
+	[Fact]
+	public void SneakingStepsMakeNoiseThatWakesTheTilesZombiesIntoAChase()
+	{
+		SelraRaZombieIsland level = Level(1);
+		Host.Step();
+		CountDown();
+		EnterTile(level, WorldTileMap.TRACK_ZS_SNEAK);
+		ZombieAI[] sneakers = Active(level).Where(z => z.tileId == WorldTileMap.TRACK_ZS_SNEAK).ToArray();
+		Assert.Equal(3, sneakers.Length);
+		Touch(level, "Slow Down Skid Sneak"); // the runner skids to the tile's stopping point
+		Host.SetPlaying(level.athleteAnim.athleteAnim, "Skid To Stop", true);
+		Host.Run(0.7f);
+		Host.SetPlaying(level.athleteAnim.athleteAnim, "Skid To Stop", false);
+		Host.Step();
+		Assert.Equal(2, level.gameData.sneakingState);
+
+		// one quiet step, and the noise drains away: nobody stirs
+		Stride(1);
+		Host.Step();
+		Assert.InRange(level.gameData.sneakNoiseLevel, 0.5f, 1f);
+		Host.Run(1.2f);
+		Assert.Equal(0f, level.gameData.sneakNoiseLevel);
+		Assert.All(sneakers, z => Assert.Equal(0, z.zombieAnim.currentAwareStage));
+
+		// quick steps are loud: the zombies grow aware, then chase
+		Stride(5);
+		Host.Step();
+		Assert.True(level.gameData.sneakNoiseLevel >= 4f);
+		Host.Step(10);
+		Assert.All(sneakers, z => Assert.Equal(ZombieAI.WALKING_CHASE, z.moveStatus));
+		Assert.True(level.gameData.fastSneak);
+		AssertNoErrors();
+	}
+
+	[Theory]
+	[InlineData(5, WorldTileMap.TRACK_ZC_START_DOWNHILL, "Start Racing Kart", "boxcartGO", KeyCode.Q, "End Racing Kart")]
+	[InlineData(20, WorldTileMap.TRACK_ZC_START_SNOWBOARD, "Start Racing Snowboard", "snowboardGO", KeyCode.W, "End Racing Snowboard")]
+	[InlineData(12, WorldTileMap.TRACK_ZF_BIKE_TRANSITION, "Start Trike Entrance", "tricycleGO", KeyCode.None, "End Racing Trike")]
+	public void TheRunnerRidesAVehicleAndTheLaneTakenChoosesTheWayOn(int course, int startTile, string start, string vehicleField, KeyCode lane, string end)
+	{
+		SelraRaZombieIsland level = Level(course, mode: 2);
+		Host.Step();
+		CountDown();
+		EnterTile(level, startTile);
+		GameObject parked = level.raceVehicleDataStart.vehicleGO, vehicle = Get<GameObject>(level, vehicleField);
+		Assert.True(parked.activeSelf);
+		Touch(level, start);
+		Host.Run(0.5f);
+		Assert.True(vehicle.activeSelf);
+		Assert.False(parked.activeSelf);
+		if (lane == KeyCode.None) // the trike flees the horde
+			Assert.True(level.athleteAnim.isBeingChased);
+		else
+		{
+			Assert.Equal(20f, level.playerRMC.maxSpeed);
+			Touch(level, "New Track Enter");
+			Host.Run(1.1f);
+			Host.TapKey(lane);
+			int side = lane == KeyCode.Q ? 0 : 2;
+			Assert.Equal(side, level.gameData.currentLane);
+			EnterTile(level, WorldTileMap.TRACK_ZC_BOXCART_LEFT);
+			GameObject tile = level.trackCurrent[1];
+			Assert.Same(side == 0 ? tile.GetComponent<WayPointsFollowLeft>().waypoints : tile.GetComponent<WayPointsFollowRight>().waypoints, level.trackWayPoint.waypoints);
+			Assert.Equal(1, level.gameData.currentLane);
+		}
+		Touch(level, end);
+		Host.Step();
+		Assert.False(vehicle.activeSelf);
+		Assert.True(level.raceVehicleDataEnd.vehicleGO.activeSelf);
+		Assert.Equal(15f, level.playerRMC.maxSpeed);
+		AssertNoErrors();
+	}
+
+	[Theory]
+	[InlineData(4, WorldTileMap.TRACK_ZC_COMBINE_CROSSROADS_WIDE, "Combine Runner Collider", 1)]
+	[InlineData(16, WorldTileMap.TRACK_ZF_STRAIGHT_CUTSCENE, "Giant Runner Collider", 3)]
+	public void AfterItsCutSceneTheCombineOrTheGiantCatchesASlowRunnerAndTheLevelFails(int course, int tile, string catcher, int failMessage)
+	{
+		SelraRaZombieIsland level = Level(course);
+		level.giantMC.maxSpeed = 16f; // as the scene sets it
+		Host.Step();
+		CountDown();
+		EnterTile(level, tile);
+		Touch(level, "Slow Down Cut Scene");
+		Host.Run(0.5f); // the cut scene's camera shots
+		bool combine = course == 4;
+		GameObject chaser = combine ? level.combineGO : level.giantGO;
+		Assert.True(chaser.activeSelf);
+		Assert.False(level.gameData.isCutScene);
+		Assert.True(level.athleteAnim.isBeingChased);
+
+		// the runner stands still: after five seconds the chaser speeds up on its own
+		Host.Run(6f);
+		float speed = combine ? level.combineMC.speed : level.giantMC.speed;
+		Assert.True(speed > level.playerRMC.speed + 5f, speed + " vs " + level.playerRMC.speed);
+		Vector3 at = chaser.transform.position;
+		Host.Step(6);
+		Assert.True(Vector3.Distance(at, chaser.transform.position) > 1f);
+
+		Touch(level, catcher);
+		Host.Run(0.3f);
+		Assert.False(level.athleteBodyGO.activeSelf);
+		Assert.True(combine ? level.combineMC.isHalted : level.giantMC.isHalted);
+		Assert.True(level.gameData.raceCompleted);
+		Host.Run(5f);
+		Assert.Equal(0f, PlayerProfiles.GetBestZombieCourseTime(course));
+		Assert.Equal(level.language.zombieEndofLevelFailMsg[failMessage], level.uiAmazon.speechBubbleGO.GetComponent<SpeechBubbleBehaviour>().speechBubbleText.text);
+		AssertNoErrors();
+	}
+
+	[Fact]
+	public void TheBridgeGiantWalksAcrossAndStopsOrPacesToAndFro()
+	{
+		SelraRaZombieIsland level = Level(15, mode: 2);
+		Host.Step();
+		CountDown();
+		EnterTile(level, WorldTileMap.TRACK_ZC_DOWN_LEFT); // the teaser bridge is next
+		TileZombieGiantMove bridge = level.trackCurrent[2].GetComponent<TileZombieGiantMove>();
+		Host.Run(4f);
+		Assert.InRange(Vector3.Distance(bridge.giantGO.transform.position, bridge.endPointGO.transform.position), 0f, 3f);
+		Host.Run(3f);
+		Assert.Equal(0f, bridge.giantMC.speed);
+		Assert.Equal(3, bridge.zombieAnim.bridgeWalkStatus);
+
+		EnterTile(level, WorldTileMap.TRACK_ZC_UP_RIGHT); // the giant's own tile is next
+		bridge = level.trackCurrent[2].GetComponent<TileZombieGiantMove>();
+		Host.Run(4f);
+		Assert.Equal(1, bridge.heading);
+		Host.Run(4f);
+		Assert.Equal(0, bridge.heading);
 		AssertNoErrors();
 	}
 }
