@@ -360,6 +360,11 @@ public class AmazonTests : GameTest
 			GameObject tile = Host.NewPrefab(name);
 			tile.AddComponent<CoinTileStore>().coinTileGO = new GameObject[0];
 			tile.AddComponent<WayPointsFollow>().waypoints = new GameObject[0];
+			// the parts SwitchLoop looks up on the challenge tiles, blank; the sliding doors play their own door
+			foreach (Type part in new[] { typeof(JumpPoint), typeof(SpideWebScript), typeof(HopScotch) }) tile.AddComponent(part);
+			var objects = tile.AddComponent<TileObjects>();
+			objects.templeDoorAnim = tile.AddComponent<Animation>();
+			objects.templeDoorBangPS = tile.AddComponent<ParticleSystem>();
 			if (name == game.tilePrefab.tilePrefabName[99]) // the trophy chamber: its totem's place and plinth
 			{
 				var chamber = tile.AddComponent<TrophyCollectChaber>();
@@ -722,10 +727,11 @@ public class AmazonTests : GameTest
 
 	}
 
-	/// <summary>The part the level looks up on a tile, added to that tile's blank prefab with its fields filled.</summary>
+	/// <summary>The part the level looks up on a tile: the blank prefab's own (or one added), its fields filled.</summary>
 	T OnTile<T>(SelraRaGameScript game, int tile) where T : Component
 	{
-		T part = ((GameObject)Resources.Load("Prefabs/Amazon Tiles/" + game.tilePrefab.tilePrefabName[tile])).AddComponent<T>();
+		var go = (GameObject)Resources.Load("Prefabs/Amazon Tiles/" + game.tilePrefab.tilePrefabName[tile]);
+		T part = go.GetComponent<T>() ?? go.AddComponent<T>();
 		Fill(part);
 		return part;
 	}
@@ -796,5 +802,116 @@ public class AmazonTests : GameTest
 		Assert.False(game.gameData.raceCompleted && game.airborneState.crushedByFallingDebrisState != 3);
 		Assert.Equal("Flattened by Falling Debris! Unlucky, Try again!", game.uiAmazon.speechBubbleGO.GetComponent<SpeechBubbleBehaviour>().speechBubbleText.text);
 		Assert.Equal(0, PlayerProfiles.GetPlayerLastCompletedRaceCourse(PlayerProfiles.GetCurrentPlayer()));
+	}
+
+	[Fact]
+	public void OnTheBalanceLogStepsInTimeWalkOnAndHurriedStepsWobble()
+	{
+		SelraRaGameScript game = Level(11);
+		GameObject log = OnTile<TileObjects>(game, 22).stoppingPointCliff;
+		OnTile<JumpPoint>(game, 22).jumpPoint = log;
+		log.transform.position = new Vector3(10f, 0f, 0f);
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		EnterTile(game, 22);
+		Animation anim = game.athleteAnim.athleteAnim;
+		Host.SetPlaying(anim, "Jump Up On To Log Land", true); // the skid and the jump onto the log
+		Enter(game, "Slow Down Skid");
+		Host.Run(1f);
+		Host.SetPlaying(anim, "Jump Up On To Log Land", false);
+		for (int i = 0; i < 3; i++)
+		{
+			Host.Run(1.5f);
+			Host.TapKey(i % 2 == 0 ? KeyCode.LeftArrow : KeyCode.RightArrow);
+		}
+		Host.Run(1f);
+		Assert.Equal(13.2f, game.athleteAnimGO.transform.position.x, 3); // the first step and three in time
+		Assert.DoesNotContain(anim.Played, c => c.Contains("Wobble"));
+		for (int i = 0; i < 3; i++) Host.TapKey(i % 2 == 0 ? KeyCode.LeftArrow : KeyCode.RightArrow);
+		Assert.Equal(5, game.numberOfBalancingSteps); // the noise lets the first through and stops the rest
+		Assert.Contains(anim.Played, c => c.Contains("Wobble"));
+		Enter(game, "End of Balancing", "OnTriggerExit");
+		Host.Step();
+		Assert.False(game.airborneState.toSlowDown);
+		Assert.Equal(0, game.gameData.balancingState);
+	}
+
+	[Fact]
+	public void OnThePolesEachHopLandsOnTheNextPoleAndWobblesIt()
+	{
+		SelraRaGameScript game = Level(12);
+		GameObject[] poles = OnTile<SteppingStones>(game, 43).stones = Enumerable.Range(1, 3).Select(i => new GameObject("Pole " + i)).ToArray();
+		for (int i = 0; i < 3; i++) poles[i].transform.position = new Vector3(0f, 0f, 2f * (i + 1));
+		Animation[] wobbles = OnTile<BalancePoleWobble>(game, 43).poleAnim;
+		OnTile<TileObjects>(game, 43);
+		OnTile<HammerTime>(game, 43);
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		EnterTile(game, 43);
+		Enter(game, "Slow Down Skid Stepping Stones");
+		Host.Run(1f);
+		for (int i = 0; i < 2; i++)
+		{
+			Hop();
+			Host.Run(1f);
+			Assert.Equal(poles[i].transform.position, game.athleteAnimGO.transform.position);
+			Assert.Same(poles[i].transform, game.athleteAnimGO.transform.parent); // standing on the pole, swaying with it
+		}
+		Hop(); // onto the last stone, then running on
+		Host.Run(1f);
+		Assert.Null(game.athleteAnimGO.transform.parent);
+		Assert.Equal(new[] { true, true, false }, wobbles.Take(3).Select(a => a.Played.Contains("Wobble")));
+		Assert.False(game.airborneState.isSteppingStone);
+		Assert.Equal(0, game.steppingStoneState);
+	}
+
+	/// <summary>The host plays the hop's flight: its last queued IN AIR clip runs for a frame, then the hop lands.</summary>
+	static void Fly(Animation anim)
+	{
+		string clip = anim.Played.Last(c => c.EndsWith("IN AIR"));
+		Host.SetPlaying(anim, clip, true);
+		Host.Step();
+		Host.SetPlaying(anim, clip, false);
+		Host.Run(0.3f);
+	}
+
+	[Fact]
+	public void OnTheHopscotchMatchedFootprintsLightTheStonesAndAMissLowersTheSpikeRoof()
+	{
+		SelraRaGameScript game = Level(11);
+		HopScotch tile = OnTile<HopScotch>(game, 97);
+		tile.hopStoneType = new[] { HopScotch.HOPTILE_BOTH, HopScotch.HOPTILE_LEFT, HopScotch.HOPTILE_RIGHT };
+		tile.hopStones = tile.hopStones.Take(3).ToArray();
+		tile.hopStones[0].transform.position = new Vector3(0f, 0f, 3f);
+		root.SetActive(true);
+		Host.Step();
+		StartRace(game);
+		EnterTile(game, 97);
+		Enter(game, "Slow Down Skid HopScotch");
+		Host.Run(1f);
+		Animation anim = game.athleteAnim.athleteAnim;
+		Hop(); // onto both feet
+		Host.Key(KeyCode.LeftArrow, true);
+		Host.Key(KeyCode.RightArrow, true);
+		Host.Run(0.1f);
+		Fly(anim);
+		Assert.Equal(tile.hopStones[0].transform.position, game.athleteAnimGO.transform.position);
+		Host.Key(KeyCode.LeftArrow, false);
+		Host.Key(KeyCode.RightArrow, false);
+		Host.Step();
+		for (int i = 0; i < 2; i++) // onto the left foot, twice: the last stone shows a right foot
+		{
+			Host.Key(KeyCode.LeftArrow, true);
+			Host.Run(0.6f);
+			Fly(anim);
+			Host.Key(KeyCode.LeftArrow, false);
+			Host.Step();
+		}
+		Assert.Equal(new[] { false, false, true }, tile.unlitStones.Take(3).Select(s => s.activeSelf));
+		Assert.Equal(1, game.hopScotches.spikeLoweredCount);
+		Assert.False(game.airborneState.isHopscotch); // running on
+		Assert.True(game.playerRMC.speed > 0f);
 	}
 }
