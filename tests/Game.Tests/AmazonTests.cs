@@ -1,114 +1,38 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 /// <summary>The Aztec/Amazon world: mode select, the story map, the intro, a level run, the ending, the route editor.</summary>
-public class AmazonTests : GameTest
+public class AmazonTests : SceneTest
 {
-	// ---- scene building: the scene's inspector fields, filled with blank objects under an inactive root ----
+	// Scene objects carry the parts the scripts look up; several of these types stand in a scene, one per field.
+	public AmazonTests() : base(3, 16, false, typeof(AirborneScript), typeof(FallingDebrisMoveControl),
+		typeof(WayPointsFollow), typeof(RunnerGetDressed), typeof(Rank), typeof(BlindScaleProfile), typeof(Button2D)) { }
 
-	readonly Dictionary<Type, Component> shared = new Dictionary<Type, Component>();
-	// Types a scene holds several of (one per field), so they are not shared by type.
-	static readonly HashSet<Type> perField = new HashSet<Type> { typeof(AirborneScript), typeof(FallingDebrisMoveControl),
-		typeof(WayPointsFollow), typeof(RunnerGetDressed), typeof(Rank), typeof(BlindScaleProfile), typeof(Button2D) };
-	GameObject root;
-
-	// A profile as the Locker Room leaves it: eye and hair colours count from 1.
-	public AmazonTests()
+	protected override object New(Type type, string name, int depth)
 	{
-		PlayerProfiles.SetEyesId(PlayerProfiles.GetCurrentPlayer(), 1);
-		PlayerProfiles.SetHairColId(PlayerProfiles.GetCurrentPlayer(), 1);
+		return type.Name.StartsWith("Zombie") ? null : base.New(type, name, depth); // the other world's parts
 	}
 
-	T Scene<T>(string scene) where T : Component
+	protected override GameObject Prop(string name)
 	{
-		shared.Clear();
-		root = Inactive(scene);
-		return Add<T>(scene);
+		GameObject go = base.Prop(name);
+		// the parts the scripts look up on a scene object: renderer, animation, a button pulse
+		go.AddComponent<MeshRenderer>();
+		go.AddComponent<Animation>();
+		go.AddComponent<BlindScaleProfile>().profileGO = go;
+		return go;
 	}
 
-	T Add<T>(string name) where T : Component { return (T)Add(typeof(T), name); }
-
-	Component Add(Type type, string name)
+	protected override object Data(Type type, int depth)
 	{
-		var go = new GameObject(name);
-		go.transform.SetParent(root.transform, false);
-		Component c = go.AddComponent(type);
-		if (type.Assembly == typeof(SelraRaGameScript).Assembly && !perField.Contains(type)) shared[type] = c;
-		return c;
-	}
-
-	/// <summary>Fills the unset inspector fields (public or [SerializeField]) of c and of what it creates, depth first.</summary>
-	void Fill(object c, int depth = 0)
-	{
-		if (depth > 3) return;
-		for (Type t = c.GetType(); t != null && t.Assembly == typeof(SelraRaGameScript).Assembly; t = t.BaseType)
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-			{
-				if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-				object v = f.GetValue(c);
-				if (f.FieldType.IsArray && v == null)
-				{
-					Type e = f.FieldType.GetElementType();
-					bool isObject = typeof(UnityEngine.Object).IsAssignableFrom(e);
-					var arr = Array.CreateInstance(e, isObject ? 16 : 200);
-					for (int i = 0; i < arr.Length; i++) arr.SetValue(e == typeof(string) ? "" : New(e, f.Name + " " + i, depth), i);
-					f.SetValue(c, arr);
-				}
-				else if (v == null || (v is UnityEngine.Object o && !o))
-				{
-					object n = New(f.FieldType, f.Name, depth);
-					if (n != null) f.SetValue(c, n);
-				}
-			}
-	}
-
-	object New(Type type, string name, int depth)
-	{
-		if (type.Name.StartsWith("Zombie")) return null; // the other world's parts
-		if (type == typeof(GameObject))
-		{
-			var go = new GameObject(name);
-			go.transform.SetParent(root.transform, false);
-			// the parts the scripts look up on a scene object: renderer, animation, a button pulse
-			go.AddComponent<MeshRenderer>();
-			go.AddComponent<Animation>();
-			go.AddComponent<BlindScaleProfile>().profileGO = go;
-			return go;
-		}
-		if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
-		{
-			if (shared.TryGetValue(type, out Component s)) return s;
-			Component c = Add(type, name);
-			Fill(c, depth + 1);
-			return c;
-		}
-		if (type == typeof(GUIStyle)) return new GUIStyle();
-		if (type == typeof(Material)) return new Material((Shader)null);
-		if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
-			return Activator.CreateInstance(type);
-		if (type.IsValueType) return Activator.CreateInstance(type);
-		if (type.IsSerializable && type.GetConstructor(Type.EmptyTypes) != null)
-		{
-			object data = Activator.CreateInstance(type);
-			Fill(data, depth + 1);
-			return data;
-		}
-		return null;
-	}
-
-	static void SetField(object target, string field, object value)
-	{
-		target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).SetValue(target, value);
-	}
-
-	static T Get<T>(object target, string field)
-	{
-		return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+		if (!type.IsSerializable || type.GetConstructor(Type.EmptyTypes) == null) return null;
+		object data = Activator.CreateInstance(type);
+		Fill(data, depth + 1);
+		return data;
 	}
 
 	/// <summary>Scene buttons the scripts pulse: each carries a BlindScaleProfile and a Button.</summary>
@@ -470,14 +394,6 @@ public class AmazonTests : GameTest
 		Finish(game);
 		Assert.Equal(0f, PlayerProfiles.GetBestAmazonCourseTime(1));
 		Assert.Equal(0, PlayerProfiles.GetPlayerLastCompletedRaceCourse(PlayerProfiles.GetCurrentPlayer()));
-	}
-	static void Mat(params BT_MAT_CODE[] codes)
-	{
-		foreach (BT_MAT_CODE code in codes)
-		{
-			Host.Mat.Queue((int)code);
-			Host.Step();
-		}
 	}
 
 	static void Touch(Camera cam, Component button, TouchPhase phase)

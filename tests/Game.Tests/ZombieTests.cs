@@ -1,103 +1,35 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
 /// <summary>World 3, Zombie Island: the intro, the course lists, a level run, the finale, dressing a zombie.</summary>
-public class ZombieTests : GameTest
+public class ZombieTests : SceneTest
 {
-	// ---- scene building: the scene's inspector fields, filled with blank objects under an inactive root ----
+	// Several of these types stand in a scene, one per field; empty arrays are filled too.
+	public ZombieTests() : base(5, 24, true, typeof(WayPointsFollow), typeof(RunnerGetDressed),
+		typeof(Button2D), typeof(GiantMoveControl), typeof(RaceVehicleData), typeof(Rank), typeof(BlindScaleProfile)) { }
 
-	readonly Dictionary<Type, Component> shared = new Dictionary<Type, Component>();
-	// Types a scene holds several of (one per field), so they are not shared by type.
-	static readonly HashSet<Type> perField = new HashSet<Type> { typeof(WayPointsFollow), typeof(RunnerGetDressed),
-		typeof(Button2D), typeof(GiantMoveControl), typeof(RaceVehicleData), typeof(Rank), typeof(BlindScaleProfile) };
-	GameObject root;
-
-	// A profile as the Locker Room leaves it: eye and hair colours count from 1.
-	public ZombieTests()
+	protected override object New(Type type, string name, int depth)
 	{
-		PlayerProfiles.SetEyesId(PlayerProfiles.GetCurrentPlayer(), 1);
-		PlayerProfiles.SetHairColId(PlayerProfiles.GetCurrentPlayer(), 1);
-	}
-
-	T Scene<T>(string scene) where T : Component
-	{
-		shared.Clear();
-		root = Inactive(scene);
-		return Add<T>(scene);
-	}
-
-	T Add<T>(string name) where T : Component { return (T)Add(typeof(T), name); }
-
-	Component Add(Type type, string name)
-	{
-		var go = new GameObject(name);
-		go.transform.SetParent(root.transform, false);
-		Component c = go.AddComponent(type);
-		if (type.Assembly == typeof(SelraRaZombieIsland).Assembly && !perField.Contains(type)) shared[type] = c;
-		return c;
-	}
-
-	/// <summary>Fills the unset inspector fields (public or [SerializeField]) of c and of what it creates, depth first.</summary>
-	void Fill(object c, int depth = 0)
-	{
-		if (depth > 5) return;
-		for (Type t = c.GetType(); t != null && t.Assembly == typeof(SelraRaZombieIsland).Assembly; t = t.BaseType)
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-			{
-				if (f.IsLiteral || f.IsInitOnly || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
-				object v = f.GetValue(c);
-				if (f.FieldType.IsArray && (v == null || ((Array)v).Length == 0))
-				{
-					Type e = f.FieldType.GetElementType();
-					bool isObject = typeof(UnityEngine.Object).IsAssignableFrom(e);
-					var arr = Array.CreateInstance(e, isObject ? 24 : 200);
-					for (int i = 0; i < arr.Length; i++) arr.SetValue(e == typeof(string) ? "" : New(e, f.Name + " " + i, depth), i);
-					f.SetValue(c, arr);
-				}
-				else if (v == null || (v is UnityEngine.Object o && !o))
-				{
-					object n = New(f.FieldType, f.Name, depth);
-					if (n != null) f.SetValue(c, n);
-				}
-			}
-	}
-
-	object New(Type type, string name, int depth)
-	{
-		if (type == typeof(GameObject))
-		{
-			// Body parts and props carry a renderer in the scene.
-			var go = new GameObject(name);
-			go.transform.SetParent(root.transform, false);
-			go.AddComponent<MeshRenderer>().materials = Enumerable.Range(0, 4).Select(i => new Material((Shader)null)).ToArray();
-			return go;
-		}
-		if (type == typeof(Transform)) return ((GameObject)New(typeof(GameObject), name, depth)).transform;
+		if (type == typeof(Transform)) return Prop(name).transform;
 		if (type == typeof(ZombieAI)) return null; // zombies come from the pool
-		if (typeof(Component).IsAssignableFrom(type) && !type.IsAbstract)
-		{
-			if (shared.TryGetValue(type, out Component s)) return s;
-			Component c = Add(type, name);
-			Fill(c, depth + 1);
-			return c;
-		}
-		if (type == typeof(GUIStyle)) return new GUIStyle();
-		if (type == typeof(Material)) return new Material((Shader)null);
-		if (type.Assembly == typeof(SelraRaZombieIsland).Assembly && type.IsClass && type.GetConstructor(Type.EmptyTypes) != null)
-			return Activator.CreateInstance(type);
-		if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(Type.EmptyTypes) != null)
-			return Activator.CreateInstance(type);
-		return type.IsValueType ? Activator.CreateInstance(type) : null;
+		return base.New(type, name, depth);
 	}
 
-	static T Get<T>(object target, string field)
+	protected override GameObject Prop(string name)
 	{
-		return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+		// Body parts and props carry a renderer in the scene.
+		GameObject go = base.Prop(name);
+		go.AddComponent<MeshRenderer>().materials = Enumerable.Range(0, 4).Select(i => new Material((Shader)null)).ToArray();
+		return go;
+	}
+
+	protected override object Data(Type type, int depth)
+	{
+		return type.Assembly == typeof(SelraRaZombieIsland).Assembly && type.IsClass && type.GetConstructor(Type.EmptyTypes) != null
+			? Activator.CreateInstance(type) : null;
 	}
 
 	void AssertNoErrors()
@@ -609,15 +541,6 @@ public class ZombieTests : GameTest
 		Host.Step();
 		Assert.Equal(1, level.gameData.currentLane);
 		AssertNoErrors();
-	}
-
-	static void Mat(params BT_MAT_CODE[] codes)
-	{
-		foreach (BT_MAT_CODE code in codes)
-		{
-			Host.Mat.Queue((int)code);
-			Host.Step();
-		}
 	}
 
 	/// <summary>A touch on an on-screen button, at the screen point the UI camera sees it.</summary>
