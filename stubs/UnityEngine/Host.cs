@@ -137,14 +137,12 @@ namespace UnityEngine
 		readonly Queue<int> codes = new Queue<int>();
 		public readonly List<string> Calls = new List<string>();
 		public int Connected { get; set; }
-		public bool Monitoring { get; private set; }
 
 		internal void Reset()
 		{
 			codes.Clear();
 			Calls.Clear();
 			Connected = 0;
-			Monitoring = false;
 		}
 
 		/// <summary>Queues a code for BTGetInput to answer (NONE, -1, when the queue is empty).</summary>
@@ -155,8 +153,6 @@ namespace UnityEngine
 			Calls.Add(method);
 			switch (method)
 			{
-				case "BTStartMonitoring": Monitoring = true; break;
-				case "BTStopMonitoring": Monitoring = false; break;
 				case "BTGetInput": return codes.Count > 0 ? codes.Dequeue() : -1;
 				case "BTGetConnected": return Connected;
 			}
