@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -42,5 +45,21 @@ public abstract class GameTest
 		loading.hintTitleText = Child<Text>("Hint Title", loading.loadingScreenGO.transform);
 		loading.hintDescriptionText = Child<Text>("Hint Description", loading.loadingScreenGO.transform);
 		return loading;
+	}
+
+	/// <summary>A runner with every body part it dresses (each made by part) and outfit data for every part.</summary>
+	protected static RunnerGetDressed DressableRunner(GameObject go, Func<string, GameObject> part)
+	{
+		RunnerGetDressed runner = go.AddComponent<RunnerGetDressed>();
+		runner._runnerCustomization = Child<CustomizationMaterials>("Customization", go.transform);
+		foreach (FieldInfo f in typeof(CustomizationMaterials).GetFields())
+			f.SetValue(runner._runnerCustomization, Enumerable.Range(0, 40).Select(i => new PurchaseData { itemMaterial = new Material((Shader)null),
+				categoryType = i <= 33 ? DressUpScript.SELECTED_CATEGORY.TOPS : DressUpScript.SELECTED_CATEGORY.LYCRA }).ToArray());
+		foreach (FieldInfo f in typeof(RunnerGetDressed).GetFields())
+		{
+			if (f.FieldType == typeof(GameObject)) f.SetValue(runner, part(f.Name));
+			if (f.FieldType == typeof(GameObject[])) f.SetValue(runner, Enumerable.Range(0, 30).Select(i => part(f.Name + i)).ToArray());
+		}
+		return runner;
 	}
 }

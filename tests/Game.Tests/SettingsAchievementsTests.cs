@@ -57,23 +57,12 @@ public class SettingsAchievementsTests : GameTest
 	/// <summary>A runner with every body part it dresses (each with three material slots) and outfit data for every part.</summary>
 	static RunnerGetDressed Runner(GameObject go)
 	{
-		RunnerGetDressed runner = go.AddComponent<RunnerGetDressed>();
-		runner._runnerCustomization = Child<CustomizationMaterials>("Customization", go.transform);
-		foreach (FieldInfo f in typeof(CustomizationMaterials).GetFields())
-			f.SetValue(runner._runnerCustomization, Enumerable.Range(0, 40).Select(i => new PurchaseData { itemMaterial = new Material((Shader)null),
-				categoryType = i <= 33 ? DressUpScript.SELECTED_CATEGORY.TOPS : DressUpScript.SELECTED_CATEGORY.LYCRA }).ToArray());
-		Func<string, GameObject> part = name =>
+		return DressableRunner(go, name =>
 		{
 			Renderer r = Child<SkinnedMeshRenderer>(name, go.transform);
 			r.materials = new[] { r.material, r.material, r.material };
 			return r.gameObject;
-		};
-		foreach (FieldInfo f in typeof(RunnerGetDressed).GetFields())
-		{
-			if (f.FieldType == typeof(GameObject)) f.SetValue(runner, part(f.Name));
-			if (f.FieldType == typeof(GameObject[])) f.SetValue(runner, Enumerable.Range(0, 30).Select(i => part(f.Name + i)).ToArray());
-		}
-		return runner;
+		});
 	}
 
 	static SFXManager Sfx(GameObject scene)

@@ -64,17 +64,7 @@ public class TrackAndFieldTests : GameTest
 	/// <summary>A runner with every body part it dresses and outfit data for every part.</summary>
 	static RunnerGetDressed Dress(GameObject go)
 	{
-		RunnerGetDressed runner = go.AddComponent<RunnerGetDressed>();
-		runner._runnerCustomization = Child<CustomizationMaterials>("Customization", go.transform);
-		foreach (FieldInfo f in typeof(CustomizationMaterials).GetFields())
-			f.SetValue(runner._runnerCustomization, Enumerable.Range(0, 40).Select(i => new PurchaseData { itemMaterial = new Material((Shader)null),
-				categoryType = i <= 33 ? DressUpScript.SELECTED_CATEGORY.TOPS : DressUpScript.SELECTED_CATEGORY.LYCRA }).ToArray());
-		foreach (FieldInfo f in typeof(RunnerGetDressed).GetFields())
-		{
-			if (f.FieldType == typeof(GameObject)) f.SetValue(runner, Part(f.Name, go.transform));
-			if (f.FieldType == typeof(GameObject[])) f.SetValue(runner, Enumerable.Range(0, 30).Select(i => Part(f.Name + i, go.transform)).ToArray());
-		}
-		return runner;
+		return DressableRunner(go, name => Part(name, go.transform));
 	}
 
 	/// <summary>A lane's waypoints: four markers along the lane at x, the last one short of the finish.</summary>
