@@ -54,6 +54,7 @@ public class DressUpScript : MonoBehaviour {
 			PlayerPrefs.SetInt("numProfiles", newProfile);
 			PlayerProfiles.SetCurrentPlayer(newProfile);
 			PlayerProfiles.ZeroOutPlayerData(newProfile);
+			achievementManager.DeleteAchievementData(newProfile);
 			// Made once: coming back to the Locker Room later loads this profile.
 			PlayerPrefs.SetInt("newProfile", 0);
 			print("New profile " + newProfile);

@@ -631,6 +631,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 				}
 				
 				BTButtonDetector.StartMonitoring();
+				InvokeRepeating("TestForMat", 5f, 5f);
 				// The on-screen foot and mighty-effect buttons are hidden when the mat is in use.
 				// DisplayMarkerBars turns them back on later for a race that is not a cut scene
 				// and not yet completed.

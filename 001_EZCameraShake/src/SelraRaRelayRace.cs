@@ -39,7 +39,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 	int currentPlayerTurn;
 
 	//FADING IN OUT
-	string sceneToLoad = "Main Menu";
+	string sceneToLoad = "Select World";
 	float fadeOutDelayTime = 0;
 	int fadeOutDelay = 0;
 	int fadeOut = 0;
@@ -1412,7 +1412,7 @@ public class SelraRaRelayRace : MonoBehaviour {
             {
                 homeBtn.Press();
 
-                sceneToLoad = "Main Menu";
+                sceneToLoad = "Select World";
                 fadeOut = 1;
             }
 
@@ -1574,7 +1574,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 				}
 				if(SelectWorldBtn.IsInside()){
 					SelectWorldBtn.Press();
-					sceneToLoad = "Main Menu";
+					sceneToLoad = "Select World";
 					fadeOut = 1;
 				}
 				if(SelectProfileBtn.IsInside()){

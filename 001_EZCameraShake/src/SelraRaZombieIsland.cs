@@ -767,6 +767,7 @@ public AchievementManager achievementManager;
 
 				// Bluetooth connnection
 				BTButtonDetector.StartMonitoring();
+				InvokeRepeating("TestForMat", 5f, 5f);
 
 				// touch cues strips
 				uiAmazon.mightyEffectLeftGO.SetActive(false);

@@ -578,6 +578,24 @@ public class AmazonTests : SceneTest
 	}
 
 	[Fact]
+	public void AMatLostMidRacePausesItAndShowsTheReconnectPopup()
+	{
+		PlayerPrefs.SetInt("useMat", 1);
+		Host.SetPlatform(RuntimePlatform.Android);
+		Host.Mat.Connected = 1;
+		SelraRaGameScript game = Level(1);
+		game.gameData.usingKeyInput = false;
+		root.SetActive(true);
+		Host.Step();
+		Mat(BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_PRESSED);
+		Host.StepUntil(() => game.gameData.raceStatus == 14, 600);
+		Host.Run(5f);
+		Assert.False(game.gameData.isPaused);
+
+		AssertALostMatPausesTheRace(game.gameData, game.achievementManager, game.language);
+	}
+
+	[Fact]
 	public void AStoryFinishCountsTheLevelEndAchievementsAndTheResultButtonsGoWhereUIAmazonSends()
 	{
 		PlayerProfiles.SetMode(1);

@@ -279,13 +279,15 @@ public class ProfileTests : GameTest
 	}
 
 	[Fact]
-	public void DeletingAProfileShiftsTheHigherOnesDown()
+	public void DeletingAProfileShiftsTheHigherOnesDownAndANewProfileInTheFreedSlotStartsWithNoAchievements()
 	{
 		SaveProfile(1, "ANA", 5, 2);
 		SaveProfile(2, "BEN", 7, 3);
 		PlayerPrefs.SetInt("numProfiles", 2);
 		PlayerProfiles.SetCurrentPlayer(1);
 		PlayerPrefs.SetInt("player2_TOPS_1", 0); // BEN owns the second top
+		PlayerPrefs.SetInt("player2_ACHIEVEMENT_STEPS_100", 80);
+		PlayerPrefs.SetInt("player2_ACHIEVEMENT_STEPS_100_REWARD_COLLECTED", 1);
 		DressUpScript room = LockerRoom();
 
 		room.deleteButton.onClick.Invoke();
@@ -298,7 +300,15 @@ public class ProfileTests : GameTest
 		Assert.Equal(7, PlayerProfiles.GetTshirtTopId(1));
 		Assert.Equal(3, PlayerProfiles.GetHairColId(1));
 		Assert.Equal(0, PlayerPrefs.GetInt("player1_TOPS_1"));
+		Assert.Equal(80, PlayerPrefs.GetInt("player1_ACHIEVEMENT_STEPS_100"));
 		Assert.Equal("Select Profile", Host.RequestedScene);
+		Host.Step();
+
+		PlayerPrefs.SetInt("newProfile", 1);
+		LockerRoom();
+		Assert.Equal(2, PlayerProfiles.GetCurrentPlayer());
+		Assert.Equal(0, PlayerPrefs.GetInt("player2_ACHIEVEMENT_STEPS_100"));
+		Assert.Equal(0, PlayerPrefs.GetInt("player2_ACHIEVEMENT_STEPS_100_REWARD_COLLECTED"));
 	}
 
 	// ---- outfit rules ----

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
 
 /// <summary>
 /// Tests that build a scene from its inspector fields, filled with blank objects under an inactive root.
@@ -109,6 +111,19 @@ public abstract class SceneTest : GameTest
 			Host.Mat.Queue((int)code);
 			Host.Step();
 		}
+	}
+
+	/// <summary>The mat drops out mid-race: the next 5 s check pauses the race and shows the reconnect popup.</summary>
+	protected static void AssertALostMatPausesTheRace(GameData data, AchievementManager popup, LanguageText language)
+	{
+		Button close = Get<Button>(popup, "_centerConfirmButton"); // its label and rect, as the scene holds them
+		close.gameObject.AddComponent<UguiActions>().textStrings = new[] { close.gameObject.AddComponent<Text>() };
+		close.gameObject.AddComponent<RectTransform>();
+		Host.Mat.Connected = 0;
+		Host.Run(5.1f);
+		Assert.True(data.isPaused);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(language.blueToothConnectivityMessages[4], Get<Text>(popup, "_centerTitleText").text);
 	}
 
 	protected static void SetField(object target, string field, object value)

@@ -543,6 +543,23 @@ public class ZombieTests : SceneTest
 		AssertNoErrors();
 	}
 
+	[Fact]
+	public void AMatLostMidRacePausesItAndShowsTheReconnectPopup()
+	{
+		Host.SetPlatform(RuntimePlatform.Android);
+		Host.Mat.Connected = 1;
+		PlayerPrefs.SetInt("useMat", 1);
+		SelraRaZombieIsland level = Level(2, mode: 2);
+		level.gameData.usingKeyInput = false;
+		Host.Step();
+		Mat(BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_PRESSED);
+		Assert.True(Host.StepUntil(() => level.gameData.raceStatus == GameData.RACE_GO_CD, 600));
+		Host.Run(5f);
+		Assert.False(level.gameData.isPaused);
+
+		AssertALostMatPausesTheRace(level.gameData, level.achievementManager, level.language);
+	}
+
 	/// <summary>A touch on an on-screen button, at the screen point the UI camera sees it.</summary>
 	static void TouchButton(Camera cam, GameObject button, TouchPhase phase)
 	{
