@@ -404,17 +404,25 @@ public class AmazonTests : SceneTest
 		Host.Step();
 	}
 
-	[Fact]
-	public void StepsOnTheMatOrByTouchSetTheSpeed()
+	/// <summary>A level run on the connected mat (Android, useMat 1), started with both feet down.</summary>
+	SelraRaGameScript MatRace()
 	{
 		PlayerPrefs.SetInt("useMat", 1);
 		Host.SetPlatform(RuntimePlatform.Android);
+		Host.Mat.Connected = 1;
 		SelraRaGameScript game = Level(1);
 		game.gameData.usingKeyInput = false;
 		root.SetActive(true);
 		Host.Step();
 		Mat(BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_PRESSED);
 		Assert.True(Host.StepUntil(() => game.gameData.raceStatus == 14, 600));
+		return game;
+	}
+
+	[Fact]
+	public void StepsOnTheMatOrByTouchSetTheSpeed()
+	{
+		SelraRaGameScript game = MatRace();
 		for (int i = 0; i < 10; i++)
 			Mat(BT_MAT_CODE.LEFT_RELEASED, BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_RELEASED, BT_MAT_CODE.RIGHT_PRESSED);
 		Assert.True(game.playerRMC.speed > 0f);
@@ -543,17 +551,9 @@ public class AmazonTests : SceneTest
 	[Fact]
 	public void EscapeTheMatsCentreButtonAndThePauseButtonPauseAndResume()
 	{
-		PlayerPrefs.SetInt("useMat", 1);
-		Host.SetPlatform(RuntimePlatform.Android);
-		Host.Mat.Connected = 1;
-		SelraRaGameScript game = Level(1);
-		game.gameData.usingKeyInput = false;
+		SelraRaGameScript game = MatRace();
 		UIAmazon ui = game.uiAmazon;
 		ui.pauseButtonGO.AddComponent<Button>().onClick.AddListener(ui.PressedPauseButton);
-		root.SetActive(true);
-		Host.Step();
-		Mat(BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_PRESSED);
-		Host.StepUntil(() => game.gameData.raceStatus == 14, 600);
 
 		Host.TapKey(KeyCode.Escape);
 		Host.Run(0.2f);
@@ -580,15 +580,7 @@ public class AmazonTests : SceneTest
 	[Fact]
 	public void AMatLostMidRacePausesItAndShowsTheReconnectPopup()
 	{
-		PlayerPrefs.SetInt("useMat", 1);
-		Host.SetPlatform(RuntimePlatform.Android);
-		Host.Mat.Connected = 1;
-		SelraRaGameScript game = Level(1);
-		game.gameData.usingKeyInput = false;
-		root.SetActive(true);
-		Host.Step();
-		Mat(BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_PRESSED);
-		Host.StepUntil(() => game.gameData.raceStatus == 14, 600);
+		SelraRaGameScript game = MatRace();
 		Host.Run(5f);
 		Assert.False(game.gameData.isPaused);
 

@@ -543,8 +543,8 @@ public class ZombieTests : SceneTest
 		AssertNoErrors();
 	}
 
-	[Fact]
-	public void AMatLostMidRacePausesItAndShowsTheReconnectPopup()
+	/// <summary>A time-trial run of course 2 on the connected mat (Android, useMat 1), started with both feet down.</summary>
+	SelraRaZombieIsland MatRace()
 	{
 		Host.SetPlatform(RuntimePlatform.Android);
 		Host.Mat.Connected = 1;
@@ -554,6 +554,13 @@ public class ZombieTests : SceneTest
 		Host.Step();
 		Mat(BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_PRESSED);
 		Assert.True(Host.StepUntil(() => level.gameData.raceStatus == GameData.RACE_GO_CD, 600));
+		return level;
+	}
+
+	[Fact]
+	public void AMatLostMidRacePausesItAndShowsTheReconnectPopup()
+	{
+		SelraRaZombieIsland level = MatRace();
 		Host.Run(5f);
 		Assert.False(level.gameData.isPaused);
 
@@ -573,13 +580,7 @@ public class ZombieTests : SceneTest
 	[Fact]
 	public void StepsOnTheMatOrOnTheScreensFeetSetTheSpeed()
 	{
-		Host.SetPlatform(RuntimePlatform.Android);
-		PlayerPrefs.SetInt("useMat", 1);
-		SelraRaZombieIsland level = Level(2, mode: 2);
-		level.gameData.usingKeyInput = false;
-		Host.Step();
-		Mat(BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_PRESSED);
-		Assert.True(Host.StepUntil(() => level.gameData.raceStatus == GameData.RACE_GO_CD, 600));
+		SelraRaZombieIsland level = MatRace();
 		for (int i = 0; i < 8; i++)
 			Mat(BT_MAT_CODE.LEFT_RELEASED, BT_MAT_CODE.LEFT_PRESSED, BT_MAT_CODE.RIGHT_RELEASED, BT_MAT_CODE.RIGHT_PRESSED);
 		Assert.True(level.playerRMC.speed > 5f, "mat " + level.playerRMC.speed);
