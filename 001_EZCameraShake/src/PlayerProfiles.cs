@@ -491,5 +491,7 @@ public static class PlayerProfiles {
         // Written last, after all copies, so the stored count covers only the shifted slots.
         numProfiles -= 1;
         PlayerPrefs.SetInt("numProfiles", numProfiles);
+        if (numProfiles > 0 && GetCurrentPlayer() > numProfiles)
+            PlayerProfiles.SetCurrentPlayer(numProfiles);
     }
 }
