@@ -393,16 +393,18 @@ public class RunnerGetDressed : MonoBehaviour
 			// Shorts first, then top: PutOnShorts forces the T-shirt mesh, and PutOnTop afterwards
 			// switches back to lycra when currentTop is a lycra id, so both meshes pick up the new
 			// skin.
+			int top = currentTop;
 			PutOnShorts( currentShorts ); //need to reset shorts and tops
-			PutOnTop( currentTop );
+			PutOnTop( top );
 		}
 		else if (currentGender == 2)
 		{
 			eyelidsGirlGO.GetComponent<Renderer>().material = _runnerCustomization.girlHeadData[currentSkin].itemMaterial;
 			gymHeadGO.GetComponent<Renderer>().material = _runnerCustomization.girlHeadData[currentSkin].itemMaterial;
 			
+			int top = currentTop;
 			PutOnShorts( currentShorts ); 
-			PutOnTop( currentTop );
+			PutOnTop( top );
 		}
 	}
 	
@@ -843,11 +845,12 @@ public class RunnerGetDressed : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// The parameter hides the field with the same name. The branch here follows the argument, but
-	/// the PutOn calls below read the field currentGender.
+	/// The parameter hides the field with the same name. It is copied into the field first, so the
+	/// branch here and the PutOn calls below use the same gender.
 	/// </summary>
 	public void ActiveGender( int currentGender )
 	{
+		this.currentGender = currentGender;
 		for( int i = 0; i < boyHairGO.Length; ++i ) boyHairGO[i].SetActive(false);
 		for( int i = 0; i < girlHairGO.Length; ++i ) girlHairGO[i].SetActive(false);
 		
@@ -882,10 +885,10 @@ public class RunnerGetDressed : MonoBehaviour
                 girlWristbandR.SetActive(false);
             }
 
-			// PutOnShorts runs after PutOnTop and always leaves the T-shirt mesh on. A lycra top
-			// therefore ends up replaced by the profile's T-shirt top.
-			PutOnTop( currentTop );
+			// Shorts first, then top, as in SetSkin, so a lycra top stays on.
+			int top = currentTop;
 			PutOnShorts( currentShorts );
+			PutOnTop( top );
 			PutOnShoes( currentShoes );
 			PutOnSocks( currentSocks );
 		}
@@ -920,8 +923,9 @@ public class RunnerGetDressed : MonoBehaviour
                 girlWristbandR.SetActive(true);
             }
 
-			PutOnTop( currentTop );
+			int top = currentTop;
 			PutOnShorts( currentShorts );
+			PutOnTop( top );
 			PutOnShoes( currentShoes );
 			PutOnSocks( currentSocks );
 		}
@@ -977,8 +981,9 @@ public class RunnerGetDressed : MonoBehaviour
 					boySocks.SetActive(true);
 					girlShoes.SetActive(false);
 					girlSocks.SetActive(false);
-					PutOnTop( currentTop );
+					int top = currentTop;
 					PutOnShorts( currentShorts );
+					PutOnTop( top );
 					PutOnShoes( currentShoes );
 					PutOnSocks( currentSocks );
                     PutOnWristbands(currentWristband);
@@ -1022,8 +1027,9 @@ public class RunnerGetDressed : MonoBehaviour
 					boySocks.SetActive(false);
 					girlShoes.SetActive(true);
 					girlSocks.SetActive(true);
-					PutOnTop( currentTop );
+					int top = currentTop;
 					PutOnShorts( currentShorts );
+					PutOnTop( top );
 					PutOnShoes( currentShoes );
 					PutOnSocks( currentSocks );
                     PutOnWristbands(currentWristband);
