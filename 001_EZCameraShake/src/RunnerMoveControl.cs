@@ -102,7 +102,7 @@ public class RunnerMoveControl : MonoBehaviour
 			targetGear = 0;
 		}
 		
-		if (currentGear != targetGear)
+		if ((currentGear != targetGear) || ((changeGearStatus == 1) && (changeGearTo != targetGear)))
 		{
 			ChangeGear(targetGear);
 		}
