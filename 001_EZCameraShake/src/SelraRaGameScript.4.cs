@@ -5,9 +5,10 @@ using UnityEngine.UI;
 public partial class SelraRaGameScript : MonoBehaviour {
 
     /// <summary>
-    /// Moves the boulder onto the next route tile. The three counters always advance together, but
-    /// only boulderCurrentRaceTrackNum wraps to 0 when it reaches the route length. For example,
-    /// with 12 route tiles, Num goes from 11 back to 0 while the other two go on to 12.
+    /// Moves the boulder onto the next route tile. The three counters always advance together, and
+    /// boulderCurrentRaceTrackNum and boulderCurrentRaceTrackIndex wrap to 0 when they reach the
+    /// route length. For example, with 12 route tiles, they go from 11 back to 0 while
+    /// boulderCurrentTrackNum goes on to 12.
     /// </summary>
     void BoulderSwitchLoop() {
         boulderCurrentTrackNum++;
@@ -16,9 +17,10 @@ public partial class SelraRaGameScript : MonoBehaviour {
         if (boulderCurrentRaceTrackNum >= courseData.course.trackRouteTile.Length) {
             boulderCurrentRaceTrackNum = 0;
         }
+        if (boulderCurrentRaceTrackIndex >= courseData.course.trackRouteTile.Length) {
+            boulderCurrentRaceTrackIndex = 0;
+        }
 
-        // The tile id is read with boulderCurrentRaceTrackIndex, which is never wrapped here, not
-        // with boulderCurrentRaceTrackNum, which is.
         boulderCurrentRaceTrackOn = courseData.course.trackRouteTile [boulderCurrentRaceTrackIndex];
 
         // Only the tile ids listed here give the boulder a new path. Some ids appear more than
