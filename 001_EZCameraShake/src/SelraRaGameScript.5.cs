@@ -93,10 +93,10 @@ public partial class SelraRaGameScript : MonoBehaviour {
 		}
 
 		// The counter goes up before the wrap check, so currentRaceTrackNum may briefly equal the
-		// route length. CalculateCurrentDirection uses totalTrackNum, which never wraps, so it
-		// needs a route at least totalTrackNum + 1 long.
+		// route length. CalculateCurrentDirection uses totalTrackNum taken modulo the route
+		// length, so the route repeats.
 		currentRaceTrackNum++;
-		CalculateCurrentDirection(courseData.course.trackRouteTile[totalTrackNum]);
+		CalculateCurrentDirection(courseData.course.trackRouteTile[totalTrackNum % courseData.course.trackRouteTile.Length]);
 
 		if (currentRaceTrackNum >= courseData.course.trackRouteTile.Length) {
 			currentRaceTrackNum = 0;
