@@ -138,8 +138,8 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 			combineCurrentRaceTrackOn = courseData.course.trackRouteTile [combineCurrentRaceTrackIndex];
 			giantCurrentRaceTrackOn = courseData.course.trackRouteTile [giantCurrentRaceTrackIndex];
 
-			// The snowboard check below also sets the body rotation and runs after this one, so
-			// the snowboard flag decides the final tilt even while boxcart racing.
+			// The snowboard check below also sets the body rotation and runs after this one, but
+			// it only resets the tilt when boxcart racing is off.
 			if (isBoxcartRacing) {
 				boxcartGO.SetActive(true);
 				LeanTween.rotateLocal (athleteBodyGO, new Vector3 (gameData.boxcartSlopeAngle, 0f, 0f), 0.15f);
@@ -154,7 +154,9 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 			}
 			else{
 				snowboardGO.SetActive(false);
-				LeanTween.rotateLocal (athleteBodyGO, new Vector3 (0f, 0f, 0f), 0.15f);
+				if (!isBoxcartRacing) {
+					LeanTween.rotateLocal (athleteBodyGO, new Vector3 (0f, 0f, 0f), 0.15f);
+				}
 			}
 
 			if (gameData.isTricycleRacing) {
