@@ -39,6 +39,9 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 		if (giantCurrentRaceTrackNum >= courseData.course.trackRouteTile.Length) {
 			giantCurrentRaceTrackNum = 0;
 		}
+		if (giantCurrentRaceTrackIndex >= courseData.course.trackRouteTile.Length) {
+			giantCurrentRaceTrackIndex = 0;
+		}
 		giantCurrentRaceTrackOn = courseData.course.trackRouteTile[giantCurrentRaceTrackIndex];
 
 		if (TrackContainsWaypoint(giantCurrentRaceTrackOn)) {
@@ -56,6 +59,9 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 		combineCurrentRaceTrackNum++;
 		if (combineCurrentRaceTrackNum >= courseData.course.trackRouteTile.Length) {
 			combineCurrentRaceTrackNum = 0;
+		}
+		if (combineCurrentRaceTrackIndex >= courseData.course.trackRouteTile.Length) {
+			combineCurrentRaceTrackIndex = 0;
 		}
 		combineCurrentRaceTrackOn = courseData.course.trackRouteTile[combineCurrentRaceTrackIndex];
 		
@@ -183,12 +189,12 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 		}
 		
 		currentRaceTrackNum++;
-		CalculateCurrentDirection(courseData.course.trackRouteTile[totalTrackNum]);
+		CalculateCurrentDirection(courseData.course.trackRouteTile[totalTrackNum % courseData.course.trackRouteTile.Length]);
 		if (currentRaceTrackNum >= courseData.course.trackRouteTile.Length) {
 			currentRaceTrackNum = 0;
 		}
 		
-		gameData.nextRaceTrackOn = courseData.course.trackRouteTile[currentRaceTrackIndex + 1];
+		gameData.nextRaceTrackOn = courseData.course.trackRouteTile[(currentRaceTrackIndex + 1) % courseData.course.trackRouteTile.Length];
 		gameData.currentRaceTrackOn = courseData.course.trackRouteTile[currentRaceTrackIndex];
 		modularTutorial.LoadTileTutorialSequence(gameData.currentRaceTrackOn, true, true, true);
 
