@@ -96,6 +96,11 @@ public class SpeechBubbleBehaviour : MonoBehaviour
 			ToggleContinueButton(true);
 			SetContinueButtonCallback(ProgressToNextString);
 		}
+		else
+		{
+			ToggleContinueButton(false);
+			allMessagesDisplayed = true;
+		}
 		Initialize(messages[stringIndex]);
 	}
 
