@@ -36,6 +36,6 @@ public class TweenMove : MonoBehaviour {
 	}
 	
 	public void ScaleTo(Vector3 amount, iTween.EaseType transitionType, float speed) {
-		iTween.ScaleTo(gameObject, iTween.Hash("amount", amount, "easetype", transitionType, "time", speed));
+		iTween.ScaleTo(gameObject, iTween.Hash("scale", amount, "easetype", transitionType, "time", speed));
 	}
 }

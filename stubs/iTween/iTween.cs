@@ -1,5 +1,5 @@
 // Stand-in for the iTween tweening library, written for this project: Hash, MoveTo, RotateTo, RotateAdd,
-// ScaleBy and ScaleTo with the keys the callers pass ("x", "y", "z", "amount", "time", "easetype").
+// ScaleBy and ScaleTo with the keys the callers pass ("x", "y", "z", "amount", "scale", "time", "easetype").
 // As in Unity, each tween is an iTween component on its object, stepped by the frame loop and removed
 // when it lands; a new tween of the same kind on an object replaces the running one.
 using System;
@@ -53,10 +53,10 @@ public class iTween : MonoBehaviour
 		Launch (target, "scale", args, t => { Vector3 a = t.localScale, b = Vector3.Scale (a, (Vector3)args["amount"]); return k => t.localScale = Lerp (a, b, k); });
 	}
 
-	/// <summary>To the local scale "amount".</summary>
+	/// <summary>To the local scale "scale".</summary>
 	public static void ScaleTo (GameObject target, Hashtable args)
 	{
-		Launch (target, "scale", args, t => { Vector3 a = t.localScale, b = (Vector3)args["amount"]; return k => t.localScale = Lerp (a, b, k); });
+		Launch (target, "scale", args, t => { Vector3 a = t.localScale, b = (Vector3)args["scale"]; return k => t.localScale = Lerp (a, b, k); });
 	}
 
 	static void Launch (GameObject target, string kind, Hashtable args, Func<Transform, Action<float>> begin)
