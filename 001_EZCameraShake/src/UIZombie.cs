@@ -264,6 +264,11 @@ public class UIZombie : MonoBehaviour
 		}		
 			
 		
+		if( numberOfCompletedTiles > courseData.course.trackRouteTile.Length - 1 )
+		{
+			numberOfCompletedTiles = courseData.course.trackRouteTile.Length - 1;
+		}
+		
 		//calculate current tiles remaining distance
 		currentTileDistance = 0;
 		
