@@ -82,9 +82,9 @@ public class UguiActions : MonoBehaviour
 	void Start() 
 	{
 		// Captured in Start; PulseDown returns the scale to these values.
-		origScaleX = transform.localScale.x;
-		origScaleY = transform.localScale.y;
-		origLocalScale = transform.localScale;
+		origScaleX = _uguiGO.transform.localScale.x;
+		origScaleY = _uguiGO.transform.localScale.y;
+		origLocalScale = _uguiGO.transform.localScale;
 
 		// Worked out once in Start, so changing the min or max pulse scale later does not affect
 		// the continuous pulse.
@@ -172,7 +172,7 @@ public class UguiActions : MonoBehaviour
 			// Set right away so the object shows fromAlpha during the delay.
 			_canvasGroup.alpha = fromAlpha;
 		
-			LeanTween.delayedCall(delay, BeginAppear);
+			LeanTween.delayedCall(gameObject, delay, BeginAppear);
 		}
 	}
 
@@ -182,7 +182,7 @@ public class UguiActions : MonoBehaviour
 		LeanTween.alphaCanvas(_canvasGroup, toAlpha, tweenTime);
 
 
-		LeanTween.delayedCall( tweenTime, FinishAppear );
+		LeanTween.delayedCall( gameObject, tweenTime, FinishAppear );
 	}
 	
 

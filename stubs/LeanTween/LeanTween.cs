@@ -9,7 +9,7 @@ public static class LeanTween
 {
 	class Tween
 	{
-		public GameObject owner;           // cancel(owner) ends it; null for a delayed call
+		public GameObject owner;           // cancel(owner) ends it; null for a delayed call tied to no object
 		public UnityEngine.Object target;  // once destroyed, the tween is dropped
 		public float time, elapsed;
 		public System.Func<System.Action<float>> begin;  // takes the start value, gives the step
@@ -127,6 +127,11 @@ public static class LeanTween
 	public static void delayedCall (float delay, System.Action action)
 	{
 		Add (null, null, delay, null, action);
+	}
+	/// <summary>The same, tied to go: cancel(go) ends it, and it is dropped once go is destroyed.</summary>
+	public static void delayedCall (GameObject go, float delay, System.Action action)
+	{
+		Add (go, go, delay, null, action);
 	}
 
 	/// <summary>Ends the object's tweens where they stand, without finishing them.</summary>
