@@ -296,6 +296,7 @@ public class ZombieAI : MonoBehaviour
 				zombieAnimAnimation.Stop();
 				zombieAnim.animStatus = ZombieAnimation.CHASING;
 				moveStatus = WALKING_CHASE;
+				lastFoot = 1;
 				
 				elapsedTimeNotAware = 2.0f;
 			}
