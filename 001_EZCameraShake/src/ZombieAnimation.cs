@@ -86,7 +86,7 @@ public class ZombieAnimation : MonoBehaviour {
 	public int currentAwareStage;
 	
 	/// <summary>
-	/// Every clip goes on layer 3 with Loop wrap, so a clip named here must exist on the Animation
+	/// Every clip goes on layer 3, looping except the walk 2 and aware clips, which play once; a clip named here must exist on the Animation
 	/// or the indexer lookup fails at startup.
 	/// </summary>
 	void Start () {
@@ -116,10 +116,10 @@ public class ZombieAnimation : MonoBehaviour {
 		anim[ZOMBIE_WALK_HOLD_RIGHT].wrapMode = WrapMode.Loop;
 		
 		anim[ZOMBIE_WALK_2_MOVE_LEFT].layer = 3;
-		anim[ZOMBIE_WALK_2_MOVE_LEFT].wrapMode = WrapMode.Loop;
+		anim[ZOMBIE_WALK_2_MOVE_LEFT].wrapMode = WrapMode.Once;
 		
 		anim[ZOMBIE_WALK_2_MOVE_RIGHT].layer = 3;
-		anim[ZOMBIE_WALK_2_MOVE_RIGHT].wrapMode = WrapMode.Loop;
+		anim[ZOMBIE_WALK_2_MOVE_RIGHT].wrapMode = WrapMode.Once;
 		
 		anim[ZOMBIE_GRAB_AT_PLAYER_FROM_IDLE_1].layer = 3;
 		anim[ZOMBIE_GRAB_AT_PLAYER_FROM_IDLE_1].wrapMode = WrapMode.Loop;
@@ -156,40 +156,40 @@ public class ZombieAnimation : MonoBehaviour {
 		
 		// For implementing awareness update
 		anim[AWARE_LEFT_STAGE_1_START].layer = 3;
-		anim[AWARE_LEFT_STAGE_1_START].wrapMode = WrapMode.Loop;
+		anim[AWARE_LEFT_STAGE_1_START].wrapMode = WrapMode.Once;
 		
 		anim[AWARE_LEFT_STAGE_1_HOLD].layer = 3;
-		anim[AWARE_LEFT_STAGE_1_HOLD].wrapMode = WrapMode.Loop;
+		anim[AWARE_LEFT_STAGE_1_HOLD].wrapMode = WrapMode.Once;
 		
 		anim[AWARE_LEFT_STAGE_1_END].layer = 3;
-		anim[AWARE_LEFT_STAGE_1_END].wrapMode = WrapMode.Loop;
+		anim[AWARE_LEFT_STAGE_1_END].wrapMode = WrapMode.Once;
 		
 		anim[AWARE_LEFT_STAGE_2_START].layer = 3;
-		anim[AWARE_LEFT_STAGE_2_START].wrapMode = WrapMode.Loop;
+		anim[AWARE_LEFT_STAGE_2_START].wrapMode = WrapMode.Once;
 		
 		anim[AWARE_LEFT_STAGE_2_HOLD].layer = 3;
-		anim[AWARE_LEFT_STAGE_2_HOLD].wrapMode = WrapMode.Loop;
+		anim[AWARE_LEFT_STAGE_2_HOLD].wrapMode = WrapMode.Once;
 		
 		anim[AWARE_LEFT_STAGE_2_END].layer = 3;
-		anim[AWARE_LEFT_STAGE_2_END].wrapMode = WrapMode.Loop;
+		anim[AWARE_LEFT_STAGE_2_END].wrapMode = WrapMode.Once;
 		
 		anim[AWARE_RIGHT_STAGE_1_START].layer = 3;
-		anim[AWARE_RIGHT_STAGE_1_START].wrapMode = WrapMode.Loop;
+		anim[AWARE_RIGHT_STAGE_1_START].wrapMode = WrapMode.Once;
 		
 		anim[AWARE_RIGHT_STAGE_1_HOLD].layer = 3;
-		anim[AWARE_RIGHT_STAGE_1_HOLD].wrapMode = WrapMode.Loop;
+		anim[AWARE_RIGHT_STAGE_1_HOLD].wrapMode = WrapMode.Once;
 		
 		anim[AWARE_RIGHT_STAGE_1_END].layer = 3;
-		anim[AWARE_RIGHT_STAGE_1_END].wrapMode = WrapMode.Loop;
+		anim[AWARE_RIGHT_STAGE_1_END].wrapMode = WrapMode.Once;
 		
 		anim[AWARE_RIGHT_STAGE_2_START].layer = 3;
-		anim[AWARE_RIGHT_STAGE_2_START].wrapMode = WrapMode.Loop;
+		anim[AWARE_RIGHT_STAGE_2_START].wrapMode = WrapMode.Once;
 		
 		anim[AWARE_RIGHT_STAGE_2_HOLD].layer = 3;
-		anim[AWARE_RIGHT_STAGE_2_HOLD].wrapMode = WrapMode.Loop;
+		anim[AWARE_RIGHT_STAGE_2_HOLD].wrapMode = WrapMode.Once;
 		
 		anim[AWARE_RIGHT_STAGE_2_END].layer = 3;
-		anim[AWARE_RIGHT_STAGE_2_END].wrapMode = WrapMode.Loop;
+		anim[AWARE_RIGHT_STAGE_2_END].wrapMode = WrapMode.Once;
 		
 	}
 	
@@ -286,8 +286,8 @@ public class ZombieAnimation : MonoBehaviour {
 	}
 	
 	/// <summary>
-	/// All branches only fire when nothing is playing, yet every clip is set to Loop, so each chain
-	/// advances only after something stops playback.
+	/// All branches only fire when nothing is playing, so each chain advances when a play-once clip
+	/// finishes or after something stops playback.
 	/// </summary>
 	void Update () 
 	{
@@ -380,7 +380,7 @@ public class ZombieAnimation : MonoBehaviour {
 			//=================================================================================
 			// ZOMBIE BARGE ANIMS
 			//=================================================================================
-			if (animStatus == 2)
+			if (anim.isPlaying || animStatus == 2)
 			{
 			}
 			else if (animStatus == 3)
