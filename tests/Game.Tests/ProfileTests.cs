@@ -330,6 +330,22 @@ public class ProfileTests : GameTest
 	}
 
 	[Fact]
+	public void ALycraTopStaysOnWhenTheLockerRoomDressesTheRunnerAndSaves()
+	{
+		SaveProfile(1, "ANA", 35, 1);
+		PlayerProfiles.SetTshirtTopId(1, 5);
+		PlayerPrefs.SetInt("numProfiles", 1);
+		PlayerProfiles.SetCurrentPlayer(1);
+		DressUpScript room = LockerRoom();
+		Assert.True(room.runnerOutfit.boyLycra.activeSelf);
+		Assert.Equal("top35", room.runnerOutfit.boyLycra.GetComponent<Renderer>().materials[1].name);
+
+		room._uiButtonsHairColors[1].onClick.Invoke();
+		Assert.Equal(35, PlayerProfiles.GetTopId(1));
+		Assert.Equal(5, PlayerProfiles.GetTshirtTopId(1));
+	}
+
+	[Fact]
 	public void PuttingOnAHatHidesTheFirstHat()
 	{
 		GameObject scene = Inactive("Race");
