@@ -172,19 +172,19 @@ using UnityEngine;
 				{
 					int currentPlayerIndex = PlayerProfiles.GetCurrentPlayer ();
 					achievementManager.ReloadAchievementData (currentPlayerIndex);
-					AchievementData[] windAchievements = achievementManager.achievements;
+					AchievementData[] allAchievements = achievementManager.achievements;
 
 					// Slot 0 is the lifetime total and slots 1 to 7 are the tiers in order. The
 					// indices into the manager's list must match that list's order.
 					jumpAchievements = new AchievementData[8];
-					jumpAchievements[0] = windAchievements[18];
-					jumpAchievements[1] = windAchievements[11];
-					jumpAchievements[2] = windAchievements[12];
-					jumpAchievements[3] = windAchievements[13];
-					jumpAchievements[4] = windAchievements[14];
-					jumpAchievements[5] = windAchievements[15];
-					jumpAchievements[6] = windAchievements[16];
-					jumpAchievements[7] = windAchievements[17];
+					jumpAchievements[0] = allAchievements[18];
+					jumpAchievements[1] = allAchievements[11];
+					jumpAchievements[2] = allAchievements[12];
+					jumpAchievements[3] = allAchievements[13];
+					jumpAchievements[4] = allAchievements[14];
+					jumpAchievements[5] = allAchievements[15];
+					jumpAchievements[6] = allAchievements[16];
+					jumpAchievements[7] = allAchievements[17];
 
 					// The stored lifetime total is used to skip tiers the player has already
 					// earned.

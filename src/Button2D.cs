@@ -95,11 +95,11 @@ public class Button2D : MonoBehaviour {
 		
 		// Example: buttonW 100, btnScalePercent 15, btnScaleSpeed 0.5, factor 1 gives 15 / 15 = 1
 		// pixel per frame, so 15 frames of growth add 15 pixels.
-		float temp 	= buttonW * (btnScalePercent * 0.01f);
+		float totalGrowth 	= buttonW * (btnScalePercent * 0.01f);
 		// A larger factor spreads the same growth over more frames, so the appear effect (factor
 		// 4) scales four times slower per frame.
-		float temp1 = 30 * (btnScaleSpeed * factor);
-		perFrameScale = temp/temp1;
+		float scaleFrames = 30 * (btnScaleSpeed * factor);
+		perFrameScale = totalGrowth/scaleFrames;
 	}
 	
 	void Start(){
@@ -393,22 +393,22 @@ public class Button2D : MonoBehaviour {
 			
 			else if(appearStatus == 2) //fade in
 			{
-				Color temp1 = GUI.color;
-				Color temp = temp1;
-				temp.a = alphaValue;
+				Color origColor = GUI.color;
+				Color fadeColor = origColor;
+				fadeColor.a = alphaValue;
 
 				if(alphaValue >= 1.0f){
 					
 					appearStatus = 0;
 				}
 				
-				GUI.color = temp;
+				GUI.color = fadeColor;
 				GUI.DrawTexture(new Rect(buttonX-((buttonW+btnScaleFactor)*0.5f),buttonY-((buttonH+btnScaleFactor)*0.5f),(buttonW+btnScaleFactor),(buttonH+btnScaleFactor)),btnImage);
-				GUI.color = temp1;
+				GUI.color = origColor;
 				
-				float temp2 = 30 * (btnScaleSpeed * factor);
+				float fadeFrames = 30 * (btnScaleSpeed * factor);
 				// Example: btnScaleSpeed 0.5 and factor 4 give 60 draws to reach full alpha.
-				alphaValue += (1.0f/temp2); //fade in speed
+				alphaValue += (1.0f/fadeFrames); //fade in speed
 				
 				//effects
 				if(appearStatus == 0){

@@ -69,9 +69,8 @@ public class FallingDebrisMoveControl : MonoBehaviour
 		airborneState.isObstacleOver = false;
 		airborneState.isObstacleUnder = false;
 		airborneState.isHurdle = false;
-		// Equals RUN_STOP, so a reset runner only accelerates in Update after runStatus is set to
-		// RUN_START.
-		runStatus = 2;
+		// A reset runner only accelerates in Update after runStatus is set to RUN_START.
+		runStatus = RUN_STOP;
 		timeSinceLastStep = 0f;
 		isHalted = false;
 	}
@@ -230,7 +229,7 @@ public class FallingDebrisMoveControl : MonoBehaviour
 
 	private void Update()
 	{
-		if (runStatus == 1 && !isHalted)
+		if (runStatus == RUN_START && !isHalted)
 		{
 			// Gains 8 units per second up to maxSpeed, for example 0 to 12 in 1.5 seconds.
 			speed += Time.deltaTime * 8f;

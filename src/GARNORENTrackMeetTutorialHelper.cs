@@ -78,7 +78,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 	private const float OPAQUE_VALUE = 1f;
 
 	/// <summary>
-	/// The 0.6f literals passed to SetTutorialBGAlpha match this value.
+	/// The alpha passed to SetTutorialBGAlpha while the dark background dims the scene.
 	/// </summary>
 	private const float BG_DARK_VALUE = 0.6f;
 
@@ -154,7 +154,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 	{
 		// blocksRaycasts follows alpha so a hidden bubble does not swallow taps meant for the
 		// buttons under it.
-		argCanvasGroup.alpha = ((!toggleOn) ? 0f : 1f);
+		argCanvasGroup.alpha = ((!toggleOn) ? TRANSPARENT_VALUE : OPAQUE_VALUE);
 		argCanvasGroup.blocksRaycasts = toggleOn;
 	}
 
@@ -183,7 +183,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 		{
 			// Alpha 0 keeps the background invisible, so a hint does not dim the race.
 			// tutorialBackgroundGO's active state is left unchanged.
-			this.SetTutorialBGAlpha(0f);
+			this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 			this.tutorialCoach.transform.localPosition = this.COACH_POSITION_ONSCREEN;
 			this.ToggleCanvasGroup(this._speechBubbleGroup, true);
 			// The close callback is registered before the text starts, so it fires when this
@@ -201,7 +201,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.speechBubble.speechBubbleText.text = string.Empty;
 			this.ToggleCanvasGroup(this._speechBubbleGroup, false);
 			this.tutorialCoach.transform.localPosition = this.COACH_POSITION_OFFSCREEN;
-			this.SetTutorialBGAlpha(0f);
+			this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 		});
 	}
 
@@ -210,8 +210,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 		// An int with no matching enum member still casts without error. It matches no case and
 		// starts nothing.
 		this.currentTutorialState = (GARNORENTrackMeetTutorialHelper.TUTORIAL_STATES)PlayerPrefs.GetInt("tutorialStage");
-		GARNORENTrackMeetTutorialHelper.TUTORIAL_STATES tUTORIAL_STATES = this.currentTutorialState;
-		switch (tUTORIAL_STATES)
+		switch (this.currentTutorialState)
 		{
 		case GARNORENTrackMeetTutorialHelper.TUTORIAL_STATES.INTRO:
 			this.BeginIntroductionSequence();
@@ -269,7 +268,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 		this.tutorialCoach.transform.localPosition = this.COACH_POSITION_ONSCREEN;
 		this.ToggleCanvasGroup(this._speechBubbleGroup, true);
 		this.ToggleTutorialBG(true);
-		this.SetTutorialBGAlpha(0.6f);
+		this.SetTutorialBGAlpha(BG_DARK_VALUE);
 		this.SetSpeechBubbleText(this.trackMeet.language.tutorialText[0]);
 		this.SetSpeechBubbleOnTextFinished(new SpeechBubbleBehaviour.OnTextFinished(this.IntroductionSequence2));
 	}
@@ -338,7 +337,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.speechBubble.speechBubbleText.text = string.Empty;
 			this.ToggleCanvasGroup(this._speechBubbleGroup, false);
 			this.tutorialCoach.transform.localPosition = this.COACH_POSITION_OFFSCREEN;
-			this.SetTutorialBGAlpha(0f);
+			this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 			this.uiTrackMeet.checkButtonPulseCompleted = 1;
 			// selectedEvent is 1-based and selectEventBtnGO is 0-based. Event 1 pulses
 			// selectEventBtnGO[0].
@@ -358,7 +357,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.buttonPlay.onClick.AddListener(delegate()
 			{
 				this.buttonPlay.gameObject.SetActive(false);
-				this.SetTutorialBGAlpha(0.6f);
+				this.SetTutorialBGAlpha(BG_DARK_VALUE);
 				this.ToggleTutorialBG(true);
 				this.trackMeet.sFX.ButtonClick();
 				MonoBehaviour.print("====>runnerCamera.depth = 4");
@@ -369,7 +368,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 				this.uiTrackMeet.trackMeet1.runnerCamera.depth = 4f;
 				this.uiTrackMeet.StartBringOffNamePanels();
 				this.uiTrackMeet.BringOnFeet();
-				this.trackMeet.SetGameState(4);
+				this.trackMeet.SetGameState(GameData.GAME_RACE_MODE);
 				this.uiTrackMeet.sfxTrackMusic.FadeDownMusic();
 				this.uiTrackMeet.sfxTrackMusic.FadeUpCrowd();
 				// The coach speaks while the dark background is up. DURING_100_METER is saved only
@@ -465,7 +464,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.speechBubble.speechBubbleText.text = string.Empty;
 			this.ToggleCanvasGroup(this._speechBubbleGroup, false);
 			this.tutorialCoach.transform.localPosition = this.COACH_POSITION_OFFSCREEN;
-			this.SetTutorialBGAlpha(0f);
+			this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 		});
 	}
 
@@ -504,7 +503,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 	public void BeginIntro200MeterSequence()
 	{
 		this.ToggleTutorialBG(true);
-		this.SetTutorialBGAlpha(0.6f);
+		this.SetTutorialBGAlpha(BG_DARK_VALUE);
 		this.tutorialCoach.transform.localPosition = this.COACH_POSITION_ONSCREEN;
 		this.ToggleCanvasGroup(this._speechBubbleGroup, true);
 		this.SetSpeechBubbleText(this.trackMeet.language.tutorialText[9]);
@@ -522,7 +521,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.speechBubble.speechBubbleText.text = string.Empty;
 			this.ToggleCanvasGroup(this._speechBubbleGroup, false);
 			this.tutorialCoach.transform.localPosition = this.COACH_POSITION_OFFSCREEN;
-			this.SetTutorialBGAlpha(0f);
+			this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 			this.Intro200MeterSequence3();
 		});
 	}
@@ -536,7 +535,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.button200Meter.gameObject.SetActive(false);
 			// The button is hidden whatever uiStatusOff holds, but the state advances and the
 			// event pulses only when it is not 46.
-			if (this.uiTrackMeet.uiStatusOff != 46)
+			if (this.uiTrackMeet.uiStatusOff != UITrackAndField.UI_BRING_OFF_SELECT_EVENT_IN_PROGRESS)
 			{
 				this.currentTutorialState = GARNORENTrackMeetTutorialHelper.TUTORIAL_STATES.RACE_200_METER;
 				PlayerPrefs.SetInt("tutorialStage", (int)this.currentTutorialState);
@@ -545,7 +544,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 				this.speechBubble.speechBubbleText.text = string.Empty;
 				this.ToggleCanvasGroup(this._speechBubbleGroup, false);
 				this.tutorialCoach.transform.localPosition = this.COACH_POSITION_OFFSCREEN;
-				this.SetTutorialBGAlpha(0f);
+				this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 				this.uiTrackMeet.checkButtonPulseCompleted = 1;
 				// Event 2 pulses selectEventBtnGO[1].
 				this.uiTrackMeet.selectedEvent = 2;
@@ -574,7 +573,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 				this.uiTrackMeet.trackMeet1.runnerCamera.depth = 4f;
 				this.uiTrackMeet.StartBringOffNamePanels();
 				this.uiTrackMeet.BringOnFeet();
-				this.trackMeet.SetGameState(4);
+				this.trackMeet.SetGameState(GameData.GAME_RACE_MODE);
 				this.uiTrackMeet.sfxTrackMusic.FadeDownMusic();
 				this.uiTrackMeet.sfxTrackMusic.FadeUpCrowd();
 				// The overlay was turned on by the intro step and is dropped here so the race can
@@ -606,7 +605,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.speechBubble.speechBubbleText.text = string.Empty;
 			this.ToggleCanvasGroup(this._speechBubbleGroup, false);
 			this.tutorialCoach.transform.localPosition = this.COACH_POSITION_OFFSCREEN;
-			this.SetTutorialBGAlpha(0f);
+			this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 		});
 	}
 
@@ -642,7 +641,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 	public void BeginIntroHurdles1Sequence()
 	{
 		this.ToggleTutorialBG(true);
-		this.SetTutorialBGAlpha(0.6f);
+		this.SetTutorialBGAlpha(BG_DARK_VALUE);
 		this.tutorialCoach.transform.localPosition = this.COACH_POSITION_ONSCREEN;
 		this.ToggleCanvasGroup(this._speechBubbleGroup, true);
 		this.SetSpeechBubbleText(this.trackMeet.language.tutorialText[11]);
@@ -660,7 +659,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.speechBubble.speechBubbleText.text = string.Empty;
 			this.ToggleCanvasGroup(this._speechBubbleGroup, false);
 			this.tutorialCoach.transform.localPosition = this.COACH_POSITION_OFFSCREEN;
-			this.SetTutorialBGAlpha(0f);
+			this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 			this.IntroHurdles1Sequence3();
 		});
 	}
@@ -672,7 +671,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 		this.buttonHurdles.onClick.AddListener(delegate()
 		{
 			this.buttonHurdles.gameObject.SetActive(false);
-			if (this.uiTrackMeet.uiStatusOff != 46)
+			if (this.uiTrackMeet.uiStatusOff != UITrackAndField.UI_BRING_OFF_SELECT_EVENT_IN_PROGRESS)
 			{
 				this.currentTutorialState = GARNORENTrackMeetTutorialHelper.TUTORIAL_STATES.RACE_HURDLES_1;
 				PlayerPrefs.SetInt("tutorialStage", (int)this.currentTutorialState);
@@ -681,7 +680,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 				this.speechBubble.speechBubbleText.text = string.Empty;
 				this.ToggleCanvasGroup(this._speechBubbleGroup, false);
 				this.tutorialCoach.transform.localPosition = this.COACH_POSITION_OFFSCREEN;
-				this.SetTutorialBGAlpha(0f);
+				this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 				this.uiTrackMeet.checkButtonPulseCompleted = 1;
 				// Hurdles use event 4, which pulses selectEventBtnGO[3].
 				this.uiTrackMeet.selectedEvent = 4;
@@ -700,7 +699,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.buttonPlay.onClick.AddListener(delegate()
 			{
 				this.buttonPlay.gameObject.SetActive(false);
-				this.SetTutorialBGAlpha(0.6f);
+				this.SetTutorialBGAlpha(BG_DARK_VALUE);
 				this.ToggleTutorialBG(true);
 				this.trackMeet.sFX.ButtonClick();
 				MonoBehaviour.print("====>runnerCamera.depth = 4");
@@ -709,7 +708,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 				this.uiTrackMeet.trackMeet1.runnerCamera.depth = 4f;
 				this.uiTrackMeet.StartBringOffNamePanels();
 				this.uiTrackMeet.BringOnFeet();
-				this.trackMeet.SetGameState(4);
+				this.trackMeet.SetGameState(GameData.GAME_RACE_MODE);
 				this.uiTrackMeet.sfxTrackMusic.FadeDownMusic();
 				this.uiTrackMeet.sfxTrackMusic.FadeUpCrowd();
 				// Same race start as the 100 meter race. The overlay stays up and the state is
@@ -739,7 +738,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.buttonContinue.gameObject.SetActive(false);
 			// The alpha is reset before the background is deactivated, so it does not come back
 			// dark the next time it is enabled without SetTutorialBGAlpha.
-			this.SetTutorialBGAlpha(0f);
+			this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 			this.ToggleTutorialBG(false);
 			this.speechBubble.speechBubbleText.text = string.Empty;
 			this.ToggleCanvasGroup(this._speechBubbleGroup, false);
@@ -793,7 +792,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 	public void BeginIntroHurdles2Sequence()
 	{
 		this.ToggleTutorialBG(true);
-		this.SetTutorialBGAlpha(0.6f);
+		this.SetTutorialBGAlpha(BG_DARK_VALUE);
 		this.tutorialCoach.transform.localPosition = this.COACH_POSITION_ONSCREEN;
 		this.ToggleCanvasGroup(this._speechBubbleGroup, true);
 		// The second hurdles intro uses tutorialText[14].
@@ -812,7 +811,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.speechBubble.speechBubbleText.text = string.Empty;
 			this.ToggleCanvasGroup(this._speechBubbleGroup, false);
 			this.tutorialCoach.transform.localPosition = this.COACH_POSITION_OFFSCREEN;
-			this.SetTutorialBGAlpha(0f);
+			this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 			this.IntroHurdles2Sequence3();
 		});
 	}
@@ -824,7 +823,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 		this.buttonHurdles.onClick.AddListener(delegate()
 		{
 			this.buttonHurdles.gameObject.SetActive(false);
-			if (this.uiTrackMeet.uiStatusOff != 46)
+			if (this.uiTrackMeet.uiStatusOff != UITrackAndField.UI_BRING_OFF_SELECT_EVENT_IN_PROGRESS)
 			{
 				this.currentTutorialState = GARNORENTrackMeetTutorialHelper.TUTORIAL_STATES.RACE_HURDLES_2;
 				PlayerPrefs.SetInt("tutorialStage", (int)this.currentTutorialState);
@@ -833,7 +832,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 				this.speechBubble.speechBubbleText.text = string.Empty;
 				this.ToggleCanvasGroup(this._speechBubbleGroup, false);
 				this.tutorialCoach.transform.localPosition = this.COACH_POSITION_OFFSCREEN;
-				this.SetTutorialBGAlpha(0f);
+				this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 				this.uiTrackMeet.checkButtonPulseCompleted = 1;
 				// The second hurdles race reuses event 4 and its button, selectEventBtnGO[3].
 				this.uiTrackMeet.selectedEvent = 4;
@@ -860,7 +859,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 				this.uiTrackMeet.trackMeet1.runnerCamera.depth = 4f;
 				this.uiTrackMeet.StartBringOffNamePanels();
 				this.uiTrackMeet.BringOnFeet();
-				this.trackMeet.SetGameState(4);
+				this.trackMeet.SetGameState(GameData.GAME_RACE_MODE);
 				this.uiTrackMeet.sfxTrackMusic.FadeDownMusic();
 				this.uiTrackMeet.sfxTrackMusic.FadeUpCrowd();
 				this.ToggleTutorialBG(false);
@@ -889,7 +888,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.speechBubble.speechBubbleText.text = string.Empty;
 			this.ToggleCanvasGroup(this._speechBubbleGroup, false);
 			this.tutorialCoach.transform.localPosition = this.COACH_POSITION_OFFSCREEN;
-			this.SetTutorialBGAlpha(0f);
+			this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 		});
 	}
 
@@ -925,7 +924,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 
 	private void BeginTemporaryOutroSequence()
 	{
-		this.SetTutorialBGAlpha(0.6f);
+		this.SetTutorialBGAlpha(BG_DARK_VALUE);
 		this.tutorialCoach.transform.localPosition = this.COACH_POSITION_ONSCREEN;
 		this.ToggleCanvasGroup(this._speechBubbleGroup, true);
 		// Set back to true because the bubble is appearing again, after the follow-up lines
@@ -960,7 +959,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 			this.speechBubble.speechBubbleText.text = string.Empty;
 			this.ToggleCanvasGroup(this._speechBubbleGroup, false);
 			this.tutorialCoach.transform.localPosition = this.COACH_POSITION_OFFSCREEN;
-			this.SetTutorialBGAlpha(0f);
+			this.SetTutorialBGAlpha(TRANSPARENT_VALUE);
 			this.TemporaryTutorialEndForTesting();
 		});
 	}
@@ -986,8 +985,7 @@ public class GARNORENTrackMeetTutorialHelper : MonoBehaviour
 	{
 		// Index 92 of the achievement list is unlocked when the tutorial ends, before returning to
 		// world selection.
-		AchievementData achievementData = this.trackMeet.achievementManager.achievements[92];
-		achievementData.UnlockAchievement();
+		this.trackMeet.achievementManager.achievements[92].UnlockAchievement();
 		this.trackMeet.sFX.ButtonExit();
 		this.trackMeet.SelectWorld();
 	}

@@ -177,35 +177,31 @@ public class GameData : MonoBehaviour {
 		achievementManager.ReloadAchievementData(currentPlayerProfileId);
 		
 		AchievementData[] achievements = achievementManager.achievements;
-		// The race constants index this table only by coincidence of value: RACE_3 (11) is the
-		// table length, RACE_FALSE_START (10) is its last slot, and RACE_ON_YOUR_MARKS,
-		// RACE_GET_SET, RACE_GO are 0, 1, 2. Changing any of those constants silently changes
-		// which achievements are loaded here.
-		stepAchievements = new AchievementData[RACE_3]; // current number of step achievements
+		stepAchievements = new AchievementData[11]; // current number of step achievements
 		// Slot 0 holds the lifetime step total read from achievement 10; slots 1 to 10 map in
 		// order to achievements 0 to 9.
-		stepAchievements[0] = achievements[RACE_FALSE_START]; // lifetime number of steps
-		stepAchievements[1] = achievements[RACE_ON_YOUR_MARKS];
-		stepAchievements[2] = achievements[RACE_GET_SET];
-		stepAchievements[3] = achievements[RACE_GO];
-		stepAchievements[4] = achievements[3];
-		stepAchievements[5] = achievements[4];
-		stepAchievements[6] = achievements[5];
-		stepAchievements[7] = achievements[6];
-		stepAchievements[8] = achievements[7];
-		stepAchievements[9] = achievements[8];
-		stepAchievements[RACE_FALSE_START] = achievements[9];
+		stepAchievements[0] = achievements[(int)ACHIEVEMENTS.STEPS_LIFETIME]; // lifetime number of steps
+		stepAchievements[1] = achievements[(int)ACHIEVEMENTS.STEPS_100];
+		stepAchievements[2] = achievements[(int)ACHIEVEMENTS.STEPS_500];
+		stepAchievements[3] = achievements[(int)ACHIEVEMENTS.STEPS_1000];
+		stepAchievements[4] = achievements[(int)ACHIEVEMENTS.STEPS_5000];
+		stepAchievements[5] = achievements[(int)ACHIEVEMENTS.STEPS_10000];
+		stepAchievements[6] = achievements[(int)ACHIEVEMENTS.STEPS_50000];
+		stepAchievements[7] = achievements[(int)ACHIEVEMENTS.STEPS_100000];
+		stepAchievements[8] = achievements[(int)ACHIEVEMENTS.STEPS_250000];
+		stepAchievements[9] = achievements[(int)ACHIEVEMENTS.STEPS_500000];
+		stepAchievements[10] = achievements[(int)ACHIEVEMENTS.STEPS_1000000];
 		
 		// Lifetime steps decide which step achievement is tracked next, so the running target
 		// survives a restart of the level.
-		int currentStependAchievementLifetimeValue = stepAchievements[0].achievementValue;
-		InitializeCurrentStepsAchievement(currentStependAchievementLifetimeValue);
+		int lifetimeSteps = stepAchievements[0].achievementValue;
+		InitializeCurrentStepsAchievement(lifetimeSteps);
 	}
 	
 	private void InitializeCurrentStepsAchievement(int argLifetimeNumSteps) {
 		// Index 1 is skipped because slot 0 is the lifetime counter and the first tier is treated
-		// as always reached; the search starts at slot 1 (RACE_GET_SET).
-		currentStepAchievementIndex = RACE_GET_SET; // default to step after starter step
+		// as always reached; the search starts at slot 1.
+		currentStepAchievementIndex = 1; // default to step after starter step
 		currentStepAchievement = stepAchievements[currentStepAchievementIndex];
 
 		// loop over all other step acheivements & set running number step achievement to the first locked step achievement
@@ -637,12 +633,12 @@ public class GameData : MonoBehaviour {
 			if (lastStepId==2) {
 				movingStatus = 1;
 				
-				playerRMC.runStatus = 1;
+				playerRMC.runStatus = RunnerMoveControl.RUN_START;
 				athleteAnim.GoRunningScaredStart();
 			} else if (lastStepId==0) {
 				movingStatus = 1;
 				
-				playerRMC.runStatus = 1;
+				playerRMC.runStatus = RunnerMoveControl.RUN_START;
 				athleteAnim.GoStandingStart();
 			} else {
 				CalculateSpeedPlayer();
@@ -682,7 +678,7 @@ public class GameData : MonoBehaviour {
 			if (lastStepId==0) {
 				movingStatus = 1;
 				
-				playerRMC.runStatus = 1;
+				playerRMC.runStatus = RunnerMoveControl.RUN_START;
 				athleteAnim.GoStandingStart();
 			} else {
 				CalculateSpeedPlayer();

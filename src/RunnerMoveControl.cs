@@ -55,7 +55,7 @@ public class RunnerMoveControl : MonoBehaviour
 		airborneState.isObstacleOver = false;
 		airborneState.isObstacleUnder = false;
 		airborneState.isHurdle = false;
-		runStatus = 2;
+		runStatus = RUN_STOP;
 
 		timeSinceLastStep = 0.0f;
 		isHalted = false;

@@ -282,7 +282,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 			//FOLLOW THE WAYPOINT
 			runnerRB.transform.position = runnerStartPos400m.transform.position;
 			runnerRB.transform.rotation = runnerStartPos400m.transform.rotation;
-			raceStatus = 0;
+			raceStatus = GameData.RACE_ON_YOUR_MARKS;
 			camDirector.SetRaceCam400m();
 
             athleteAnim.Stand();
@@ -703,7 +703,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 		eventId = eventNum;
 		print("=>SelectEvent eventId["+eventId+"]");
 		if(eventNum==3){
-			commentator.PlayCommentator(10);
+			commentator.PlayCommentator(CommentatorManager.COM_PRE_RACE);
 
 			singleLapBtn.btnImage = singleLapBtnImage[1];
 			//STOP RELAY MSG ON
@@ -740,8 +740,8 @@ public class SelraRaRelayRace : MonoBehaviour {
 			if(!aiRMC[n].airborneState.raceOver){
 				aiRMC[n].aiReactionTime = aiRMC[n].aiReactionTime + Time.deltaTime;
 				if(aiRMC[n].aiReactionTime>=aiRMC[n].aiReactionTimeMax){
-					if(aiRMC[n].runStatus == 2){
-						aiRMC[n].runStatus = 1;
+					if(aiRMC[n].runStatus == RunnerAiMoveControl.RUN_STOP){
+						aiRMC[n].runStatus = RunnerAiMoveControl.RUN_START;
 					}
 					aiRMC[n].CalculateAccelerationRate();
 				}
@@ -767,7 +767,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 	/// </summary>
 	void LeftFoot() {
 		//put down left foot on the ground 
-		if(raceStatus>0){
+		if(raceStatus>GameData.RACE_ON_YOUR_MARKS){
 			//no sound during replay
 			if(gameState!=8){
 				audioLeftFootSFX.clip = snd_footstep[Random.Range(0,snd_footstep.Length)];
@@ -777,7 +777,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 			if(lastStepId==0){ //increase acceleration for the first time
 				print ("=>FIRST Left Step");
                 movingStatus = 1;
-                playerRMC.runStatus = 1;
+                playerRMC.runStatus = RunnerMoveControl.RUN_START;
 				athleteAnim.Go ();
 			}
 			else if(stepId!=lastStepId){
@@ -808,7 +808,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 	}
 
 	void RightFoot() {
-		if(raceStatus>0){
+		if(raceStatus>GameData.RACE_ON_YOUR_MARKS){
 			//no sound during replay
 			if(gameState!=8){
 				audioRightFootSFX.clip = snd_footstep[Random.Range(0,snd_footstep.Length)];
@@ -820,7 +820,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 			if(lastStepId==0){
 				print ("=>FIRST Right Step");
 				movingStatus = 1;
-                playerRMC.runStatus = 1;
+                playerRMC.runStatus = RunnerMoveControl.RUN_START;
 				athleteAnim.Go ();
 			}
 			else if(stepId!=lastStepId){
@@ -1081,7 +1081,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 		//5 is race result, 4 is the race
 		if(gameState==4 || gameState==5){
 			//CONTINUE THE BENDS EVEN IF BODY ANIMATION HAS FINISH
-			if(raceStatus == 10){
+			if(raceStatus == GameData.RACE_FALSE_START){
 
 				//FALSE START
 				elapsedFalseStartReset += Time.deltaTime;
@@ -1089,7 +1089,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 				// your marks".
 				if(elapsedFalseStartReset>2){
 					elapsedFalseStartReset = 0;
-					raceStatus = 0;
+					raceStatus = GameData.RACE_ON_YOUR_MARKS;
 					Reset ();
 				}
 			}
@@ -1100,7 +1100,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 				//RACE COMPLETED
 				CheckForRaceCompleted();
 				//	0 on your Marks, 1 Get Set, 2 Go!1
-				if(raceStatus == 0){
+				if(raceStatus == GameData.RACE_ON_YOUR_MARKS){
 					//countdown 4, 3, 2, 1, below the "On Your Marks, Get set, Go!1"
 					if(twoFeetDownFirstTime){
 						// The start message slides up from the bottom edge. It moves raceMsgH*2/15
@@ -1115,7 +1115,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 					if(twoFeetDown){
 						if(!twoFeetDownFirstTime){
 							//play the sfx command, on your marks
-							commentator.PlayCommentator(1);
+							commentator.PlayCommentator(CommentatorManager.COM_ON_YOUR_MARKS);
 							twoFeetDownFirstTime = true;
 
 							//ON YOUR MARKS
@@ -1141,10 +1141,10 @@ public class SelraRaRelayRace : MonoBehaviour {
 								aiAnim[n].GetSet ();
 							}
 							raceMsgOffsetY = 0;
-							raceStatus = 1;
+							raceStatus = GameData.RACE_GET_SET;
 							athleteAnim.GetSet ();
 							//play the sfx command GET SET
-							commentator.PlayCommentator(18);
+							commentator.PlayCommentator(CommentatorManager.COM_GET_SET);
 						}
 					}
 					else{
@@ -1152,7 +1152,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 						countdownTime = 0;
 					}
 				}
-				else if(raceStatus == 1){
+				else if(raceStatus == GameData.RACE_GET_SET){
 					
 					raceMsgOffsetY = raceMsgOffsetY + (raceMsgH*2)/15;
 					if(raceMsgOffsetY >= raceMsgH*2){
@@ -1167,17 +1167,17 @@ public class SelraRaRelayRace : MonoBehaviour {
 						for(int n=0;n<aiAnim.Length;n++){
 							aiRaceTime[n] = 0;
 						}
-						raceStatus = 2;
-						commentator.PlayCommentator(19); //go!1 commenter
-						commentator.PlayCommentator(5); //wait for results
+						raceStatus = GameData.RACE_GO;
+						commentator.PlayCommentator(CommentatorManager.COM_GO); //go!1 commenter
+						commentator.PlayCommentator(CommentatorManager.COM_AFTER_STARTING_RACE); //wait for results
 					}
 
 					//FALSE START ?
 					if(!twoFeetDown){
-						raceStatus = 10;
+						raceStatus = GameData.RACE_FALSE_START;
 					}
 				}
-				else if(raceStatus == 2){
+				else if(raceStatus == GameData.RACE_GO){
 					//GO!
 					for(int n=0;n<aiAnim.Length;n++){
 						if(!aiAnim[n].isOutOfBlocks && aiRMC[n].aiReactionTime>=aiRMC[n].aiReactionTimeMax){
@@ -1195,10 +1195,10 @@ public class SelraRaRelayRace : MonoBehaviour {
 					
 					if(playerRMC.airborneState.raceOver){ 
 						//AI RACE ends but human keeps running
-						commentator.PlayCommentator(7); //brutal!1 now listen for when the recorders announce the results.
+						commentator.PlayCommentator(CommentatorManager.COM_POST_RACE); //brutal!1 now listen for when the recorders announce the results.
 						// Status 15 ends the countdown and race handling for the human.
 						// sloMoStatus 3 ramps time back up to normal speed.
-						raceStatus = 15; //END 400 METERS
+						raceStatus = GameData.RACE_OVER; //END 400 METERS
 						sloMoStatus = 3;
 						playerRMC.airborneState.toSlowDown = true;
 					}
@@ -1206,7 +1206,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 
 
 				for(int n=0;n<aiAnim.Length;n++){
-					if(raceStatus>=2){
+					if(raceStatus>=GameData.RACE_GO){
 						if(!aiRMC[n].airborneState.raceOver){
 							aiRaceTime[n] += Time.deltaTime;
 						}
@@ -1231,7 +1231,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 				}
 
 				//AI speed
-				if (raceStatus==2) {
+				if (raceStatus==GameData.RACE_GO) {
 					CalculateAiSpeed();
 				}
 
@@ -1329,7 +1329,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 
 
 			if(eventId == 3) {
-				if(raceStatus<=10){
+				if(raceStatus<=GameData.RACE_FALSE_START){
 
 					//MOBILE INPUT: KEY_PRESSED so we are free to use keyboard buttons
 					if(usingKeyInput){
@@ -1886,16 +1886,16 @@ public class SelraRaRelayRace : MonoBehaviour {
         {
 			if(eventId==3){
 				//MSG: 0 on your Marks, 1 Get Set, 2 Go!1
-				if(raceStatus == 0){
+				if(raceStatus == GameData.RACE_ON_YOUR_MARKS){
 					GUI.DrawTexture(new Rect(raceMsgX, raceMsgY-raceMsgOffsetY, raceMsgW, raceMsgH), raceMsgImage[0]);
 				}
-				else if(raceStatus == 1){
+				else if(raceStatus == GameData.RACE_GET_SET){
 					GUI.DrawTexture(new Rect(raceMsgX, raceMsgY-raceMsgOffsetY, raceMsgW, raceMsgH), raceMsgImage[1]);
 				}
-				else if(raceStatus == 2){
+				else if(raceStatus == GameData.RACE_GO){
 					GUI.DrawTexture(new Rect(raceMsgX, raceMsgY-raceMsgOffsetY, raceMsgW, raceMsgH), raceMsgImage[2]);
 				}
-				else if (raceStatus == 10){
+				else if (raceStatus == GameData.RACE_FALSE_START){
 					//falseStart
 					GUI.DrawTexture(new Rect(raceMsgX, raceMsgY-raceMsgOffsetY, raceMsgW, raceMsgH), raceMsgImage[3]);
 				}

@@ -414,18 +414,18 @@ public class SelraRaTrackMeet : MonoBehaviour
 		{
 			int premadeId = runningAthleteDressIndices[runningAthleteDressIndices.Count - 1];
 
-			RunnerGetDressed tmpOutfit = aiAnim[i].GetComponent<RunnerGetDressed>();
+			RunnerGetDressed opponentOutfit = aiAnim[i].GetComponent<RunnerGetDressed>();
 			// The premade outfit also supplies the name shown for that lane.
-			uiTandF.names[i].text = tmpOutfit.DressUpPremadeCharacter(premadeId);
-			tmpOutfit.DestroyUnusedBodyParts();
-			tmpOutfit.DestroyUnusedIntroSceneObjects();
-			tmpOutfit.DestroyBoxkart();
-			tmpOutfit.DestroyTricycle();
-			tmpOutfit.DestroySpiderWeb();
-			tmpOutfit.DestroyTempleDoor();
+			uiTandF.names[i].text = opponentOutfit.DressUpPremadeCharacter(premadeId);
+			opponentOutfit.DestroyUnusedBodyParts();
+			opponentOutfit.DestroyUnusedIntroSceneObjects();
+			opponentOutfit.DestroyBoxkart();
+			opponentOutfit.DestroyTricycle();
+			opponentOutfit.DestroySpiderWeb();
+			opponentOutfit.DestroyTempleDoor();
 			// The dressing component is removed once dressing is done, so nothing can re-dress the
 			// runner during the race.
-			Destroy(tmpOutfit);
+			Destroy(opponentOutfit);
 
 			runningAthleteDressIndices.RemoveAt(runningAthleteDressIndices.Count - 1);
 		}
@@ -452,7 +452,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 	bool ShouldPauseForBluetoothPopup()
 	{
-		return raceStatus == 1 || raceStatus == 2 || raceStatus == 14 || raceStatus == 10;
+		return raceStatus == GameData.RACE_GET_SET || raceStatus == GameData.RACE_GO || raceStatus == GameData.RACE_GO_CD || raceStatus == GameData.RACE_FALSE_START;
 	}
 
 	void DisplayNoBluetoothPopup()
@@ -488,7 +488,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			{
 				// Mat input is ignored for the first 0.5 s after entering play, so a press left
 				// over from the menu is not read as a step.
-				if (gameData.usingGARNORENMatInput && buttonElapsed > 0.5f && raceStatus <= 10)
+				if (gameData.usingGARNORENMatInput && buttonElapsed > 0.5f && raceStatus <= GameData.RACE_FALSE_START)
 				{
 					BT_MAT_CODE code = BTButtonDetector.GetInput();
 
@@ -525,7 +525,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			}
 		}
 
-		if (raceStatus == 2)
+		if (raceStatus == GameData.RACE_GO)
 		{
 			CoinChecker();
 		}
@@ -534,13 +534,13 @@ public class SelraRaTrackMeet : MonoBehaviour
 		{
 			// False start: after 2 s the race is reset to on-your-marks. elapsedFalseStartReset
 			// accumulates scaled time.
-			if (raceStatus == 10)
+			if (raceStatus == GameData.RACE_FALSE_START)
 			{
 				elapsedFalseStartReset += Time.deltaTime;
 				if (elapsedFalseStartReset > 2f)
 				{
 					elapsedFalseStartReset = 0f;
-					raceStatus = 0;
+					raceStatus = GameData.RACE_ON_YOUR_MARKS;
 					uiTandF.ReadySetGoPosOffscreen();
 					Reset();
 				}
@@ -650,14 +650,14 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 
 					//SetUp Markers
-					float distanceLeftAHMarker = 0f;
-					distanceLeftAHMarker =
+					float distanceToBoard = 0f;
+					distanceToBoard =
 						Vector3.Distance(markerLongjumpBoard.transform.position, markerLongjumpAthlete.transform.position) /
 						lineWidth;
 
 					//FOUL RUN OFF
 					if (markerLongjumpAthlete.transform.position.x > markerLongjumpBoard.transform.position.x &&
-					    distanceLeftAHMarker >= 0.5f && jumpStatus == 0 && !isFoulRunOff &&
+					    distanceToBoard >= 0.5f && jumpStatus == 0 && !isFoulRunOff &&
 					    !playerRMC.airborneState.isAirborne && sloMoStatus > 0)
 					{
 						isFoulRunOff = true;
@@ -686,7 +686,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 						// More than 2 marker widths before the board, a take-off is ignored and
 						// the run just goes on.
 						if (markerLongjumpAthlete.transform.position.x < markerLongjumpBoard.transform.position.x &&
-						    distanceLeftAHMarker >= 2f && !isFoulRunOff)
+						    distanceToBoard >= 2f && !isFoulRunOff)
 						{
 						}
 						else if (jumpStatus == 0 && !isFoulRunOff && !playerRMC.airborneState.isAirborne && sloMoStatus > 0)
@@ -695,18 +695,18 @@ public class SelraRaTrackMeet : MonoBehaviour
 							hasJumpedTwice = false;
 							bothFeetStatus = 0;
 							elapsedTimeBothFeetLast = 0f;
-							distanceLeftAHMarker =
+							distanceToBoard =
 								Vector3.Distance(markerLongjumpBoard.transform.position,
 									markerLongjumpAthlete.transform.position) / lineWidth;
 							// Valid take-off window: up to 2 widths before the board or up to 1
 							// width past it. Past the board it still jumps, but it is marked as a
 							// foul with zero distance.
 							if ((markerLongjumpAthlete.transform.position.x > markerLongjumpBoard.transform.position.x &&
-							     distanceLeftAHMarker <= 1f) || (markerLongjumpAthlete.transform.position.x <
+							     distanceToBoard <= 1f) || (markerLongjumpAthlete.transform.position.x <
 							                                     markerLongjumpBoard.transform.position.x &&
-							                                     distanceLeftAHMarker <= 2f))
+							                                     distanceToBoard <= 2f))
 							{
-								distanceToBoardAtTakeOff = distanceLeftAHMarker;
+								distanceToBoardAtTakeOff = distanceToBoard;
 								longJumpStatus = 1;
 								sloMoStatus = 3;
 								uiTandF.BringOffSpeedLockScreen();
@@ -836,7 +836,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 				/////////////////////////////////
 				// ON MARKS SET GO      /////////
 				/////////////////////////////////
-				if (raceStatus == 0)
+				if (raceStatus == GameData.RACE_ON_YOUR_MARKS)
 				{   //on ur marks
 
 
@@ -858,7 +858,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 						hintTime = 0f;
 						if (!twoFeetDownFirstTime)
 						{
-							commentator.PlayCommentator(1);
+							commentator.PlayCommentator(CommentatorManager.COM_ON_YOUR_MARKS);
 							twoFeetDownFirstTime = true;
 							uiTandF.sfxTrackMusic.QuietenCrowd();
 							athleteAnim.OnYourMarks();
@@ -897,9 +897,9 @@ public class SelraRaTrackMeet : MonoBehaviour
 									aiAnim[i].GetSet();
 								}
 
-								raceStatus = 1;
+								raceStatus = GameData.RACE_GET_SET;
 								athleteAnim.GetSet();
-								commentator.PlayCommentator(18);
+								commentator.PlayCommentator(CommentatorManager.COM_GET_SET);
 
 								uiTandF.BringOnSet();
 							}
@@ -910,7 +910,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 						countdownTime = 0f;
 					}
 				}
-				else if (raceStatus == 1)
+				else if (raceStatus == GameData.RACE_GET_SET)
 				{   //set go
 					countdownTime += Time.deltaTime;
 
@@ -918,7 +918,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 					// holding for 1.5 s, the gun fires.
 					if (!twoFeetDown)
 					{
-						raceStatus = 10;
+						raceStatus = GameData.RACE_FALSE_START;
 						uiTandF.BringOnFalseStart();
 					}
 					else if (countdownTime >= 1.5f)
@@ -932,16 +932,16 @@ public class SelraRaTrackMeet : MonoBehaviour
 						}
 
 						hintTime = 0f;
-						raceStatus = 2;
+						raceStatus = GameData.RACE_GO;
 						uiTandF.sfxTrackMusic.RaiseTheCrowd();
 						uiTandF.sfxTrackMusic.FadeUpRace();
-						commentator.PlayCommentator(19);
-						commentator.PlayCommentator(5);
+						commentator.PlayCommentator(CommentatorManager.COM_GO);
+						commentator.PlayCommentator(CommentatorManager.COM_AFTER_STARTING_RACE);
 						uiTandF.BringOnGo();
 						sFX.StarterPistol();
 					}
 				}
-				else if (raceStatus == 2)
+				else if (raceStatus == GameData.RACE_GO)
 				{   //go go go
 					for (int i = 0; i < numAthleteAnimations; i++)
 					{
@@ -957,9 +957,9 @@ public class SelraRaTrackMeet : MonoBehaviour
 					// player's feet stop counting once they finish.
 					if (playerRMC.airborneState.raceOver)
 					{
-						commentator.PlayCommentator(7);
+						commentator.PlayCommentator(CommentatorManager.COM_POST_RACE);
 						uiTandF.sfxTrackMusic.FadeDownRace();
-						raceStatus = 15;
+						raceStatus = GameData.RACE_OVER;
 						sloMoStatus = 3;
 						playerRMC.airborneState.toSlowDown = true;
 						athleteAnim.StopRunningBoy();
@@ -1017,7 +1017,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 
 				//timer
-				if (raceStatus >= 2)
+				if (raceStatus >= GameData.RACE_GO)
 				{
 					if (!playerRMC.airborneState.raceOver)
 					{
@@ -1059,7 +1059,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 				///////////////////////////
 				// CALCULATE SPEED FOR AI
 				///////////////////////////
-				if (raceStatus == 2)
+				if (raceStatus == GameData.RACE_GO)
 				{
 					CalculateAiSpeed();
 				}
@@ -1071,7 +1071,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 				{
 					if (athleteAnimGO.transform.position.x >= -24f)
 					{
-						commentator.PlayCommentator(6);
+						commentator.PlayCommentator(CommentatorManager.COM_DURING_RACE);
 					}
 				}
 
@@ -1239,10 +1239,10 @@ public class SelraRaTrackMeet : MonoBehaviour
 				// includes the false-start state).
 				if (gameData.eventId == GameData.EVT_LONG_JUMP && longJumpStatus == 0 &&
 				    (gameState == 4 && buttonElapsed > 0.5f) || gameData.eventId == GameData.EVT_LONG_JUMP_MP &&
-				    longJumpStatus == 0 || gameData.eventId == GameData.EVT_100M && raceStatus <= 10 ||
-				    gameData.eventId == GameData.EVT_400M && raceStatus <= 10 ||
-				    gameData.eventId == GameData.EVT_110M_HURDLES && raceStatus <= 10 ||
-				    gameData.eventId == GameData.EVT_200M && raceStatus <= 10)
+				    longJumpStatus == 0 || gameData.eventId == GameData.EVT_100M && raceStatus <= GameData.RACE_FALSE_START ||
+				    gameData.eventId == GameData.EVT_400M && raceStatus <= GameData.RACE_FALSE_START ||
+				    gameData.eventId == GameData.EVT_110M_HURDLES && raceStatus <= GameData.RACE_FALSE_START ||
+				    gameData.eventId == GameData.EVT_200M && raceStatus <= GameData.RACE_FALSE_START)
 				{
 					if (gameData.usingKeyInput)
 					{
@@ -1433,10 +1433,10 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 	void DestroyAnyCoins()
 	{
-		CoinCollectAmazon[] justLooking = FindObjectsOfType<CoinCollectAmazon>();
-		for (int i = 0; i < justLooking.Length; i++)
+		CoinCollectAmazon[] coinsInScene = FindObjectsOfType<CoinCollectAmazon>();
+		for (int i = 0; i < coinsInScene.Length; i++)
 		{
-			Destroy(justLooking[i].gameObject);
+			Destroy(coinsInScene[i].gameObject);
 		}
 	}
 
@@ -1555,7 +1555,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			markerLongjumpAthlete.SetActive(false);
 			runnerRB.transform.position = runnerStartPos100m.transform.position;
 			runnerRB.transform.rotation = runnerStartPos100m.transform.rotation;
-			raceStatus = 0;
+			raceStatus = GameData.RACE_ON_YOUR_MARKS;
 			camDirector.SetRaceCam();
 			athleteAnim.startingAnimIndex = 3;
 			athleteAnim.StandTrack(3);
@@ -1624,7 +1624,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			markerLongjumpAthlete.SetActive(false);
 			runnerRB.transform.position = runnerStartPos110mHurdles.transform.position;
 			runnerRB.transform.rotation = runnerStartPos110mHurdles.transform.rotation;
-			raceStatus = 0;
+			raceStatus = GameData.RACE_ON_YOUR_MARKS;
 			camDirector.SetRaceCam();
 			athleteAnim.startingAnimIndex = 3;
 			athleteAnim.StandTrack(3);
@@ -1700,7 +1700,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			markerLongjumpAthlete.SetActive(false);
 			runnerRB.transform.position = runnerStartPos400m.transform.position;
 			runnerRB.transform.rotation = runnerStartPos400m.transform.rotation;
-			raceStatus = 0;
+			raceStatus = GameData.RACE_ON_YOUR_MARKS;
 			camDirector.SetRaceCam400m();
 			athleteAnim.startingAnimIndex = 3;
 			athleteAnim.StandTrack(3);
@@ -1761,7 +1761,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			markerLongjumpAthlete.SetActive(false);
 			runnerRB.transform.position = runnerStartPos200m.transform.position;
 			runnerRB.transform.rotation = runnerStartPos200m.transform.rotation;
-			raceStatus = 0;
+			raceStatus = GameData.RACE_ON_YOUR_MARKS;
 			camDirector.SetRaceCam400m();
 			athleteAnim.startingAnimIndex = 3;
 			athleteAnim.StandTrack(3);
@@ -2010,7 +2010,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 				uiTandF.StartBringOnNamePanels(1);
 				// The long jump has no starting gun, so raceStatus is set to 2 here to let foot
 				// steps count from the start.
-				raceStatus = 2;
+				raceStatus = GameData.RACE_GO;
 				for (int i = 0; i < numAthleteAnimations; i++)
 				{
 					aiAnimGO[i].SetActive(false);
@@ -2099,7 +2099,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 		else if (eventNum == GameData.EVT_100M)
 		{
 			playerRMC.maxSpeed = maxSpeed;
-			commentator.PlayCommentator(10);
+			commentator.PlayCommentator(CommentatorManager.COM_PRE_RACE);
 			for (int i = 0; i < hurdleGO.Length; i++)
 			{
 				hurdleGO[i].SetActive(false);
@@ -2108,7 +2108,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 		else if (eventNum == GameData.EVT_110M_HURDLES)
 		{
 			playerRMC.maxSpeed = maxSpeedHurdles;
-			commentator.PlayCommentator(10);
+			commentator.PlayCommentator(CommentatorManager.COM_PRE_RACE);
 			hurdleGO[0].SetActive(true);
 			hurdleGO[1].SetActive(true);
 			hurdleGO[2].SetActive(true);
@@ -2117,7 +2117,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 		else if (eventNum == GameData.EVT_400M)
 		{
 			playerRMC.maxSpeed = maxSpeed;
-			commentator.PlayCommentator(10);
+			commentator.PlayCommentator(CommentatorManager.COM_PRE_RACE);
 			for (int i = 0; i < hurdleGO.Length; i++)
 			{
 				hurdleGO[i].SetActive(false);
@@ -2126,7 +2126,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 		else if (eventNum == GameData.EVT_200M)
 		{
 			playerRMC.maxSpeed = maxSpeed;
-			commentator.PlayCommentator(10);
+			commentator.PlayCommentator(CommentatorManager.COM_PRE_RACE);
 			for (int i = 0; i < hurdleGO.Length; i++)
 			{
 				hurdleGO[i].SetActive(false);
@@ -2152,9 +2152,9 @@ public class SelraRaTrackMeet : MonoBehaviour
 			aiRMC.aiReactionTime += Time.deltaTime;
 			if (aiRMC.aiReactionTime >= aiRMC.aiReactionTimeMax)
 			{
-				if (aiRMC.runStatus == 2)
+				if (aiRMC.runStatus == RunnerAiMoveControl.RUN_STOP)
 				{
-					aiRMC.runStatus = 1;
+					aiRMC.runStatus = RunnerAiMoveControl.RUN_START;
 				}
 
 				aiRMC.CalculateAccelerationRate();
@@ -2178,7 +2178,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 	{
 		// Before the set call (raceStatus 0), foot lifts do not count as steps, so crouching into
 		// the marks does not start the run.
-		if (raceStatus > 0)
+		if (raceStatus > GameData.RACE_ON_YOUR_MARKS)
 		{
 			if (gameState != 8)
 			{
@@ -2191,7 +2191,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			{
 				print("=>FIRST Right Step");
 				movingStatus = 1;
-				playerRMC.runStatus = 1;
+				playerRMC.runStatus = RunnerMoveControl.RUN_START;
 				if (gameData.eventId == GameData.EVT_LONG_JUMP ||
 				    gameData.eventId == GameData.EVT_LONG_JUMP_MP)
 				{
@@ -2222,7 +2222,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 	void LeftFoot()
 	{
-		if (raceStatus > 0)
+		if (raceStatus > GameData.RACE_ON_YOUR_MARKS)
 		{
 			if (gameState != 8)
 			{
@@ -2235,7 +2235,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 			{
 				print("=>FIRST Left Step");
 				movingStatus = 1;
-				playerRMC.runStatus = 1;
+				playerRMC.runStatus = RunnerMoveControl.RUN_START;
 				if (gameData.eventId == GameData.EVT_LONG_JUMP ||
 				    gameData.eventId == GameData.EVT_LONG_JUMP_MP)
 				{
@@ -2276,7 +2276,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 	/// <summary>
 	/// Take-off impulse. speedJumpFactor is (maxSpeed + speed) / maxSpeed, so it runs from 1 when
 	/// standing to 2 at top speed. For example, maxSpeed 10 and speed 8 give 1.8. bonusBoost
-	/// rewards taking off close to the board. At 0.3 widths, poseBackAlled = 30, giving 70 -
+	/// rewards taking off close to the board. At 0.3 widths, takeOffDistanceHundredths = 30, giving 70 -
 	/// 30*0.0225 = 69.325, then *0.0001 = 0.0069. A foul or a take-off more than 0.7 widths away
 	/// gets no bonus.
 	/// </summary>
@@ -2292,11 +2292,11 @@ public class SelraRaTrackMeet : MonoBehaviour
 		float bonusBoost = 0f;
 		// distanceToBoardAtTakeOff is in marker widths, so *100 puts it in hundredths of a width.
 		// The 70 cut-off therefore means 0.7 widths.
-		float poseBackAlled = distanceToBoardAtTakeOff * 100;
+		float takeOffDistanceHundredths = distanceToBoardAtTakeOff * 100;
 
-		if (!isFoulJump && poseBackAlled <= 70f)
+		if (!isFoulJump && takeOffDistanceHundredths <= 70f)
 		{
-			bonusBoost = 70f - poseBackAlled * 0.0225f;
+			bonusBoost = 70f - takeOffDistanceHundredths * 0.0225f;
 			print("1.bonusBoost = " + bonusBoost);
 			bonusBoost = bonusBoost * 0.0001f;
 			print("2.bonusBoost = " + bonusBoost);
@@ -2660,25 +2660,25 @@ public class SelraRaTrackMeet : MonoBehaviour
 			if(this.numberOfJumps == 3)
 			{
 				AchievementData goldMedalAchieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_1];
-				AchievementData goldMedals_10Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_5];
-				AchievementData goldMedals_50Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_10];
-				AchievementData goldMedals_100Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_25];
+				AchievementData goldMedals5Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_5];
+				AchievementData goldMedals10Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_10];
+				AchievementData goldMedals25Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_25];
 				goldMedalAchieved.IncrementAchievementValue();
-				goldMedals_10Achieved.IncrementAchievementValue();
-				goldMedals_50Achieved.IncrementAchievementValue();
-				goldMedals_100Achieved.IncrementAchievementValue();
+				goldMedals5Achieved.IncrementAchievementValue();
+				goldMedals10Achieved.IncrementAchievementValue();
+				goldMedals25Achieved.IncrementAchievementValue();
 			}
 		}
 		else
 		{
 			AchievementData goldMedalAchieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_1];
-			AchievementData goldMedals_10Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_5];
-			AchievementData goldMedals_50Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_10];
-			AchievementData goldMedals_100Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_25];
+			AchievementData goldMedals5Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_5];
+			AchievementData goldMedals10Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_10];
+			AchievementData goldMedals25Achieved = achievementManager.achievements[(int)ACHIEVEMENTS.GOLD_MEDALS_25];
 			goldMedalAchieved.IncrementAchievementValue();
-			goldMedals_10Achieved.IncrementAchievementValue();
-			goldMedals_50Achieved.IncrementAchievementValue();
-			goldMedals_100Achieved.IncrementAchievementValue();
+			goldMedals5Achieved.IncrementAchievementValue();
+			goldMedals10Achieved.IncrementAchievementValue();
+			goldMedals25Achieved.IncrementAchievementValue();
 		}
 	}
 
@@ -2728,14 +2728,14 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 		if (collected)
 		{
-			AchievementData ram10 = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_1000];
-			AchievementData ram100 = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_5000];
-			AchievementData ram500 = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_10000];
-			AchievementData ram10000 = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_50000];
-			ram10.IncrementAchievementValue();
-			ram100.IncrementAchievementValue();
-			ram500.IncrementAchievementValue();
-			ram10000.IncrementAchievementValue();
+			AchievementData coins1000Achievement = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_1000];
+			AchievementData coins5000Achievement = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_5000];
+			AchievementData coins10000Achievement = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_10000];
+			AchievementData coins50000Achievement = achievementManager.achievements[(int)ACHIEVEMENTS.COINS_50000];
+			coins1000Achievement.IncrementAchievementValue();
+			coins5000Achievement.IncrementAchievementValue();
+			coins10000Achievement.IncrementAchievementValue();
+			coins50000Achievement.IncrementAchievementValue();
 		}
 
 		return collected;
@@ -2816,35 +2816,35 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 	public void Select100m()
 	{
-		SelectEvent(1);
+		SelectEvent(GameData.EVT_100M);
 		uiTandF.SetEventTitle(0);
 		SetGameState(3);
 	}
 
 	public void Select200m()
 	{
-		SelectEvent(2);
+		SelectEvent(GameData.EVT_200M);
 		uiTandF.SetEventTitle(1);
 		SetGameState(3);
 	}
 
 	public void Select400m()
 	{
-		SelectEvent(3);
+		SelectEvent(GameData.EVT_400M);
 		uiTandF.SetEventTitle(2);
 		SetGameState(3);
 	}
 
 	public void Select110mHurdles()
 	{
-		SelectEvent(4);
+		SelectEvent(GameData.EVT_110M_HURDLES);
 		uiTandF.SetEventTitle(3);
 		SetGameState(3);
 	}
 
 	public void SelectLongJump()
 	{
-		SelectEvent(5);
+		SelectEvent(GameData.EVT_LONG_JUMP);
 		uiTandF.SetEventTitle(4);
 		CalculateLongJumpPositions();
 		SetGameState(3);
@@ -2852,7 +2852,7 @@ public class SelraRaTrackMeet : MonoBehaviour
 
 	public void SelectLongJumpMP()
 	{
-		SelectEvent(6);
+		SelectEvent(GameData.EVT_LONG_JUMP_MP);
 		uiTandF.SetEventTitle(5);
 		CalculateLongJumpPositions();
 		SetGameState(2);

@@ -225,30 +225,30 @@ public class UITrackAndField : MonoBehaviour {
 		if(uiStatusOff == UI_BRING_OFF_FEET_START){
 			elapsedTimeBringOffFeet += Time.deltaTime;
 			if(elapsedTimeBringOffFeet > 2f){
-					float ouchTime = 0.25f;
+					float slideOffTime = 0.25f;
 
 					// Events 5 and 6 show the distance panel in place of the timer. Both panels
 					// share the timer start position.
 					GameObject distanceOrTimer=null;
-					if(trackMeet1.gameData.eventId == 5 || trackMeet1.gameData.eventId == 6){
-						LeanTween.move(distancePanelGO, timerPanelStartPosGOTransform.position, ouchTime);
+					if(trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP || trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP_MP){
+						LeanTween.move(distancePanelGO, timerPanelStartPosGOTransform.position, slideOffTime);
 						distanceOrTimer = distancePanelGO;
 					}else{
-						LeanTween.move(timerPanelGO, timerPanelStartPosGOTransform.position, ouchTime);
+						LeanTween.move(timerPanelGO, timerPanelStartPosGOTransform.position, slideOffTime);
 						distanceOrTimer = timerPanelGO;
 					}
-					LeanTween.move(coinPanelGO, coinPanelStartPosGOTransform.position, ouchTime);
-					LeanTween.move(footLeftGO, footLeftStartPosGOTransform.position, ouchTime);
-					LeanTween.move(footRightGO, footRightStartPosGOTransform.position, ouchTime);
+					LeanTween.move(coinPanelGO, coinPanelStartPosGOTransform.position, slideOffTime);
+					LeanTween.move(footLeftGO, footLeftStartPosGOTransform.position, slideOffTime);
+					LeanTween.move(footRightGO, footRightStartPosGOTransform.position, slideOffTime);
 					// The panels are hidden only after their 0.25 second slide ends, so they are
 					// not seen to vanish in place.
-					LeanTween.delayedCall(ouchTime, () => {
+					LeanTween.delayedCall(slideOffTime, () => {
 						distanceOrTimer.SetActive(false);
 						coinPanelGO.SetActive(false);
 					});
 
 					print("==>Bring ON Next Button()");
-					LeanTween.move(nextButtonGO, playNextEndPosGO.transform.position, ouchTime);
+					LeanTween.move(nextButtonGO, playNextEndPosGO.transform.position, slideOffTime);
 					
 					
 					nextButtonGO.SetActive(true);
@@ -294,7 +294,7 @@ public class UITrackAndField : MonoBehaviour {
 			uiStatusOff++;
 		}
 
-		if (trackMeet1.raceStatus == 2) {
+		if (trackMeet1.raceStatus == GameData.RACE_GO) {
 				elapsedTimeGo += Time.deltaTime;
 	
 				// The second test implies the first, so the prompts are cleared once 0.85 seconds
@@ -308,9 +308,9 @@ public class UITrackAndField : MonoBehaviour {
 			int seconds = (int)trackMeet1.aiRaceTime [7];
 			
 			if (seconds < 60) {
-				// Despite the name, this holds whole seconds below 60, so the first field is
-				// seconds, not minutes. Example: 12.83 gives 12.
-				int minutes = (seconds % 60);
+				// This holds whole seconds below 60, so the first field is seconds, not minutes.
+				// Example: 12.83 gives 12.
+				int shownSeconds = (seconds % 60);
 				
 				// this is the point where we extract the _hundredth_ of a second
 				// denoted by the decimal point, so if the fetched time is
@@ -324,7 +324,7 @@ public class UITrackAndField : MonoBehaviour {
 				// output the result, the {} act as a recepticle for the object that is
 				// being assigned; the first object is in the 0 position, the second is in
 				// the 1 position, etc..
-				timeData.text = String.Format ("{0:00}:{1:00}", minutes, fraction);
+				timeData.text = String.Format ("{0:00}:{1:00}", shownSeconds, fraction);
 			} else {
 				// From 60 seconds on, the display stops at "59:99" and turns red. BringOnFeet
 				// resets it to white and "00:00" for the next race.
@@ -580,7 +580,7 @@ public class UITrackAndField : MonoBehaviour {
 			uiStatusOnTarget = UI_BRING_ON_PLAYER_STANDINGS_START;
 			sfxTrackMusic.FadeUpMusic();
 			sfxTrackMusic.FadeDownCrowd();
-			if(trackMeet1.gameData.eventId == 5 || trackMeet1.gameData.eventId == 6){
+			if(trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP || trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP_MP){
 				trackMeet1.GetMedalLanes();
 				// medalLane holds 1-based lane numbers in finishing order, hence the -1. Example:
 				// a medalLane[0] of 4 puts namePanelsGO[3] first.
@@ -616,7 +616,7 @@ public class UITrackAndField : MonoBehaviour {
 			}
 			
 		}else{
-			if(trackMeet1.gameData.eventId != 5 && trackMeet1.gameData.eventId != 6){
+			if(trackMeet1.gameData.eventId != GameData.EVT_LONG_JUMP && trackMeet1.gameData.eventId != GameData.EVT_LONG_JUMP_MP){
 				 print ("=>SHOW LANE LINE UP for Races, blank.");
 				
 				raceTimeData[0].text = "- - : - -";
@@ -655,7 +655,7 @@ public class UITrackAndField : MonoBehaviour {
 	/// </summary>
 	private void BringOnNamePanels(){
 		if(uiStatusOn == UI_BRING_ON_PLAYER_LINEUP_START){
-			if(trackMeet1.gameData.eventId == 5 || trackMeet1.gameData.eventId == 6){
+			if(trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP || trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP_MP){
 				targetPanelsGO = standingsPanelsGO;
 			}else{
 				targetPanelsGO = namePanelsGO;
@@ -681,7 +681,7 @@ public class UITrackAndField : MonoBehaviour {
 				targetPanelsGO[currentEndPos].GetComponent<BlindScaleProfile>().ScaleUp();
 			}
 		}else if(uiStatusOn == uiStatusOnTarget && uiStatusOn>UI_BRING_ON_PLAYER_LINEUP_START && uiStatusOn<UI_BRING_ON_PLAYER_LINEUP_COMPLETE){
-			if(trackMeet1.gameData.eventId == 5 || trackMeet1.gameData.eventId == 6){
+			if(trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP || trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP_MP){
 				targetPanelsGO = standingsPanelsGO;
 			}else{
 				targetPanelsGO = namePanelsGO;
@@ -727,7 +727,7 @@ public class UITrackAndField : MonoBehaviour {
 	private void BringOffNamePanels(){
 		
 		if(uiStatusOff == UI_BRING_OFF_PLAYER_LINEUP_START){
-			if(trackMeet1.gameData.eventId == 5 || trackMeet1.gameData.eventId == 6){
+			if(trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP || trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP_MP){
 				targetPanelsGO = standingsPanelsGO;
 			}else{
 				targetPanelsGO = namePanelsGO;
@@ -755,7 +755,7 @@ public class UITrackAndField : MonoBehaviour {
 				targetPanelsGO[currentEndPos].GetComponent<BlindScaleProfile>().ScaleDown();
 			}
 		}else if(uiStatusOff == uiStatusOffTarget && uiStatusOn>UI_BRING_ON_PLAYER_LINEUP_START && uiStatusOn<=UI_BRING_ON_PLAYER_LINEUP_COMPLETE){
-			if(trackMeet1.gameData.eventId == 5 || trackMeet1.gameData.eventId == 6){
+			if(trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP || trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP_MP){
 				targetPanelsGO = standingsPanelsGO;
 			}else{
 				targetPanelsGO = namePanelsGO;
@@ -841,7 +841,7 @@ public class UITrackAndField : MonoBehaviour {
 				if(trackMeet1.aiCoach!=null){trackMeet1.aiCoach.SetActive(true);}
 				
 				// The replay button appears only for races, not for events 5 and 6.
-				if(trackMeet1.gameData.eventId != 5 && trackMeet1.gameData.eventId != 6){
+				if(trackMeet1.gameData.eventId != GameData.EVT_LONG_JUMP && trackMeet1.gameData.eventId != GameData.EVT_LONG_JUMP_MP){
 					LeanTween.move(replayButtonGO, replayEndPosGO.transform.position, 0.25f);
 				}
 
@@ -998,7 +998,7 @@ public class UITrackAndField : MonoBehaviour {
 
 		// For the long jump, the live jump distance is reset to zero before it is shown. Races
 		// reset the timer text and colour that an overrun left red.
-		if(trackMeet1.gameData.eventId == 5 || trackMeet1.gameData.eventId == 6){
+		if(trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP || trackMeet1.gameData.eventId == GameData.EVT_LONG_JUMP_MP){
 			distanceData.text = "0.00";
 			trackMeet1.currentJumpDist = 0;
 			LeanTween.move(distancePanelGO, timerPanelEndPosGO.transform.position, time);
@@ -1083,7 +1083,7 @@ public class UITrackAndField : MonoBehaviour {
 
 		StartBringOffNamePanels();
 		BringOnFeet();
-		trackMeet1.SetGameState(4);
+		trackMeet1.SetGameState(GameData.GAME_RACE_MODE);
 
 		sfxTrackMusic.FadeDownMusic();
 		sfxTrackMusic.FadeUpCrowd();
@@ -1091,7 +1091,7 @@ public class UITrackAndField : MonoBehaviour {
 		print ("=>trackMeet1.gameData.eventId = " + trackMeet1.gameData.eventId);
 		// The long jump (5 and 6) keeps the game camera. The races switch to the runner camera
 		// drawn on top. The bring-off-feet step in Update switches back.
-		if(trackMeet1.gameData.eventId != 5 && trackMeet1.gameData.eventId != 6){
+		if(trackMeet1.gameData.eventId != GameData.EVT_LONG_JUMP && trackMeet1.gameData.eventId != GameData.EVT_LONG_JUMP_MP){
 			print ("====>runnerCamera.depth = 6");
 			trackMeet1.camDirector.gameCamera.enabled = false;
 			trackMeet1.runnerCamera.enabled = true;
@@ -1205,37 +1205,37 @@ public class UITrackAndField : MonoBehaviour {
 	}
 
 	public void LocalizeText(LanguageText argLanguage){
-		selectEventDisplayGO[0].GetComponent<Text>().text = argLanguage.gameButtonMsgText[10];   // Tutorial
-		selectEventBtnGO[0].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[22];
-		selectEventBtnGO[1].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[23];
-		selectEventBtnGO[2].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[24];
-		selectEventBtnGO[3].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[25];
-		selectEventBtnGO[4].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[26];
+		selectEventDisplayGO[0].GetComponent<Text>().text = argLanguage.gameButtonMsgText[LanguageText.SELECT_EVENT];   // Tutorial
+		selectEventBtnGO[0].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.SPRINT_110M];
+		selectEventBtnGO[1].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.SPRINT_200M];
+		selectEventBtnGO[2].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.SPRINT_400M];
+		selectEventBtnGO[3].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.HURDLES_110M];
+		selectEventBtnGO[4].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.LONG_JUMP];
 
-		eventTitleResultsGO[0].GetComponent<Text>().text = argLanguage.gameButtonMsgText[13];
+		eventTitleResultsGO[0].GetComponent<Text>().text = argLanguage.gameButtonMsgText[LanguageText.RESULTS];
 		eventTitleResultsGO[1].GetComponent<Text>().text = argLanguage.trackAndFieldText[0];
 		eventTitleResultsGO[2].GetComponent<Text>().text = argLanguage.trackAndFieldText[1];
 		eventTitleResultsGO[3].GetComponent<Text>().text = argLanguage.trackAndFieldText[2];
 
-		nextButtonGOUguiActions.textStrings[0].text = argLanguage.gameButtonMsgText[9];
-		playButtonGOUguiActions.textStrings[0].text = argLanguage.gameButtonMsgText[11];
-		replayButtonGOUguiActions.textStrings[0].text = argLanguage.gameButtonMsgText[14];
+		nextButtonGOUguiActions.textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.NEXT];
+		playButtonGOUguiActions.textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.PLAY];
+		replayButtonGOUguiActions.textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.INSTANT_REPLAY];
 
-		mainGameButtonsGO[0].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[16];
-		mainGameButtonsGO[1].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[15];
-		mainGameButtonsGO[2].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[17];
-		mainGameButtonsGO[3].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[18];
+		mainGameButtonsGO[0].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.RETRY];
+		mainGameButtonsGO[1].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.WORLD];
+		mainGameButtonsGO[2].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.EVENT];
+		mainGameButtonsGO[3].GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.PROFILE];
 
 		if(tutorialHelper != null)
 		{
-			tutorialHelper.buttonNext.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[9];
-			tutorialHelper.buttonPlay.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[11];
-			tutorialHelper.buttonSelectWorld.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[15];
-			tutorialHelper.buttonRetry.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[16];
-			tutorialHelper.buttonEvents.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[17];
-			tutorialHelper.button100Meter.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[22];
-			tutorialHelper.button200Meter.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[23];
-			tutorialHelper.buttonHurdles.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[25];
+			tutorialHelper.buttonNext.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.NEXT];
+			tutorialHelper.buttonPlay.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.PLAY];
+			tutorialHelper.buttonSelectWorld.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.WORLD];
+			tutorialHelper.buttonRetry.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.RETRY];
+			tutorialHelper.buttonEvents.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.EVENT];
+			tutorialHelper.button100Meter.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.SPRINT_110M];
+			tutorialHelper.button200Meter.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.SPRINT_200M];
+			tutorialHelper.buttonHurdles.GetComponent<UguiActions>().textStrings[0].text = argLanguage.gameButtonMsgText[LanguageText.HURDLES_110M];
 		}
 	}
 
@@ -1247,7 +1247,7 @@ public class UITrackAndField : MonoBehaviour {
 	{
 		int seconds = (int)time;
 		
-		int minutes = (seconds % 60);
+		int wrappedSeconds = (seconds % 60);
 		
 		// this is the point where we extract the _hundredth_ of a second
 		// denoted by the decimal point, so if the fetched time is
@@ -1259,7 +1259,7 @@ public class UITrackAndField : MonoBehaviour {
 		// output the result, the {} act as a recepticle for the object that is
 		// being assigned; the first object is in the 0 position, the second is in
 		// the 1 position, etc..
-		return String.Format("{0:00}:{1:00}", minutes, fraction);
+		return String.Format("{0:00}:{1:00}", wrappedSeconds, fraction);
 	}
 
 	/// <summary>
