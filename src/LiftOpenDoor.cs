@@ -20,8 +20,8 @@ public class LiftOpenDoor : MonoBehaviour {
 
 		// noiseLevel is scaled by 0.2 so a value of 5 reaches stages[5]; for example, 2.5 gives
 		// 0.5 and lands halfway. The result is not clamped.
-		float aux = noiseLevel * 0.2f;
-		float finalPos = minX + ((maxX - minX) * aux);
+		float fraction = noiseLevel * 0.2f;
+		float finalPos = minX + ((maxX - minX) * fraction);
 		
 		// Movendo a esfera na posição final em X
 		spotGO.transform.localPosition = new Vector3(finalPos, spotGO.transform.localPosition.y, spotGO.transform.localPosition.z);

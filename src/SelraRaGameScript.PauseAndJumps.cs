@@ -14,21 +14,21 @@ public partial class SelraRaGameScript : MonoBehaviour {
 
     int JumpHopCheck(int footFeet) {
 
-        int tempStatus = -1;
+        int hopResult = -1;
 
         if (hopScotches.currentHopStone < hopScotches.hopStones.Length) {
 
             if (hopScotches.hopStoneType[hopScotches.currentHopStone] == footFeet) {
-                tempStatus = 1;
+                hopResult = 1;
             } else {
-                tempStatus = 0;
+                hopResult = 0;
                 sFX.ceilingDropSingle = 0;
             }
 
         } else {
-            tempStatus = -1;
+            hopResult = -1;
         }
-        return tempStatus;
+        return hopResult;
     }
 
     void MightyGymEffect() {

@@ -233,16 +233,16 @@ public partial class SelraRaGameScript : MonoBehaviour {
 			coinDataAnimator.SetTrigger ("Show");
 			uiAmazon.ShowSpeedBar ();
 			uiAmazon.encouragementAnim.gameObject.SetActive (true);
-			int tempLength = uiAmazon.markerBarGO.Length;
+			int markerBarCount = uiAmazon.markerBarGO.Length;
 
 			// The last four marker bars are held hidden while the race UI is shown; this expects
 			// markerBarGO to hold at least four entries, or the second loop starts at a negative
 			// index.
-			for (int i = 0; i < tempLength - 4; i++) {
+			for (int i = 0; i < markerBarCount - 4; i++) {
 				uiAmazon.markerBarGO [i].SetActive (true);
 			}
 
-			for (int i = tempLength - 4; i < tempLength; i++) {
+			for (int i = markerBarCount - 4; i < markerBarCount; i++) {
 				uiAmazon.markerBarGO [i].SetActive (false);
 			}
 
@@ -290,8 +290,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 
 					totemPlayerCurrentGO.transform.parent = totemPlayerParentGO.transform;
 					totemPlayerCurrentGO.transform.localScale = new Vector3(50.0f, 50.0f, 50.0f);
-					SetCollectable tempCollectable = totemPlayerCurrentGO.GetComponent<SetCollectable>();
-					tempCollectable.SetItemVisible(totemID);
+					totemPlayerCurrentGO.GetComponent<SetCollectable>().SetItemVisible(totemID);
 
 					athleteAnim.athleteAnim.Play ("Pedestal look up at Trophy"); 
 					this.cutSceneElapsedTime = 0;
@@ -352,7 +351,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 					
 					// Race status 13 with a countdown of 1, together with the flags below, starts
 					// the chase straight after the scene.
-					gameData.raceStatus = 13;
+					gameData.raceStatus = GameData.RACE_1;
 					gameData.countdownTime = 1;
 					
 					airborneState.isFallingDebris = true;
@@ -360,7 +359,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 					athleteAnim.isBeingChased = true;
 					// Random.Range with ints excludes the upper bound, so this yields 1, 2 or 3.
 					athleteAnim.chaseAnimCount = UnityEngine.Random.Range (1, 4); //randomise 1, 2 or 3						
-					fallingDebrisMC.runStatus = 1;
+					fallingDebrisMC.runStatus = FallingDebrisMoveControl.RUN_START;
 					
 					airborneState.toSlowDown = false;
 					
@@ -441,14 +440,14 @@ public partial class SelraRaGameScript : MonoBehaviour {
 					EndOfCutSceneGoQueenBee ();					
 					twoFeetDown = true;
 					
-					gameData.raceStatus = 13;
+					gameData.raceStatus = GameData.RACE_1;
 					gameData.countdownTime = 1;
 					
 					airborneState.isQueenBee = true;
 					airborneState.isLeadingCutScene = false;
 					athleteAnim.isBeingChased = true;
 					athleteAnim.chaseAnimCount = UnityEngine.Random.Range (1, 4); //randomise 1, 2 or 3						
-					queenBeeMC.runStatus = 1;
+					queenBeeMC.runStatus = FallingDebrisMoveControl.RUN_START;
 					
 					airborneState.toSlowDown = false;
 					
@@ -528,14 +527,14 @@ public partial class SelraRaGameScript : MonoBehaviour {
 					EndOfCutSceneGo ();					
 					twoFeetDown = true;
 					
-					gameData.raceStatus = 13;
+					gameData.raceStatus = GameData.RACE_1;
 					gameData.countdownTime = 1;
 					
 					airborneState.isBoulder = true;
 					airborneState.isLeadingCutScene = false;
 					athleteAnim.isBeingChased = true;
 					athleteAnim.chaseAnimCount = UnityEngine.Random.Range (1, 4); //randomise 1, 2 or 3						
-					boulderMC.runStatus = 1;
+					boulderMC.runStatus = BoulderMoveControl.RUN_START;
 					
 					airborneState.toSlowDown = false;
 					
@@ -571,8 +570,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 					
 					totemPlayerCurrentGO.transform.parent = totemPlayerParentGO.transform;
 					totemPlayerCurrentGO.transform.localScale = new Vector3(50.0f, 50.0f, 50.0f);
-					SetCollectable tempCollectable = totemPlayerCurrentGO.GetComponent<SetCollectable>();
-					tempCollectable.SetItemVisible(totemID);
+					totemPlayerCurrentGO.GetComponent<SetCollectable>().SetItemVisible(totemID);
 					
 					athleteAnim.athleteAnim.Play ("Pedestal look up at Trophy"); 
 					this.cutSceneElapsedTime = 0;
@@ -654,9 +652,9 @@ public partial class SelraRaGameScript : MonoBehaviour {
 	void FinishedHopScotch ()
 	{
 		if (gameData.currentRaceTrackOn == 99) {
-			this.hopscotchMode = 11;				
+			this.hopscotchMode = HopScotch.MODE_FINISHED_DO_CUT_SCENE;				
 		} else {			
-			this.hopscotchMode = 10;
+			this.hopscotchMode = HopScotch.MODE_FINISHED_START_RUNNING;
 		}		
 	}
 

@@ -318,9 +318,9 @@ public partial class SelraRaGameScript : MonoBehaviour {
     /// have built up, but only while raceStatus is below 15 and time has not run out.
     /// </summary>
     void CheckEncouragementPopup() {
-        if (gameData.raceStatus < 15 && isOutOfTime == false) {
+        if (gameData.raceStatus < GameData.RACE_OVER && isOutOfTime == false) {
             uiAmazon.elapsedTimePopup += Time.deltaTime;
-            if (uiAmazon.elapsedTimePopup >= 6f) {
+            if (uiAmazon.elapsedTimePopup >= ENCOURAGEMENT_POPUP_DELAY) {
                 // The timer resets even when the popup is suppressed. A popup blocked by the
                 // crushed state is dropped, not delayed, and the next try comes 6 seconds later.
                 uiAmazon.elapsedTimePopup = 0;

@@ -378,24 +378,18 @@ public partial class SelraRaGameScript : MonoBehaviour {
 			// Stepping-stone tiles copy the stone array into the shared controller and restart at
 			// stone 0. They need both SteppingStones and TileObjects on the tile.
 			if (gameData.currentRaceTrackOn == 43 || gameData.currentRaceTrackOn == 25 || gameData.currentRaceTrackOn == 35 || gameData.currentRaceTrackOn == 36 || gameData.currentRaceTrackOn == 84 || gameData.currentRaceTrackOn == 85 || gameData.currentRaceTrackOn == 32 || gameData.currentRaceTrackOn == 83) {
-				GameObject [] stonesGO = trackCurrent [1].GetComponent<SteppingStones> ().stones;
-				steppingStones.stones = stonesGO;
+				steppingStones.stones = trackCurrent [1].GetComponent<SteppingStones> ().stones;
 				steppingStones.currentStone = 0;
 				stoppingPointCliff = trackCurrent [1].GetComponent<TileObjects> ().stoppingPointCliff;	
 
 				// Hippo tiles also copy all hippo particle arrays and restart at hippo 0.
 				if (gameData.currentRaceTrackOn == 36 || gameData.currentRaceTrackOn == 85) {
-					GameObject [] hipposGO = trackCurrent [1].GetComponent<HippoBounce> ().hippos;
-					hippoBounces.hippos = hipposGO;
-					ParticleSystem [] hippoZzzPS = trackCurrent [1].GetComponent<HippoBounce> ().hippoZzz;
-					hippoBounces.hippoZzz = hippoZzzPS;
-					ParticleSystem [] hippoFartPS = trackCurrent [1].GetComponent<HippoBounce> ().hippoFart;
-					hippoBounces.hippoFart = hippoFartPS;
+					hippoBounces.hippos = trackCurrent [1].GetComponent<HippoBounce> ().hippos;
+					hippoBounces.hippoZzz = trackCurrent [1].GetComponent<HippoBounce> ().hippoZzz;
+					hippoBounces.hippoFart = trackCurrent [1].GetComponent<HippoBounce> ().hippoFart;
 
-					ParticleSystem [] hippoRippleSlowPS = trackCurrent [1].GetComponent<HippoBounce> ().hippoRippleSlow;
-					hippoBounces.hippoRippleSlow = hippoRippleSlowPS;
-					ParticleSystem [] hippoRippleFastPS = trackCurrent [1].GetComponent<HippoBounce> ().hippoRippleFast;
-					hippoBounces.hippoRippleFast = hippoRippleFastPS;
+					hippoBounces.hippoRippleSlow = trackCurrent [1].GetComponent<HippoBounce> ().hippoRippleSlow;
+					hippoBounces.hippoRippleFast = trackCurrent [1].GetComponent<HippoBounce> ().hippoRippleFast;
 
 					hippoBounces.currentHippo = 0;
 				}
@@ -426,8 +420,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 			}
 
 			if (gameData.currentRaceTrackOn == 28) {
-				SteepSteps steepSteps = trackCurrent [1].GetComponent<SteepSteps> ();
-				gameData.steepSteps = steepSteps;
+				gameData.steepSteps = trackCurrent [1].GetComponent<SteepSteps> ();
 				gameData.steepSteps.currentStep = 0;
 			}
 
@@ -551,7 +544,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 				PlayerProfiles.SetCoinCount (gameData.currentPlayerProfile, coinCount);			
 				coinData.text = coinCount.ToString ();
 			
-				(coinDataAnimator as Animator).SetTrigger ("Pulse");		
+				coinDataAnimator.SetTrigger ("Pulse");		
 		
 				airborneState.isCoinCollected = false;
 
@@ -572,7 +565,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 				PlayerProfiles.SetCoinCount (gameData.currentPlayerProfile, coinCount);			
 				coinData.text = coinCount.ToString ();
 
-				(coinDataAnimator as Animator).SetTrigger ("Pulse");		
+				coinDataAnimator.SetTrigger ("Pulse");		
 
 				airborneState.isGemCollected = false;
 
@@ -607,7 +600,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 	private void CheckForHit() {
 		// Hits count only when raceStatus is above 11. A hit registers only if the matching
 		// avoiding animation is not playing.
-		if (gameData.raceStatus > 11) {
+		if (gameData.raceStatus > GameData.RACE_3) {
 			if (airborneState.hasBeenHit == false) {
 				if ( (playerRMC.airborneState.isHitSlide == true && (!athleteAnim.athleteAnim.IsPlaying("Slide Under Obstacle Start") && !athleteAnim.athleteAnim.IsPlaying("Slide Under Obstacle Hold")  && !athleteAnim.athleteAnim.IsPlaying("Slide Under Obstacle End") ) ) || playerRMC.airborneState.isHitWater == true ||   
 					(playerRMC.airborneState.isHitObstacleJump == true && !athleteAnim.athleteAnim.IsPlaying("Vault Over Obstacle")) || (playerRMC.airborneState.isHitPitfallJump == true && !athleteAnim.athleteAnim.IsPlaying("Jump Amazon"))) {
@@ -635,7 +628,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 						playerRMC.SlowRunner ();
 					} 
 					// A hit costs 5 coins, clamped at 0. For example, 3 coins becomes 0, not -2.
-					coinCount -= 5;
+					coinCount -= COIN_AMOUNT_LOST;
 					if (coinCount < 0) {
 						coinCount = 0;
 					}

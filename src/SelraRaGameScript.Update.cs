@@ -160,7 +160,7 @@ public partial class SelraRaGameScript : MonoBehaviour
             // Mode 2 is time trial. It returns to event select and parks the state at 100. Story
             // mode parks at 30 and loads the story scene. Both park values stop all race logic
             // further down in this method.
-            if (PlayerProfiles.GetMode() == 2)
+            if (PlayerProfiles.GetMode() == PlayerProfiles.MODE_EVENT)
             {
                 MonoBehaviour.print("=>IS TIME TRIAL MODE");
                 gameData.sceneToLoad = "Amazon Event Select";
@@ -600,13 +600,13 @@ public partial class SelraRaGameScript : MonoBehaviour
 
             // Status 10 means a false start. The countdown is reset after 2 seconds by moving to
             // 11, the "waiting for both feet" state, and calling Reset.
-            if (gameData.raceStatus == 10) 
+            if (gameData.raceStatus == GameData.RACE_FALSE_START) 
             {
                 MonoBehaviour.print("FALSE START");
                 elapsedFalseStartReset += Time.deltaTime;
                 if(elapsedFalseStartReset > 2f)
                 {
-                    gameData.raceStatus = 11;
+                    gameData.raceStatus = GameData.RACE_3;
                     this.Reset();
                 }
             }
@@ -617,7 +617,7 @@ public partial class SelraRaGameScript : MonoBehaviour
             {
                 MonoBehaviour.print("DO RESET");
                 airborneState.doReset = false;
-                gameData.raceStatus = 11;
+                gameData.raceStatus = GameData.RACE_3;
                 this.Reset();
             }
 
@@ -756,7 +756,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                 // Mode 1 is story mode. Course levels group into story chapters: 1 is chapter 1,
                 // 2–3 chapter 2, 4–6 chapter 3, 7–10 chapter 4, 11–13 chapter 5, 14–15 chapter 6,
                 // 16 chapter 7.
-                if(PlayerProfiles.GetMode() == 1) // Story Mode
+                if(PlayerProfiles.GetMode() == PlayerProfiles.MODE_STORY) // Story Mode
                 {
                     if(gameData.currentCourseLevel == 1)
                     {
@@ -821,7 +821,7 @@ public partial class SelraRaGameScript : MonoBehaviour
             // Countdown. Status 11 waits for both feet down, and shows 3 on the first frame. Each
             // second moves on, 12 then 13 then 14. Lifting a foot during 12 or 13 counts as a
             // false start, status 10. At 11, lifting a foot only restarts the one-second count.
-            if (gameData.raceStatus == 11 && !gameData.isCutScene) 
+            if (gameData.raceStatus == GameData.RACE_3 && !gameData.isCutScene) 
             {
                 if (twoFeetDown) 
                 {
@@ -836,7 +836,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                     if (gameData.countdownTime >= 1f) 
                     {
                         gameData.countdownTime = 0f;
-                        gameData.raceStatus = 12;
+                        gameData.raceStatus = GameData.RACE_2;
                         uiAmazon.BringOn2();
                     }
                 } 
@@ -845,29 +845,29 @@ public partial class SelraRaGameScript : MonoBehaviour
                     gameData.countdownTime = 0f;
                 }
             }
-            else if (gameData.raceStatus == 12) 
+            else if (gameData.raceStatus == GameData.RACE_2) 
             {
                 gameData.countdownTime += Time.deltaTime;
                 if (gameData.countdownTime >= 1f) 
                 {
                     gameData.countdownTime = 0f;
-                    gameData.raceStatus = 13;
+                    gameData.raceStatus = GameData.RACE_1;
                     uiAmazon.BringOn1();
                 }
 
                 if(!twoFeetDown) 
                 {
-                    gameData.raceStatus = 10;
+                    gameData.raceStatus = GameData.RACE_FALSE_START;
                     uiAmazon.BringOnFalseStart();
                     elapsedFalseStartReset = 0f;
                 }
             }
-            else if (gameData.raceStatus == 13) 
+            else if (gameData.raceStatus == GameData.RACE_1) 
             {
                 gameData.countdownTime += Time.deltaTime;
                 if (gameData.countdownTime >= 1f) 
                 {
-                    gameData.raceStatus = 14;
+                    gameData.raceStatus = GameData.RACE_GO_CD;
                     uiAmazon.BringOnGo();
                     uiAmazon.ShowSpeedBar();
                     // The pistol sounds and the race time resets only on the first track piece. A
@@ -886,12 +886,12 @@ public partial class SelraRaGameScript : MonoBehaviour
 
                 if(!twoFeetDown) 
                 {
-                    gameData.raceStatus = 10;
+                    gameData.raceStatus = GameData.RACE_FALSE_START;
                     uiAmazon.BringOnFalseStart();
                     elapsedFalseStartReset = 0f;
                 }
             } 
-            else if (gameData.raceStatus == 14) 
+            else if (gameData.raceStatus == GameData.RACE_GO_CD) 
             {
                 if(!gameData.isCutScene) 
                 {
@@ -914,7 +914,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                 // Status 15 ends timing. The slow motion status is set to 3 here.
                 if(playerRMC.airborneState.raceOver) 
                 {
-                    gameData.raceStatus = 15;
+                    gameData.raceStatus = GameData.RACE_OVER;
                     gameData.sloMoStatus = 3;
                     athleteAnim.StopRunningBoy();
                 }
@@ -1347,7 +1347,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                     {
                         if(hopScotches.spikeLoweredState == 0 && hopScotches.spikeLoweredCount == 3) 
                         {
-                            gameData.raceStatus = 15;
+                            gameData.raceStatus = GameData.RACE_OVER;
                             sFX.StopAmbient();
                             FadeToShamenScene(false);
                         }
@@ -1356,18 +1356,18 @@ public partial class SelraRaGameScript : MonoBehaviour
                         hopScotches.LowerSpikeRoof();
                     }
 
-                    if (this.hopscotchMode == 0) 
+                    if (this.hopscotchMode == HopScotch.MODE_READY) 
                     {
                         this.athleteAnim.athleteAnim.Play("Skid To Stop");
                         sFX.SkidToStop();
-                        this.hopscotchMode = 1;
+                        this.hopscotchMode = HopScotch.MODE_SKIDDING_TO_STOP;
                         LeanTween.move(athleteAnimGO, stoppingPointCliff.transform.position, 0.666f);
                         gameData.isHeadingToStoppingPoint = true;
                         this.athleteAnim.isStanding = true;
                         this.athleteAnim.isHopScotch = true;
                         this.athleteAnim.hasStartedHopScotch = false;
                     }
-                    else if (this.hopscotchMode == 1) 
+                    else if (this.hopscotchMode == HopScotch.MODE_SKIDDING_TO_STOP) 
                     {
                         if (!this.athleteAnim.athleteAnim.IsPlaying("Skid To Stop")) 
                         {
@@ -1376,14 +1376,14 @@ public partial class SelraRaGameScript : MonoBehaviour
                             {
                                 this.athleteAnim.athleteAnim.Play("Stepping Stone Poised Idle");
                                 this.playerRMC.speed = 0f;
-                                this.hopscotchMode = 2;
+                                this.hopscotchMode = HopScotch.MODE_BOTH_FEET_DOWN;
 
                                 playerRMC.SlowRunner();
                                 playerRMC.targetGear = 0;
                             }
                         }
                     }
-                    else if (this.hopscotchMode == 2) 
+                    else if (this.hopscotchMode == HopScotch.MODE_BOTH_FEET_DOWN) 
                     {
                         if (!this.athleteAnim.hasStartedHopScotch) 
                         {
@@ -1397,7 +1397,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                             // MoveHopScotch fires once per hop, when the in-air clip is seen.
                             // LandedOnHopscoth fires when the landing check passes.
                             // isInMotionHopscotch keeps the two in step.
-                            if (this.hopscotchTakeOffState == 2) 
+                            if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_BOTH_FEET_JUMP_UP) 
                             {
                                 this.athleteAnim.CheckHasHoppedFromBothFeetToBothFeet();
                                 if(athleteAnim.athleteAnim.IsPlaying("Start Standing Jumps to Both Legs IN AIR")
@@ -1413,7 +1413,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                                     LandedOnHopscoth();
                                 }
                             }
-                            else if (this.hopscotchTakeOffState == 3) 
+                            else if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_LEFT_FOOT_HOP_UP) 
                             {
                                 this.athleteAnim.CheckHasHoppedFromLeftFootToBothFeet();
                                 if(athleteAnim.athleteAnim.IsPlaying("Jump from Left Leg to Both Legs IN AIR")
@@ -1426,7 +1426,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                                     LandedOnHopscoth();
                                 }
                             }
-                            else if (this.hopscotchTakeOffState == 4) 
+                            else if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_RIGHT_FOOT_HOP_UP) 
                             {
                                 this.athleteAnim.CheckHasHoppedFromRightFootToBothFeet();
                                 if(athleteAnim.athleteAnim.IsPlaying("Jump from Right Leg to Both Legs IN AIR")
@@ -1441,9 +1441,9 @@ public partial class SelraRaGameScript : MonoBehaviour
                             }
                         }
                     }
-                    else if (this.hopscotchMode == 3) 
+                    else if (this.hopscotchMode == HopScotch.MODE_LEFT_FOOT_DOWN) 
                     {
-                        if (this.hopscotchTakeOffState == 2) 
+                        if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_BOTH_FEET_JUMP_UP) 
                         {
                             this.athleteAnim.CheckHasHoppedFromBothFeetToLeftFoot();
                             if(athleteAnim.athleteAnim.IsPlaying("Start Standing Jumps to Left Leg IN AIR")
@@ -1459,7 +1459,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                                 LandedOnHopscoth();
                             }
                         }
-                        else if (this.hopscotchTakeOffState == 3) 
+                        else if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_LEFT_FOOT_HOP_UP) 
                         {
                             this.athleteAnim.CheckHasHoppedFromLeftFootToLeftFoot();
                             if(athleteAnim.athleteAnim.IsPlaying("Jump from Left Leg to Left Leg IN AIR")
@@ -1472,7 +1472,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                                 LandedOnHopscoth();
                             }
                         }
-                        else if (this.hopscotchTakeOffState == 4) 
+                        else if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_RIGHT_FOOT_HOP_UP) 
                         {
                             this.athleteAnim.CheckHasHoppedFromRightFootToLeftFoot();
                             if(athleteAnim.athleteAnim.IsPlaying("Jump from Right Leg to Left Leg IN AIR")
@@ -1486,9 +1486,9 @@ public partial class SelraRaGameScript : MonoBehaviour
                             }
                         }
                     }
-                    else if (this.hopscotchMode == 4) 
+                    else if (this.hopscotchMode == HopScotch.MODE_RIGHT_FOOT_DOWN) 
                     {
-                        if (this.hopscotchTakeOffState == 2) 
+                        if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_BOTH_FEET_JUMP_UP) 
                         {
                             this.athleteAnim.CheckHasHoppedFromBothFeetToRightFoot();
                             if(athleteAnim.athleteAnim.IsPlaying("Start Standing Jumps to Right Leg IN AIR")
@@ -1504,7 +1504,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                                 LandedOnHopscoth();
                             }
                         }
-                        else if (this.hopscotchTakeOffState == 3) 
+                        else if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_LEFT_FOOT_HOP_UP) 
                         {
                             this.athleteAnim.CheckHasHoppedFromLeftFootToRightFoot();
                             if(athleteAnim.athleteAnim.IsPlaying("Jump from Left Leg to Right Leg IN AIR")
@@ -1517,7 +1517,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                                 LandedOnHopscoth();
                             }
                         }
-                        else if (this.hopscotchTakeOffState == 4) 
+                        else if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_RIGHT_FOOT_HOP_UP) 
                         {
                             this.athleteAnim.CheckHasHoppedFromRightFootToRightFoot();
                             if(athleteAnim.athleteAnim.IsPlaying("Jump from Right Leg to Right Leg IN AIR")
@@ -1531,108 +1531,108 @@ public partial class SelraRaGameScript : MonoBehaviour
                             }
                         }
                     }
-                    else if (this.hopscotchMode == 5) 
+                    else if (this.hopscotchMode == HopScotch.MODE_DETECTED_CHECKING_LANDING) 
                     {
                         // bothFeetStatus 1 means both feet were recently down together. A
                         // single-foot landing needs that to have run out first, so a two-foot
                         // landing is not read as a one-foot one.
                         if(bothFeetStatus == 1 && !twoFeetUp && gameData.leftFootDown && gameData.rightFootDown)
                         {
-                            hopscotchMode = 6;
+                            hopscotchMode = HopScotch.MODE_LANDED_BOTH_FEET;
                             isInMotionHopscotch = false;
                         }
                         else if(bothFeetStatus == 0 && !twoFeetUp && gameData.leftFootDown && gameData.rightFootUp)
                         {
-                            hopscotchMode = 7;
+                            hopscotchMode = HopScotch.MODE_LANDED_LEFT_FOOT;
                             isInMotionHopscotch = false;
                         }
                         else if(bothFeetStatus == 0 && !twoFeetUp && gameData.rightFootDown && gameData.leftFootUp)
                         {
-                            hopscotchMode = 8;
+                            hopscotchMode = HopScotch.MODE_LANDED_RIGHT_FOOT;
                             isInMotionHopscotch = false;
                         }
                     }
-                    else if (this.hopscotchMode == 6) 
+                    else if (this.hopscotchMode == HopScotch.MODE_LANDED_BOTH_FEET) 
                     {
-                        if (this.hopscotchTakeOffState == 2) 
+                        if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_BOTH_FEET_JUMP_UP) 
                         {
                             // JumpHopCheck gets the target stance, 0 for both, 1 for left and 2
                             // for right. Its result drives both the roof and the hop animation.
-                            jumpHopCheck = JumpHopCheck(0);
+                            jumpHopCheck = JumpHopCheck(HopScotch.HOPTILE_BOTH);
                             hopScotches.SetSpikeRoof(jumpHopCheck);
                             
                             this.athleteAnim.HopFromBothFeetToBothFeet(jumpHopCheck);
                         }
-                        else if (this.hopscotchTakeOffState == 3) 
+                        else if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_LEFT_FOOT_HOP_UP) 
                         {
-                            jumpHopCheck = JumpHopCheck(0);
+                            jumpHopCheck = JumpHopCheck(HopScotch.HOPTILE_BOTH);
                             hopScotches.SetSpikeRoof(jumpHopCheck);
                             
                             this.athleteAnim.HopFromLeftFootToBothFeet(jumpHopCheck);
                         }
-                        else if (this.hopscotchTakeOffState == 4) 
+                        else if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_RIGHT_FOOT_HOP_UP) 
                         {
-                            jumpHopCheck = JumpHopCheck(0);
+                            jumpHopCheck = JumpHopCheck(HopScotch.HOPTILE_BOTH);
                             hopScotches.SetSpikeRoof(jumpHopCheck);
                             
                             this.athleteAnim.HopFromRightFootToBothFeet(jumpHopCheck);
                         }
                         // Back to square 1
-                        hopscotchMode = 2;
+                        hopscotchMode = HopScotch.MODE_BOTH_FEET_DOWN;
                     }
-                    else if (this.hopscotchMode == 7) 
+                    else if (this.hopscotchMode == HopScotch.MODE_LANDED_LEFT_FOOT) 
                     {
-                        if (this.hopscotchTakeOffState == 2) 
+                        if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_BOTH_FEET_JUMP_UP) 
                         {
-                            jumpHopCheck = JumpHopCheck(1);
+                            jumpHopCheck = JumpHopCheck(HopScotch.HOPTILE_LEFT);
                             hopScotches.SetSpikeRoof(jumpHopCheck);
                             
                             this.athleteAnim.HopFromBothFeetToLeftFoot(jumpHopCheck);
                         }
-                        else if (this.hopscotchTakeOffState == 3) 
+                        else if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_LEFT_FOOT_HOP_UP) 
                         {
-                            jumpHopCheck = JumpHopCheck(1);
+                            jumpHopCheck = JumpHopCheck(HopScotch.HOPTILE_LEFT);
                             hopScotches.SetSpikeRoof(jumpHopCheck);
                             
                             this.athleteAnim.HopFromLeftFootToLeftFoot(jumpHopCheck);
                         }
-                        else if (this.hopscotchTakeOffState == 4) 
+                        else if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_RIGHT_FOOT_HOP_UP) 
                         {
-                            jumpHopCheck = JumpHopCheck(1);
+                            jumpHopCheck = JumpHopCheck(HopScotch.HOPTILE_LEFT);
                             hopScotches.SetSpikeRoof(jumpHopCheck);
                             
                             this.athleteAnim.HopFromRightFootToLeftFoot(jumpHopCheck);
                         }
                         // Back to square 1
-                        hopscotchMode = 3;
+                        hopscotchMode = HopScotch.MODE_LEFT_FOOT_DOWN;
                     }
-                    else if (this.hopscotchMode == 8) 
+                    else if (this.hopscotchMode == HopScotch.MODE_LANDED_RIGHT_FOOT) 
                     {
-                        if (this.hopscotchTakeOffState == 2) 
+                        if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_BOTH_FEET_JUMP_UP) 
                         {
-                            jumpHopCheck = JumpHopCheck(2);
+                            jumpHopCheck = JumpHopCheck(HopScotch.HOPTILE_RIGHT);
                             hopScotches.SetSpikeRoof(jumpHopCheck);
                             
                             this.athleteAnim.HopFromBothFeetToRightFoot(jumpHopCheck);
                         }
-                        else if (this.hopscotchTakeOffState == 3) 
+                        else if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_LEFT_FOOT_HOP_UP) 
                         {
-                            jumpHopCheck = JumpHopCheck(2);
+                            jumpHopCheck = JumpHopCheck(HopScotch.HOPTILE_RIGHT);
                             hopScotches.SetSpikeRoof(jumpHopCheck);
                             
                             this.athleteAnim.HopFromLeftFootToRightFoot(jumpHopCheck);
                         }
-                        else if (this.hopscotchTakeOffState == 4) 
+                        else if (this.hopscotchTakeOffState == HopScotch.TAKE_OFF_STATE_RIGHT_FOOT_HOP_UP) 
                         {
-                            jumpHopCheck = JumpHopCheck(2);
+                            jumpHopCheck = JumpHopCheck(HopScotch.HOPTILE_RIGHT);
                             hopScotches.SetSpikeRoof(jumpHopCheck);
                             
                             this.athleteAnim.HopFromRightFootToRightFoot(jumpHopCheck);
                         }
                         // Back to square 1
-                        hopscotchMode = 4;
+                        hopscotchMode = HopScotch.MODE_RIGHT_FOOT_DOWN;
                     }
-                    else if (this.hopscotchMode == 10) 
+                    else if (this.hopscotchMode == HopScotch.MODE_FINISHED_START_RUNNING) 
                     {
                         if (this.athleteAnim.HasCompletedJumps()) 
                         {
@@ -1640,13 +1640,13 @@ public partial class SelraRaGameScript : MonoBehaviour
                             this.airborneState.isHopscotch = false;
                             this.athleteAnim.isStanding = false;
                             this.athleteAnim.isHopScotch = false;
-                            this.hopscotchMode = 0;
-                            this.hopscotchTakeOffState = 0;
+                            this.hopscotchMode = HopScotch.MODE_READY;
+                            this.hopscotchTakeOffState = HopScotch.TAKE_OFF_STATE_READY;
 
                             gameData.LaunchPlayerIntoRun(2, 3, 3, playerRMC.maxSpeed * 0.35f);
                         }
                     }
-                    else if(this.hopscotchMode == 11) 
+                    else if(this.hopscotchMode == HopScotch.MODE_FINISHED_DO_CUT_SCENE) 
                     {
                         if (this.athleteAnim.HasCompletedJumps()) 
                         {
@@ -1654,8 +1654,8 @@ public partial class SelraRaGameScript : MonoBehaviour
                             this.airborneState.isHopscotch = false;
                             this.athleteAnim.isStanding = false;
                             this.athleteAnim.isHopScotch = false;
-                            this.hopscotchMode = 0;
-                            this.hopscotchTakeOffState = 0;
+                            this.hopscotchMode = HopScotch.MODE_READY;
+                            this.hopscotchTakeOffState = HopScotch.TAKE_OFF_STATE_READY;
 
                             gameData.LaunchPlayerIntoRun(2, 3, 3, playerRMC.maxSpeed * 0.35f);
                         }
@@ -1737,7 +1737,7 @@ public partial class SelraRaGameScript : MonoBehaviour
                                 sweetspotBounce.Move();
                                 this.steppingStones.currentStone++;
                                 this.hippoBounceState = 3;
-                                this.testElapsedTime = 0f;
+                                this.hippoBounceElapsedTime = 0f;
                                 this.hippoBounces.hippoZzz[hippoBounces.currentHippo].Stop();
                                 this.hippoBounces.hippoZzz[hippoBounces.currentHippo].Clear();
                                 this.hippoBounces.hippoFart[hippoBounces.currentHippo].Play();
@@ -1749,10 +1749,10 @@ public partial class SelraRaGameScript : MonoBehaviour
                         }
                         else if (this.hippoBounceState == 3) 
                         {
-                            this.testElapsedTime += Time.deltaTime;
+                            this.hippoBounceElapsedTime += Time.deltaTime;
                             if (!this.athleteAnim.athleteAnim.IsPlaying("Bounce on the Spot")) 
                             {
-                                this.testElapsedTime = 0f;
+                                this.hippoBounceElapsedTime = 0f;
                                 this.hippoBounces.hippoRippleFast[hippoBounces.currentHippo].Play();
 
                                 this.hippoBounces.hippos[hippoBounces.currentHippo].GetComponent<HippoAnimation>().hippoAnim.Play("Bounce Repeating");
@@ -3213,32 +3213,32 @@ public partial class SelraRaGameScript : MonoBehaviour
                     || (isAutoTrigger && (hippoBounceState == 4 || hippoBounceState == 3))
                     ) 
                 && !airborneState.hasBeenHit
-                || (hopscotchMode == 3 && bothFeetStatus == 0 && twoFeetUp
-                || hopscotchMode == 4 && bothFeetStatus == 0 && twoFeetUp)
+                || (hopscotchMode == HopScotch.MODE_LEFT_FOOT_DOWN && bothFeetStatus == 0 && twoFeetUp
+                || hopscotchMode == HopScotch.MODE_RIGHT_FOOT_DOWN && bothFeetStatus == 0 && twoFeetUp)
                 ) 
                 {
-                    if (this.hopscotchMode == 2) 
+                    if (this.hopscotchMode == HopScotch.MODE_BOTH_FEET_DOWN) 
                     {
                         if (this.athleteAnim.CheckHasLanded()) 
                         {
-                            this.hopscotchMode = 5;
-                            this.hopscotchTakeOffState = 2;
+                            this.hopscotchMode = HopScotch.MODE_DETECTED_CHECKING_LANDING;
+                            this.hopscotchTakeOffState = HopScotch.TAKE_OFF_STATE_BOTH_FEET_JUMP_UP;
                         }
                     }
-                    else if (this.hopscotchMode == 3) 
+                    else if (this.hopscotchMode == HopScotch.MODE_LEFT_FOOT_DOWN) 
                     {
                         if (this.athleteAnim.CheckHasLanded()) 
                         {
-                            this.hopscotchMode = 5;
-                            this.hopscotchTakeOffState = 3;
+                            this.hopscotchMode = HopScotch.MODE_DETECTED_CHECKING_LANDING;
+                            this.hopscotchTakeOffState = HopScotch.TAKE_OFF_STATE_LEFT_FOOT_HOP_UP;
                         }
                     }
-                    else if (this.hopscotchMode == 4) 
+                    else if (this.hopscotchMode == HopScotch.MODE_RIGHT_FOOT_DOWN) 
                     {   
                         if (this.athleteAnim.CheckHasLanded()) 
                         {
-                            this.hopscotchMode = 5;
-                            this.hopscotchTakeOffState = 4;
+                            this.hopscotchMode = HopScotch.MODE_DETECTED_CHECKING_LANDING;
+                            this.hopscotchTakeOffState = HopScotch.TAKE_OFF_STATE_RIGHT_FOOT_HOP_UP;
                         }
                     }
                     else if (this.airborneState.isInJumpZone) 
@@ -3593,14 +3593,14 @@ public partial class SelraRaGameScript : MonoBehaviour
             }
 
             // Input is read only from the countdown until the finish, status 11 to 15.
-            if (gameData.raceStatus >= 11 && gameData.raceStatus <= 15) 
+            if (gameData.raceStatus >= GameData.RACE_3 && gameData.raceStatus <= GameData.RACE_OVER) 
             {
                 CheckGarnorenMatForInput();
                 CheckKeyboardForInput();
             }
             // The running speed shown is from gear. Slide tiles show 5 on the bar, but the
             // animation gets the real value, because currentAnim is set before the override.
-            if (gameData.raceStatus > 11 && !gameData.isHeadingToStoppingPoint) 
+            if (gameData.raceStatus > GameData.RACE_3 && !gameData.isHeadingToStoppingPoint) 
             {
                 int animSpeed = playerRMC.CalculateAnimSpeed();
                 athleteAnim.currentAnim = animSpeed;

@@ -256,9 +256,9 @@ public partial class SelraRaGameScript : MonoBehaviour
             // carry a CoinTileStore, or GetComponent returns null and this throws.
             if (finishLineTileReached)
             {
-                GameObject[] coinEnabled = trackLoopsALL[i].GetComponent<CoinTileStore>().coinTileGO;
+                GameObject[] tileCoins = trackLoopsALL[i].GetComponent<CoinTileStore>().coinTileGO;
 
-                foreach (GameObject go in coinEnabled)
+                foreach (GameObject go in tileCoins)
                 {
                     go.SetActive(false);
                 }

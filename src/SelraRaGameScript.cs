@@ -123,7 +123,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 
 	public	bool isAutoTrigger;
 
-	float testElapsedTime;
+	float hippoBounceElapsedTime;
 	public	Vector3 hitWaterCamPosition;
 	
 	public	ParticleSystem	waterSplashPS;
@@ -431,7 +431,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 	void Start(){ 
 		maxMusicVolume = PlayerProfiles.GetMusicVolume();
 
-		Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// Both loading-circle clips go on layer 3 and play once. The circle object starts hidden.
 		loadingCircleAnim["Close"].layer = 3; 
@@ -798,7 +798,7 @@ public partial class SelraRaGameScript : MonoBehaviour {
 		
 		gameData.raceCompleted = false;
 		// Sets the race status code and countdown to their starting values.
-		gameData.raceStatus = 11;
+		gameData.raceStatus = GameData.RACE_3;
 		gameData.countdownTime = 0;
 
 		gameData.raceTime = 0;

@@ -281,11 +281,11 @@ public class UIAmazon : MonoBehaviour {
             }
         }
 
-        if (gameData.raceStatus == 11) {
+        if (gameData.raceStatus == GameData.RACE_3) {
             SetRaceTimeDisplay ();
         }
 
-        if (gameData.raceStatus == 14) {
+        if (gameData.raceStatus == GameData.RACE_GO_CD) {
             if (gameData.fadeOutShamenState < 3) {
                 moveMarkerBarsRoute ();
             }

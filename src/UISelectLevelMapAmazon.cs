@@ -499,23 +499,23 @@ public class UISelectLevelMapAmazon : MonoBehaviour {
 			
 			// When no drag is active, the position is still clamped every frame, so a move started
 			// elsewhere cannot leave the map outside its bounds.
-			float botPosX = levelSelectParentGO.transform.position.x;
+			float mapPosX = levelSelectParentGO.transform.position.x;
 			
-			if(botPosX >= selectEventColumnGO[0].transform.position.x){
-				botPosX = selectEventColumnGO[0].transform.position.x;
-			}else if(botPosX <= selectEventColumnGO[8].transform.position.x){
-				botPosX = selectEventColumnGO[8].transform.position.x;
+			if(mapPosX >= selectEventColumnGO[0].transform.position.x){
+				mapPosX = selectEventColumnGO[0].transform.position.x;
+			}else if(mapPosX <= selectEventColumnGO[8].transform.position.x){
+				mapPosX = selectEventColumnGO[8].transform.position.x;
 			}
 			
-			float botPosY = levelSelectParentGO.transform.position.y;
+			float mapPosY = levelSelectParentGO.transform.position.y;
 			
-			if(botPosY >= selectEventRowGO[4].transform.position.y){
-				botPosY = selectEventRowGO[4].transform.position.y;
-			}else if(botPosY <= selectEventRowGO[0].transform.position.y){
-				botPosY = selectEventRowGO[0].transform.position.y;
+			if(mapPosY >= selectEventRowGO[4].transform.position.y){
+				mapPosY = selectEventRowGO[4].transform.position.y;
+			}else if(mapPosY <= selectEventRowGO[0].transform.position.y){
+				mapPosY = selectEventRowGO[0].transform.position.y;
 			}
 			
-			levelSelectParentGO.transform.position = new Vector3(botPosX, botPosY, levelSelectParentGO.transform.position.z);
+			levelSelectParentGO.transform.position = new Vector3(mapPosX, mapPosY, levelSelectParentGO.transform.position.z);
 		}
 		
 		// Only one pulse is watched at a time: a new tap overwrites selectedEvent, so the earlier

@@ -97,20 +97,20 @@ public class UISelectMode : MonoBehaviour {
             // Amazon Courses
             for (int i = 1; i <= NUM_LEVELS; i++) {
                 float bestTimeRecorded = 0.0f;
-                int minutes;
+                int parSeconds;
 
                 if (isZombieWorld) {
                     levelCourseTitleTextMesh[i - 1].text = languageText.courseNameZombie[i - 1];
                     bestTimeRecorded = PlayerProfiles.GetBestZombieCourseTime(i);
                     bestNameOfPlayer = PlayerProfiles.GetBestZombieCourseName(i);
-                    // The par value holds whole seconds, despite the variable name. It is compared
-                    // directly against the recorded time in SetLevelRanking.
-                    minutes = bestRankingZombieTimes[i - 1];
+                    // The par value holds whole seconds. It is compared directly against the
+                    // recorded time in SetLevelRanking.
+                    parSeconds = bestRankingZombieTimes[i - 1];
                 } else {
                     levelCourseTitleTextMesh[i - 1].text = languageText.courseNameAmazon[i - 1];
                     bestTimeRecorded = PlayerProfiles.GetBestAmazonCourseTime(i);
                     bestNameOfPlayer = PlayerProfiles.GetBestAmazonCourseName(i);
-                    minutes = bestRankingAmazonTimes[i - 1];
+                    parSeconds = bestRankingAmazonTimes[i - 1];
                 }
 
                 // A recorded time of zero or less means no finished run, so placeholders replace
@@ -136,14 +136,14 @@ public class UISelectMode : MonoBehaviour {
                     // Example: 83.47 gives s = 83, so 1 minute 23 seconds, and 8347 % 100 = 47,
                     // shown as "1:23:47". Truncation, not rounding, is used throughout.
                     int s = (int)bestTimeRecorded;
-                    int tmMinute = (int)s / 60; //minutes
-                    int tmSecond = (int)s % 60; //seconds
-                    float tmMillisecond = bestTimeRecorded * 100; //milli-seconds
-                    tmMillisecond = (int)(tmMillisecond % 100);
+                    int tmMinute = s / 60; //minutes
+                    int tmSecond = s % 60; //seconds
+                    float tmHundredths = bestTimeRecorded * 100; //hundredths
+                    tmHundredths = (int)(tmHundredths % 100);
 
-                    levelTimeTextMesh[i - 1].text = string.Format("{0:0}:{1:00}:{2:00}", tmMinute, tmSecond, tmMillisecond);
+                    levelTimeTextMesh[i - 1].text = string.Format("{0:0}:{1:00}:{2:00}", tmMinute, tmSecond, tmHundredths);
                     levelNameTextMesh[i - 1].text = bestNameOfPlayer;
-                    SetLevelRanking(i - 1, bestTimeRecorded, minutes);
+                    SetLevelRanking(i - 1, bestTimeRecorded, parSeconds);
 
                     levelLock[i - 1].SetActive(false);
                 }
@@ -155,11 +155,11 @@ public class UISelectMode : MonoBehaviour {
                 // zombie UI arrays and bestRankingZombieTimes need 21 entries.
                 for (int i = 17; i <= 21; i++) {
                     float bestTimeRecorded = 0.0f;
-                    int minutes;
+                    int parSeconds;
                     levelCourseTitleTextMesh[i - 1].text = languageText.courseNameZombie[i - 1];
                     bestTimeRecorded = PlayerProfiles.GetBestZombieCourseTime(i);
                     bestNameOfPlayer = PlayerProfiles.GetBestZombieCourseName(i);
-                    minutes = bestRankingZombieTimes[i - 1];
+                    parSeconds = bestRankingZombieTimes[i - 1];
 
                     if (bestTimeRecorded <= 0) {
                         print("no time set for this course");
@@ -170,15 +170,15 @@ public class UISelectMode : MonoBehaviour {
                         levelRank[i - 1].Clear();
                     } else {
                         int s = (int)bestTimeRecorded;
-                        int tmMinute = (int)s / 60; //minutes
-                        int tmSecond = (int)s % 60; //seconds
-                        float tmMillisecond = bestTimeRecorded * 100; //milli-seconds
-                        tmMillisecond = (int)(tmMillisecond % 100);
+                        int tmMinute = s / 60; //minutes
+                        int tmSecond = s % 60; //seconds
+                        float tmHundredths = bestTimeRecorded * 100; //hundredths
+                        tmHundredths = (int)(tmHundredths % 100);
 
-                        levelTimeTextMesh[i - 1].text = string.Format("{0:0}:{1:00}:{2:00}", tmMinute, tmSecond, tmMillisecond);
+                        levelTimeTextMesh[i - 1].text = string.Format("{0:0}:{1:00}:{2:00}", tmMinute, tmSecond, tmHundredths);
 
                         levelNameTextMesh[i - 1].text = bestNameOfPlayer;
-                        SetLevelRanking(i - 1, bestTimeRecorded, minutes);
+                        SetLevelRanking(i - 1, bestTimeRecorded, parSeconds);
                     }
 
                     // Unlike courses 1 to 16, these extra courses are unlocked whether or not a
@@ -206,17 +206,17 @@ public class UISelectMode : MonoBehaviour {
     /// gives 0, 74 gives 1, 84 gives 2, and 85 gives 3.
     /// </summary>
     private void SetLevelRanking(int argLevel, float argPlayerRaceTime, int argBestLevelTime) {
-        int argRank = 3;
+        int rank = Rank.RANK_D;
 
         if(argPlayerRaceTime < argBestLevelTime + 3) {
-            argRank = 0;
+            rank = Rank.RANK_A;
         } else if( argPlayerRaceTime < argBestLevelTime + 10 ) {
-            argRank = 1;
+            rank = Rank.RANK_B;
         } else if (argPlayerRaceTime < argBestLevelTime + 20) {
-            argRank = 2;
+            rank = Rank.RANK_C;
         }
 
-        levelRank[argLevel].SetRank(argRank);
+        levelRank[argLevel].SetRank(rank);
         
     }
 
@@ -628,7 +628,7 @@ public class UISelectMode : MonoBehaviour {
         selectEventBtnGO[0].GetComponent<BlindScaleProfile>().Pulse();
         selectEventBtnGO[0].GetComponent<Button>().enabled = false;
         TurnOffUICanvas();
-        PlayerProfiles.SetMode(2);
+        PlayerProfiles.SetMode(PlayerProfiles.MODE_EVENT);
     }
 
     /// <summary>
@@ -664,7 +664,7 @@ public class UISelectMode : MonoBehaviour {
                 selectEventBtnGO[1].GetComponent<Button>().enabled = false;
                 amazonLS.currentCourseLevel = 1;
                 PlayerProfiles.SetPlayerCurrentRaceCourse(amazonLS.currentPlayerProfile, amazonLS.currentCourseLevel);
-                PlayerProfiles.SetMode(1);
+                PlayerProfiles.SetMode(PlayerProfiles.MODE_STORY);
                 PlayerProfiles.ClearStoryZombieLevels();
                 TurnOffUICanvas();
             } else {
@@ -696,7 +696,7 @@ public class UISelectMode : MonoBehaviour {
                 selectEventBtnGO[1].GetComponent<Button>().enabled = false;
                 amazonLS.currentCourseLevel = 1;
                 PlayerProfiles.SetPlayerCurrentRaceCourse(amazonLS.currentPlayerProfile, amazonLS.currentCourseLevel);
-                PlayerProfiles.SetMode(1);
+                PlayerProfiles.SetMode(PlayerProfiles.MODE_STORY);
                 PlayerProfiles.ClearStoryLevels();
                 TurnOffUICanvas();
             } else {
@@ -743,8 +743,8 @@ public class UISelectMode : MonoBehaviour {
         _continueButton.gameObject.SetActive(true);
         _restartButton.gameObject.SetActive(true);
 
-        _continueText.text = languageText.gameButtonMsgText[21];
-        _restartText.text = languageText.gameButtonMsgText[1];
+        _continueText.text = languageText.gameButtonMsgText[LanguageText.CONTINUE];
+        _restartText.text = languageText.gameButtonMsgText[LanguageText.RESTART];
 
         _centerPanelAnim.SetTrigger("Show");
     }
@@ -768,7 +768,7 @@ public class UISelectMode : MonoBehaviour {
         selectedEvent = 50;
         _continueButton.GetComponent<UguiActions>().Pulse(0.0f);
         _continueButton.enabled = false;
-        PlayerProfiles.SetMode(1);
+        PlayerProfiles.SetMode(PlayerProfiles.MODE_STORY);
         CloseCenterPopup();
         TurnOffUICanvas();
     }
@@ -787,7 +787,7 @@ public class UISelectMode : MonoBehaviour {
         _restartButton.enabled = false;
         amazonLS.currentCourseLevel = 1;
         PlayerProfiles.SetPlayerCurrentRaceCourse(amazonLS.currentPlayerProfile, amazonLS.currentCourseLevel);
-        PlayerProfiles.SetMode(1);
+        PlayerProfiles.SetMode(PlayerProfiles.MODE_STORY);
         if (isZombieWorld) {
             PlayerProfiles.ClearStoryZombieLevels();
         } else {
