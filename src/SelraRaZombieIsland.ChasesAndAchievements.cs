@@ -299,37 +299,37 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 	void TakeAStepRight()
 	{
 		// Compass 1 steps +x, 3 steps -x, 0 steps +z and 2 steps -z, always 0.8 units. Any other
-		// value leaves p1 at the world origin.
-		Vector3 p1 = new Vector3(0f, 0f, 0f);
+		// value leaves newStepPos at the world origin.
+		Vector3 newStepPos = new Vector3(0f, 0f, 0f);
 		if(currentRaceCompassDirection == 1)
 		{
-			p1 = new Vector3(athleteAnimGO.transform.position.x + 0.8f, runnerRB.transform.position.y, 
+			newStepPos = new Vector3(athleteAnimGO.transform.position.x + 0.8f, runnerRB.transform.position.y, 
 				runnerRB.transform.position.z);
 		}
 		else if(currentRaceCompassDirection == 3)
 		{
-			p1 = new Vector3(athleteAnimGO.transform.position.x - 0.8f, runnerRB.transform.position.y, 
+			newStepPos = new Vector3(athleteAnimGO.transform.position.x - 0.8f, runnerRB.transform.position.y, 
 				runnerRB.transform.position.z);
 		}
 		else if(currentRaceCompassDirection == 0)
 		{
-			p1 = new Vector3(runnerRB.transform.position.x, 
+			newStepPos = new Vector3(runnerRB.transform.position.x, 
 				runnerRB.transform.position.y, 
 				athleteAnimGO.transform.position.z + 0.8f);
 		}
 		else if(currentRaceCompassDirection == 2)
 		{
-			p1 = new Vector3(runnerRB.transform.position.x, 
+			newStepPos = new Vector3(runnerRB.transform.position.x, 
 				runnerRB.transform.position.y, 
 				athleteAnimGO.transform.position.z - 0.8f);
 		}
 		
-		LeanTween.move (athleteAnimGO, p1, 0.75f);
+		LeanTween.move (athleteAnimGO, newStepPos, 0.75f);
 
-		// The tween has not moved the object yet, so this adds the full distance to p1. That
+		// The tween has not moved the object yet, so this adds the full distance to newStepPos. That
 		// includes any gap on the other axes, which are snapped to runnerRB.
-		uiAmazon.distanceTravelled += Vector3.Distance(athleteAnimGO.transform.position, p1);
-		uiAmazon.tileDistanceTravelled += Vector3.Distance(athleteAnimGO.transform.position, p1);
+		uiAmazon.distanceTravelled += Vector3.Distance(athleteAnimGO.transform.position, newStepPos);
+		uiAmazon.tileDistanceTravelled += Vector3.Distance(athleteAnimGO.transform.position, newStepPos);
 
 		athleteAnim.athleteAnim.Play("Balancing Walk Right First");
 		athleteAnim.athleteAnim.PlayQueued("Balancing Idle Static on Left");
@@ -707,7 +707,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 					runOnSpotDustGO.SetActive(false);
 					EndOfCutSceneCombineGo();
 					twoFeetDown = true;
-					gameData.raceStatus = 13;
+					gameData.raceStatus = GameData.RACE_1;
 					gameData.countdownTime = 1f;
 					
 					airborneState.isCombine = true;
@@ -725,7 +725,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 						// Random.Range with ints excludes the max, so this gives 1 to 3.
 						athleteAnim.chaseAnimCount = Random.Range (1, 4);
 						
-						combineMC.runStatus = 1;
+						combineMC.runStatus = CombineMoveControl.RUN_START;
 						airborneState.toSlowDown = false;
 						athleteAnim.isStanding = false;
 						athleteAnim.getSet = 0;
@@ -801,7 +801,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 					runOnSpotDustGO.SetActive(false);
 					EndOfCutSceneGiantGo();
 					twoFeetDown = true;
-					gameData.raceStatus = 13;
+					gameData.raceStatus = GameData.RACE_1;
 					gameData.countdownTime = 1f;
 					
 					airborneState.isGiant = true;
@@ -810,7 +810,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 					athleteAnim.isBeingChased = true;
 					athleteAnim.chaseAnimCount = Random.Range (1, 4);
 					
-					giantMC.runStatus = 1;
+					giantMC.runStatus = GiantMoveControl.RUN_START;
 					airborneState.toSlowDown = false;
 					athleteAnim.isStanding = false;
 					athleteAnim.getSet = 0;
@@ -979,7 +979,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 	void MightyGymEffect()
 	{
 		Color planeColor;
-		if(isMightyGymEffectStatus == 1)
+		if(mightyGymEffectStatus == 1)
 		{
 			// fade the white plane in, then start the tube
 			alphaValuePlane += Time.deltaTime * 2f;
@@ -987,13 +987,13 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 			if(alphaValuePlane >= 1f)
 			{
 				alphaValuePlane = 1f;
-				isMightyGymEffectStatus = 2;
+				mightyGymEffectStatus = 2;
 				hyperspaceTubeGO.SetActive(true);
 				sFX.PowerUp();
 			}
 			whitoutGO.GetComponent<Renderer>().material.color = planeColor;
 		}
-		else if(isMightyGymEffectStatus == 2)
+		else if(mightyGymEffectStatus == 2)
 		{
 			// fade the white plane out while the tube shows
 			alphaValuePlane -= Time.deltaTime * 2f;
@@ -1005,7 +1005,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 			planeColor = new Color(255f, 255f, 255f, alphaValuePlane);
 			whitoutGO.GetComponent<Renderer>().material.color = planeColor;
 		}
-		else if(isMightyGymEffectStatus == 3)
+		else if(mightyGymEffectStatus == 3)
 		{
 			// fade the white plane in again, then hide the tube
 			alphaValuePlane += Time.deltaTime * 2f;
@@ -1014,13 +1014,13 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 			if(alphaValuePlane >= 1f)
 			{
 				alphaValuePlane = 1f;
-				isMightyGymEffectStatus = 4;
+				mightyGymEffectStatus = 4;
 				hyperspaceTubeGO.SetActive(false);
 				// Clears the athlete's effect flag at full white, hidden behind the plane.
 				athleteAnim.isMightyGymEffect = false;
 			}
 		}
-		else if(isMightyGymEffectStatus == 4)
+		else if(mightyGymEffectStatus == 4)
 		{
 			// fade the white plane out and finish
 			alphaValuePlane -= Time.deltaTime * 2f;
@@ -1033,7 +1033,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 			if(alphaValuePlane <= 0f)
 			{
 				alphaValuePlane = 0f;
-				isMightyGymEffectStatus = 0;
+				mightyGymEffectStatus = 0;
 			}
 		}
 	}

@@ -22,7 +22,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour
     /// </summary>
     void CheckEncouragementPopup()
     {
-        if(gameData.raceStatus < 15 && !isOutOfTime)
+        if(gameData.raceStatus < GameData.RACE_OVER && !isOutOfTime)
         {
             uiAmazon.elapsedTimePopup += Time.deltaTime;
             if(uiAmazon.elapsedTimePopup >= 6.0f)
@@ -429,7 +429,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour
         gameData.raceCompleted = false;
         // A status of 11 is below the cutoff of 15 in CheckEncouragementPopup, so popup timing can
         // begin after a reset.
-        gameData.raceStatus = 11;
+        gameData.raceStatus = GameData.RACE_3;
         gameData.countdownTime = 0.0f;
         gameData.raceTime = 0.0f;
       
@@ -438,7 +438,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 
         athleteAnim.setFinishAnims = false;
       
-        isMightyGymEffectStatus = 0;
+        mightyGymEffectStatus = 0;
         elapsedTimeWhiteZone = 0.0f;
         alphaValuePlane = 0.0f;
 

@@ -272,7 +272,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 			uiAmazon.BringOnFeet();
 			uiAmazon.BringOnMightyEffect();
 			uiAmazon.BringOffArrows();
-			isMightyGymEffectStatus = 3;
+			mightyGymEffectStatus = 3;
 			playerRMC.maxSpeed = 15;
 			playerRMC.autoSprint = false;
 			GetRunningAfterAction();
@@ -450,12 +450,12 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 		}
 		
 		if (airborneState.isGemCollected) {
-			int gemCount = 10;
+			int gemCoinValue = 10;
 			// A gem is worth 10 coins. All four counters are set from the 50000 counter plus 10,
 			// for example 4990 + 10 = 5000.
-			int newCoinCount = coins50000.achievementValue + gemCount;
+			int newCoinCount = coins50000.achievementValue + gemCoinValue;
 			sFX.PickupGem();
-			coinCount += gemCount;
+			coinCount += gemCoinValue;
 			PlayerProfiles.SetCoinCount(gameData.currentPlayerProfile, coinCount);
 			coinData.text = coinCount.ToString ();
 			coinDataAnimator.SetTrigger("Pulse");
@@ -517,7 +517,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour {
 	}
 	
 	private void CheckForHit() {
-		if (gameData.raceStatus > 11) { // Don't allow timer for tutorials.				
+		if (gameData.raceStatus > GameData.RACE_3) { // Don't allow timer for tutorials.				
 			// hasBeenHit latches: one hit costs coins once, until the hit flags listed below have
 			// all cleared.
 			if (!hasBeenHit) {

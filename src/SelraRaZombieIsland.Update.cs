@@ -364,8 +364,8 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 				// The gap between squeaks shrinks as the player speeds up. With max 15 and speed 5
 				// it is 1.0 second; at full speed it is 0, so a squeak plays every time the sound
 				// source is free.
-				tricycleWaitElapsedTime = (playerRMC.maxSpeed - playerRMC.speed) * 0.1f;
-				if (tricycleElapsedTime >= tricycleWaitElapsedTime)
+				tricycleSqueakInterval = (playerRMC.maxSpeed - playerRMC.speed) * 0.1f;
+				if (tricycleElapsedTime >= tricycleSqueakInterval)
 				{
 					// The squeak timer resets only when a squeak actually plays. While the source
 					// is busy it keeps trying every frame.
@@ -413,12 +413,12 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 			
 			// Race status 10 is a false start. After 2 seconds the runner and world are reset and
 			// the countdown starts again at status 11.
-			if (gameData.raceStatus == 10)
+			if (gameData.raceStatus == GameData.RACE_FALSE_START)
 			{
 				elapsedFalseStartReset += Time.deltaTime;
 				if (elapsedFalseStartReset > 2f)
 				{
-					gameData.raceStatus = 11;
+					gameData.raceStatus = GameData.RACE_3;
 					Reset();
 					ResetWorld();
 				}
@@ -429,13 +429,13 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 			if (airborneState.doReset == true)
 			{
 				airborneState.doReset = false;
-				gameData.raceStatus = 11;
+				gameData.raceStatus = GameData.RACE_3;
 				Reset();
 				ResetWorld();
 			}
 			
 			//==>Trike Rotation Handling
-			if (gameData.raceStatus == 14)
+			if (gameData.raceStatus == GameData.RACE_GO_CD)
 			{
 				// Tricycle turn states for each side: 1 means a turn was requested, 2 means the
 				// turn clip is playing with a tilt, 3 means it is playing in reverse back to
@@ -537,7 +537,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 			
 			
 			// Snowboarding, boxring left, right
-			if (gameData.raceStatus == 14 && ((isSnowboardRacing == true || isBoxcartRacing == true) && (gameData.currentRaceTrackOn == 30 || gameData.currentRaceTrackOn == 31 || gameData.currentRaceTrackOn == 32 || gameData.currentRaceTrackOn == 88 || gameData.currentRaceTrackOn == 89 || gameData.currentRaceTrackOn == 126 || gameData.currentRaceTrackOn == 127 || gameData.currentRaceTrackOn == 128 || gameData.currentRaceTrackOn == 129 || gameData.currentRaceTrackOn == 130)) || (gameData.raceStatus == 14 && (gameData.currentRaceTrackOn == 112 || gameData.currentRaceTrackOn == 113 || gameData.currentRaceTrackOn == 114 || gameData.currentRaceTrackOn == 111)))
+			if (gameData.raceStatus == GameData.RACE_GO_CD && ((isSnowboardRacing == true || isBoxcartRacing == true) && (gameData.currentRaceTrackOn == 30 || gameData.currentRaceTrackOn == 31 || gameData.currentRaceTrackOn == 32 || gameData.currentRaceTrackOn == 88 || gameData.currentRaceTrackOn == 89 || gameData.currentRaceTrackOn == 126 || gameData.currentRaceTrackOn == 127 || gameData.currentRaceTrackOn == 128 || gameData.currentRaceTrackOn == 129 || gameData.currentRaceTrackOn == 130)) || (gameData.raceStatus == GameData.RACE_GO_CD && (gameData.currentRaceTrackOn == 112 || gameData.currentRaceTrackOn == 113 || gameData.currentRaceTrackOn == 114 || gameData.currentRaceTrackOn == 111)))
 			{
 				// changeLaneQueue is a one-shot flag. The tween target is the lane offset from
 				// trackCurrent[1], and its sign and axis depend on which way the track faces.
@@ -804,7 +804,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 			if (playerRMC.airborneState.isMightyGymEffect == true)
 			{
 				playerRMC.airborneState.isMightyGymEffect = false;
-				isMightyGymEffectStatus = 1;
+				mightyGymEffectStatus = 1;
 				if (gameData.isSprinting == 0)
 				{
 					gameData.isSprinting = 1;
@@ -855,7 +855,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 				hoardesMC.lastFoot = 1;
 				hoardesMC.isWalkingHoards[0] = true;
 				athleteAnim.isBeingChased = true;
-				hoardesMC.runStatus = 1;
+				hoardesMC.runStatus = GiantMoveControl.RUN_START;
 				// The horde starts at half the player's speed and is placed on track waypoint 3.
 				hoardesMC.speed = playerRMC.speed*0.5f;
 				airborneState.isGiant = true;	
@@ -928,7 +928,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 							hoardesMC.lastFoot = 1;
 							hoardesMC.isWalkingHoards[0] = true;
 							athleteAnim.isBeingChased = true;
-							hoardesMC.runStatus = 1;
+							hoardesMC.runStatus = GiantMoveControl.RUN_START;
 							hoardesMC.speed = playerRMC.speed*0.5f;
 							airborneState.isGiant = true;
 							hoardesGO.transform.position = trackWayPoint.waypoints[3].transform.position;
@@ -1307,7 +1307,7 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 			}
 			
 			//*==>START RACE SEQ
-			if (gameData.raceStatus == 11) // START RACE PRESS BUTTONS IN TIME SEQUENCE
+			if (gameData.raceStatus == GameData.RACE_3) // START RACE PRESS BUTTONS IN TIME SEQUENCE
 			{
 				if (twoFeetDown == true)
 				{
@@ -1325,36 +1325,36 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 					if (gameData.countdownTime >= 1f)
 					{
 						gameData.countdownTime = 0f;
-						gameData.raceStatus = 12;
+						gameData.raceStatus = GameData.RACE_2;
 						uiAmazon.BringOn2();
 					}
 				} else {
 					gameData.countdownTime = 0f;
 				}
 			} else {
-				if (gameData.raceStatus == 12)
+				if (gameData.raceStatus == GameData.RACE_2)
 				{
 					gameData.countdownTime += Time.deltaTime;
 					if (gameData.countdownTime >= 1f)
 					{
 						gameData.countdownTime = 0f;
-						gameData.raceStatus = 13;
+						gameData.raceStatus = GameData.RACE_1;
 						uiAmazon.BringOn1();
 					}
 					
 					if (twoFeetDown == false)
 					{
-						gameData.raceStatus = 10;
+						gameData.raceStatus = GameData.RACE_FALSE_START;
 						uiAmazon.BringOnFalseStart();
 						elapsedFalseStartReset = 0f;
 					}
 				} else {
-					if (gameData.raceStatus == 13)
+					if (gameData.raceStatus == GameData.RACE_1)
 					{
 						gameData.countdownTime += Time.deltaTime;
 						if (gameData.countdownTime >= 1f)
 						{
-							gameData.raceStatus = 14;
+							gameData.raceStatus = GameData.RACE_GO_CD;
 							uiAmazon.BringOnGo();
 							uiAmazon.speedBar.ShowSpeedBar();
 							// The starter pistol and race-time reset happen only on the first
@@ -1385,19 +1385,19 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 						
 						if (twoFeetDown == false)
 						{
-							gameData.raceStatus = 10;
+							gameData.raceStatus = GameData.RACE_FALSE_START;
 							uiAmazon.BringOnFalseStart();
 							elapsedFalseStartReset = 0f;
 						}
 					} else {
-						if (gameData.raceStatus == 14)
+						if (gameData.raceStatus == GameData.RACE_GO_CD)
 						{
 							// The race time counts only at status 14. It stops at status 15 when
 							// the finish flag is set.
 							gameData.raceTime += Time.deltaTime;
 							if (playerRMC.airborneState.raceOver == true)
 							{
-								gameData.raceStatus = 15;
+								gameData.raceStatus = GameData.RACE_OVER;
 								gameData.sloMoStatus = 3;
 								athleteAnim.StopRunningBoy();
 							}
@@ -2466,13 +2466,13 @@ public partial class SelraRaZombieIsland : MonoBehaviour
 	
 			// Mat and keyboard input are read only from the countdown through to the finish
 			// (statuses 11 to 15).
-			if (gameData.raceStatus >= 11 && gameData.raceStatus <= 15)
+			if (gameData.raceStatus >= GameData.RACE_3 && gameData.raceStatus <= GameData.RACE_OVER)
 			{
 				CheckGarnorenMatForInput();
 				CheckKeyboardForInput();
 			}
 			
-			if (gameData.raceStatus > 11 && gameData.isHeadingToStoppingPoint == false)
+			if (gameData.raceStatus > GameData.RACE_3 && gameData.isHeadingToStoppingPoint == false)
 			{	
 				int animQuantum = playerRMC.CalculateAnimSpeed();
 				athleteAnim.currentAnim = animQuantum;

@@ -224,7 +224,7 @@ public AchievementManager achievementManager;
 	public GameObject coinPosGO;
 	public GameObject coinPrefabGO;
 
-	private int isMightyGymEffectStatus;
+	private int mightyGymEffectStatus;
 	private float elapsedTimeWhiteZone;
 	private float alphaValuePlane;
 	private float elapsedTimeCoin;
@@ -399,7 +399,7 @@ public AchievementManager achievementManager;
 	public Canvas uiCanvas;
 	
 	private float tricycleElapsedTime;
-	private float tricycleWaitElapsedTime;
+	private float tricycleSqueakInterval;
 	
 	//** TRAILS 
 	private bool isSwoosh;
@@ -562,7 +562,7 @@ public AchievementManager achievementManager;
 	void Start()
 	{
 		// set sleep timeout
-		Screen.sleepTimeout = (int) SleepTimeout.NeverSleep;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
 		// set the language of the UI based off of PlayerProfiles
 		language.SetUpLanguage();
@@ -677,7 +677,7 @@ public AchievementManager achievementManager;
 
 		// **** NEW CHARACTER CUSTOMIZATION CODE ===============================
 		int skinId = PlayerProfiles.GetSkinId(gameData.currentPlayerProfile);
-		int gid = PlayerProfiles.GetGender(gameData.currentPlayerProfile);
+		int genderId = PlayerProfiles.GetGender(gameData.currentPlayerProfile);
 		int topid = PlayerProfiles.GetTopId(gameData.currentPlayerProfile);
 		int shortsid = PlayerProfiles.GetShortsId(gameData.currentPlayerProfile);
 		int shoesid = PlayerProfiles.GetShoesId(gameData.currentPlayerProfile);
@@ -689,11 +689,11 @@ public AchievementManager achievementManager;
 		int hatid = PlayerProfiles.GetHatId(gameData.currentPlayerProfile);
 		
 		runnerOutfit.SetEyeCol(eyesid);
-		runnerOutfit.currentGender = gid;
+		runnerOutfit.currentGender = genderId;
 		
 		runnerOutfit.SetSkin(skinId);
 
-		runnerOutfit.ActiveGender(gid);
+		runnerOutfit.ActiveGender(genderId);
 		runnerOutfit.PutOnShorts(shortsid);
 		runnerOutfit.PutOnTop(topid);
 		runnerOutfit.PutOnShoes(shoesid);
@@ -802,11 +802,11 @@ public AchievementManager achievementManager;
 
 		// Outro scene player outfit
 		outroScenePlayerOutfit.SetEyeCol(eyesid);
-		outroScenePlayerOutfit.currentGender = gid;
+		outroScenePlayerOutfit.currentGender = genderId;
 
 		outroScenePlayerOutfit.SetSkin(skinId);
 
-		outroScenePlayerOutfit.ActiveGender(gid);
+		outroScenePlayerOutfit.ActiveGender(genderId);
 		outroScenePlayerOutfit.PutOnShorts(shortsid);
 		outroScenePlayerOutfit.PutOnTop(topid);
 		outroScenePlayerOutfit.PutOnShoes(shoesid);

@@ -740,16 +740,16 @@ public class UIZombie : MonoBehaviour
 		/// </summary>
 		private void SetRaceTimeDisplay()
 		{
-			float elapsedTime = courseData.course.levelCompleteTime[gameData.currentCourseLevel -1] - gameData.raceTime;
+			float timeRemaining = courseData.course.levelCompleteTime[gameData.currentCourseLevel -1] - gameData.raceTime;
 			// Worked example: 95.37 left gives 95 whole seconds, 1 minute and 35 seconds, and 9537
 			// % 100 = 37 hundredths, shown as "1:35:37". The last field is hundredths, not
 			// milliseconds.
-			int intTime = (int)elapsedTime;
-			int alltoMinutes = (int)(intTime/60);
+			int intTime = (int)timeRemaining;
+			int minutes = intTime/60;
 			int seconds = intTime % 60;
-			float allMilliseconds = elapsedTime * 100;
-			allMilliseconds = (int)(allMilliseconds % 100);
-			timeData.text = string.Format("{0:0}:{1:00}:{2:00}", alltoMinutes, seconds, allMilliseconds);
+			float hundredths = timeRemaining * 100;
+			hundredths = (int)(hundredths % 100);
+			timeData.text = string.Format("{0:0}:{1:00}:{2:00}", minutes, seconds, hundredths);
 			timeShadowData.text = timeData.text;
 		}
 		
@@ -811,17 +811,16 @@ public class UIZombie : MonoBehaviour
 			uiStatusRewardsOff++;
 		}
 
-		// ENC_HOP has the value 11; it is compared against gameData.raceStatus here, so the
-		// remaining time is shown while the race status is 11.
-		if(gameData.raceStatus == ENC_HOP)
+		// The remaining time is shown while the race status is RACE_3.
+		if(gameData.raceStatus == GameData.RACE_3)
 		{
 			SetRaceTimeDisplay();
 		}
 		
-		// In race status 14 the progress bar and timer update every frame. The countdown graphics
+		// In race status RACE_GO_CD the progress bar and timer update every frame. The countdown graphics
 		// are pushed off screen from 0.85 s after BringOnGo or BringOnFalseStart reset
 		// elapsedTimeGo; the 0.75 s check adds nothing beyond that.
-		if(gameData.raceStatus == 14)
+		if(gameData.raceStatus == GameData.RACE_GO_CD)
 		{
 			moveMarkerBarsRoute();
 			

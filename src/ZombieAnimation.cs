@@ -21,7 +21,7 @@ public class ZombieAnimation : MonoBehaviour {
 	public const int GRABBING = 5;
 	public const int ELECTROCUTED = 6;
 	/// <summary>
-	/// Rolled in Start as 0 to 4 but not read by the electrified branch, which uses ran instead.
+	/// Rolled in Start as 0 to 4 but not read by the electrified branch, which uses electrifiedClip instead.
 	/// </summary>
 	private int electrified;
 	private int loopCount;
@@ -30,7 +30,7 @@ public class ZombieAnimation : MonoBehaviour {
 	/// and range.
 	/// </summary>
 	private int loopRange;
-	private int ran;
+	private int electrifiedClip;
 	/// <summary>
 	/// 0 means the left-hand aware clips, 1 the right-hand ones; any other value plays no aware
 	/// clip.
@@ -380,10 +380,10 @@ public class ZombieAnimation : MonoBehaviour {
 			//=================================================================================
 			// ZOMBIE BARGE ANIMS
 			//=================================================================================
-			if (anim.isPlaying || animStatus == 2)
+			if (anim.isPlaying || animStatus == WALKING)
 			{
 			}
-			else if (animStatus == 3)
+			else if (animStatus == WALKING_SLOW)
 			{
 			}
 			
@@ -394,14 +394,14 @@ public class ZombieAnimation : MonoBehaviour {
 			{
 				anim.Play(IDLE_1);
 			}
-			else if (animStatus == 5)
+			else if (animStatus == GRABBING)
 			{
 				anim.Play(ZOMBIE_GRAB_UP_AT_PLAYER_FROM_STANDING);
 			}
 			//=================================================================================
 			// ELECTRIFIED FENCE ANIMS
 			//=================================================================================
-			else if (animStatus == 6)
+			else if (animStatus == ELECTROCUTED)
 			{
 				// Counts finished electrified clips; after more than loopRange (4 to 9) passes a
 				// new clip index and range are rolled.
@@ -410,27 +410,27 @@ public class ZombieAnimation : MonoBehaviour {
 				if (loopCount > loopRange)
 				{
 					loopRange = Random.Range(4, 10);
-					ran = Random.Range(0, 5);
+					electrifiedClip = Random.Range(0, 5);
 					loopCount = 0;
 				}
 				
-				if (ran == 0)
+				if (electrifiedClip == 0)
 				{
 					anim.Play(ZOMBIE_ELECTRIFIED_1);
 				}
-				else if (ran == 1)
+				else if (electrifiedClip == 1)
 				{
 					anim.Play(ZOMBIE_ELECTRIFIED_2);
 				}
-				else if (ran == 2)
+				else if (electrifiedClip == 2)
 				{
 					anim.Play(ZOMBIE_ELECTRIFIED_3);
 				}
-				else if (ran == 3)
+				else if (electrifiedClip == 3)
 				{
 					anim.Play(ZOMBIE_ELECTRIFIED_4);
 				}
-				else if (ran == 4)
+				else if (electrifiedClip == 4)
 				{
 					anim.Play(ZOMBIE_ELECTRIFIED_5);
 				}				
@@ -439,7 +439,7 @@ public class ZombieAnimation : MonoBehaviour {
 			//=================================================================================
 			// IDLE ANIM
 			//=================================================================================
-			else if (animStatus == 0 || animStatus == 1)
+			else if (animStatus == STATIC_ZOMBIE || animStatus == SNEAKING)
 			{
 				anim.Play(IDLE_1);
 			}

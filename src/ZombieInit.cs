@@ -126,11 +126,11 @@ public class ZombieInit : MonoBehaviour {
 						zombieGO[currentZombie].Reset();
 						
 						// IDLE OR GRAB
-						if (zombieGO[currentZombie].zombieAnim.animStatus == 0 ||
-							zombieGO[currentZombie].zombieAnim.animStatus == 1 ||
-							zombieGO[currentZombie].zombieAnim.animStatus == 5)	
+						if (zombieGO[currentZombie].zombieAnim.animStatus == ZombieAnimation.STATIC_ZOMBIE ||
+							zombieGO[currentZombie].zombieAnim.animStatus == ZombieAnimation.SNEAKING ||
+							zombieGO[currentZombie].zombieAnim.animStatus == ZombieAnimation.GRABBING)	
 						{
-							zombieGO[currentZombie].moveStatus = 4; // <<< idle or grab
+							zombieGO[currentZombie].moveStatus = ZombieAI.WALKING_STATIC; // <<< idle or grab
 							zombieCWP[currentZombie] = 0;
 						}
 						// WALKING POST CRASH TILE
