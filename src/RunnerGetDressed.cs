@@ -711,8 +711,7 @@ public class RunnerGetDressed : MonoBehaviour
 				
 			case 17:
 					ApplyHair( false, argSelectedProfile );
-					// AUTODRESS_END_INDEX is 13 here, so this turns on hats[13].
-					hats[AUTODRESS_END_INDEX].SetActive(true);	
+					hats[13].SetActive(true);	
 					break;
 				
 			case 18: 
@@ -795,7 +794,7 @@ public class RunnerGetDressed : MonoBehaviour
 			
 			// Profile 0 is a preset character. Its style is chosen at random rather than read from
 			// a saved profile. Saved style ids are 1-based, like PutOnHairStyle.
-			int tempHairStyle = argSelectedProfile == 0 ? 1 : PlayerProfiles.GetHairStyleId(argSelectedProfile);
+			int hairStyleId = argSelectedProfile == 0 ? 1 : PlayerProfiles.GetHairStyleId(argSelectedProfile);
 			
 			if (currentGender == 1)
 			{
@@ -805,7 +804,7 @@ public class RunnerGetDressed : MonoBehaviour
 				}
 				else
 				{
-					boyHairGO[tempHairStyle - 1].SetActive(true);
+					boyHairGO[hairStyleId - 1].SetActive(true);
 				}
 			}
 			else if (currentGender == 2)
@@ -816,7 +815,7 @@ public class RunnerGetDressed : MonoBehaviour
 				}
 				else
 				{
-					girlHairGO[tempHairStyle - 1].SetActive(true);
+					girlHairGO[hairStyleId - 1].SetActive(true);
 				}
 			}
 

@@ -78,31 +78,31 @@ public class SplashDownCutScene : MonoBehaviour {
 		currentPlayerProfile = PlayerProfiles.GetCurrentPlayer();
 		
 		//CUSTOMISATION
-		int skins = PlayerProfiles.GetSkinId(currentPlayerProfile);  
-        int gend = PlayerProfiles.GetGender(currentPlayerProfile);
-        int tps = PlayerProfiles.GetTopId(currentPlayerProfile);
-        int shrts = PlayerProfiles.GetShortsId(currentPlayerProfile);
-        int shoess = PlayerProfiles.GetShoesId(currentPlayerProfile);
-        int hairSty = PlayerProfiles.GetHairStyleId(currentPlayerProfile);
-        int hairClr = PlayerProfiles.GetHairColId(currentPlayerProfile);
-        int eeeees = PlayerProfiles.GetEyesId(currentPlayerProfile);
-        int socc = PlayerProfiles.GetSocksId(currentPlayerProfile);
-        int wristss = PlayerProfiles.GetWristbandId(currentPlayerProfile);
-        int hatss = PlayerProfiles.GetHatId(currentPlayerProfile);
+		int skinId = PlayerProfiles.GetSkinId(currentPlayerProfile);  
+        int genderId = PlayerProfiles.GetGender(currentPlayerProfile);
+        int topId = PlayerProfiles.GetTopId(currentPlayerProfile);
+        int shortsId = PlayerProfiles.GetShortsId(currentPlayerProfile);
+        int shoesId = PlayerProfiles.GetShoesId(currentPlayerProfile);
+        int hairStyleId = PlayerProfiles.GetHairStyleId(currentPlayerProfile);
+        int hairColId = PlayerProfiles.GetHairColId(currentPlayerProfile);
+        int eyesId = PlayerProfiles.GetEyesId(currentPlayerProfile);
+        int socksId = PlayerProfiles.GetSocksId(currentPlayerProfile);
+        int wristbandId = PlayerProfiles.GetWristbandId(currentPlayerProfile);
+        int hatId = PlayerProfiles.GetHatId(currentPlayerProfile);
 		
-		runnerOutfit.SetEyeCol(eeeees);
-        runnerOutfit.currentGender = gend;
-        runnerOutfit.SetSkin(skins);      
-        runnerOutfit.ActiveGender(gend);           
+		runnerOutfit.SetEyeCol(eyesId);
+        runnerOutfit.currentGender = genderId;
+        runnerOutfit.SetSkin(skinId);      
+        runnerOutfit.ActiveGender(genderId);           
 
-        runnerOutfit.PutOnShorts(shrts);
-        runnerOutfit.PutOnTop(tps);
-        runnerOutfit.PutOnShoes(shoess);
-        runnerOutfit.SetHairCol(hairClr);
-        runnerOutfit.PutOnHairStyle(hairSty);
-        runnerOutfit.PutOnSocks(socc);
-        runnerOutfit.PutOnWristbands(wristss);
-        runnerOutfit.PutOnHat(hatss, -1);
+        runnerOutfit.PutOnShorts(shortsId);
+        runnerOutfit.PutOnTop(topId);
+        runnerOutfit.PutOnShoes(shoesId);
+        runnerOutfit.SetHairCol(hairColId);
+        runnerOutfit.PutOnHairStyle(hairStyleId);
+        runnerOutfit.PutOnSocks(socksId);
+        runnerOutfit.PutOnWristbands(wristbandId);
+        runnerOutfit.PutOnHat(hatId, -1);
 
 		//destroy any unused bodyparts
 		runnerOutfit.DestroyUnusedBodyParts();

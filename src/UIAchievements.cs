@@ -198,7 +198,7 @@ public class UIAchievements : MonoBehaviour
 
     /// <summary>
     /// Copies each lifetime counter into its tier entries. Entry 10 feeds steps 0 to 9, entry 18
-    /// feeds jumps 11 to 17, and entry 40 feeds levels 34 to 39. If the achievement array is
+    /// feeds jumps 11 to 17, and entry 40 feeds zombie bashes 34 to 39. If the achievement array is
     /// reordered, these indices must change with it.
     /// </summary>
     void UpdateLifetimeAchievements()
@@ -224,13 +224,13 @@ public class UIAchievements : MonoBehaviour
         achievementManager.achievements[16].SetAchievementValue(totalJumps);
         achievementManager.achievements[17].SetAchievementValue(totalJumps);
 
-		int totalLevelsCompleted = achievementManager.achievements[40].achievementValue;
-		achievementManager.achievements[34].SetAchievementValue(totalLevelsCompleted);
-		achievementManager.achievements[35].SetAchievementValue(totalLevelsCompleted);
-		achievementManager.achievements[36].SetAchievementValue(totalLevelsCompleted);
-		achievementManager.achievements[37].SetAchievementValue(totalLevelsCompleted);
-		achievementManager.achievements[38].SetAchievementValue(totalLevelsCompleted);
-		achievementManager.achievements[39].SetAchievementValue(totalLevelsCompleted);
+		int totalZombiesBashed = achievementManager.achievements[40].achievementValue;
+		achievementManager.achievements[34].SetAchievementValue(totalZombiesBashed);
+		achievementManager.achievements[35].SetAchievementValue(totalZombiesBashed);
+		achievementManager.achievements[36].SetAchievementValue(totalZombiesBashed);
+		achievementManager.achievements[37].SetAchievementValue(totalZombiesBashed);
+		achievementManager.achievements[38].SetAchievementValue(totalZombiesBashed);
+		achievementManager.achievements[39].SetAchievementValue(totalZombiesBashed);
     }
     
     /// <summary>
