@@ -379,6 +379,17 @@ public class RunnerGetDressed : MonoBehaviour
 	}
 	
 	/// <summary>
+	/// Shorts first, then top: PutOnShorts forces the T-shirt mesh and falls back to the profile's
+	/// T-shirt, so the top worn before is put back afterwards and a lycra top stays on.
+	/// </summary>
+	void PutOnShortsThenTop()
+	{
+		int top = currentTop;
+		PutOnShorts( currentShorts );
+		PutOnTop( top );
+	}
+	
+	/// <summary>
 	/// Skin id indexes boyHeadData, girlHeadData and skinColorData directly with no offset.
 	/// </summary>
 	public void SetSkin( int id )
@@ -390,21 +401,14 @@ public class RunnerGetDressed : MonoBehaviour
 			eyelidsBoyGO.GetComponent<Renderer>().material = _runnerCustomization.boyHeadData[currentSkin].itemMaterial;
 			gymHeadGO.GetComponent<Renderer>().material = _runnerCustomization.boyHeadData[currentSkin].itemMaterial;
 			
-			// Shorts first, then top: PutOnShorts forces the T-shirt mesh, and PutOnTop afterwards
-			// switches back to lycra when currentTop is a lycra id, so both meshes pick up the new
-			// skin.
-			int top = currentTop;
-			PutOnShorts( currentShorts ); //need to reset shorts and tops
-			PutOnTop( top );
+			PutOnShortsThenTop(); //need to reset shorts and tops
 		}
 		else if (currentGender == 2)
 		{
 			eyelidsGirlGO.GetComponent<Renderer>().material = _runnerCustomization.girlHeadData[currentSkin].itemMaterial;
 			gymHeadGO.GetComponent<Renderer>().material = _runnerCustomization.girlHeadData[currentSkin].itemMaterial;
 			
-			int top = currentTop;
-			PutOnShorts( currentShorts ); 
-			PutOnTop( top );
+			PutOnShortsThenTop();
 		}
 	}
 	
@@ -884,10 +888,7 @@ public class RunnerGetDressed : MonoBehaviour
                 girlWristbandR.SetActive(false);
             }
 
-			// Shorts first, then top, as in SetSkin, so a lycra top stays on.
-			int top = currentTop;
-			PutOnShorts( currentShorts );
-			PutOnTop( top );
+			PutOnShortsThenTop();
 			PutOnShoes( currentShoes );
 			PutOnSocks( currentSocks );
 		}
@@ -922,9 +923,7 @@ public class RunnerGetDressed : MonoBehaviour
                 girlWristbandR.SetActive(true);
             }
 
-			int top = currentTop;
-			PutOnShorts( currentShorts );
-			PutOnTop( top );
+			PutOnShortsThenTop();
 			PutOnShoes( currentShoes );
 			PutOnSocks( currentSocks );
 		}
@@ -980,9 +979,7 @@ public class RunnerGetDressed : MonoBehaviour
 					boySocks.SetActive(true);
 					girlShoes.SetActive(false);
 					girlSocks.SetActive(false);
-					int top = currentTop;
-					PutOnShorts( currentShorts );
-					PutOnTop( top );
+					PutOnShortsThenTop();
 					PutOnShoes( currentShoes );
 					PutOnSocks( currentSocks );
                     PutOnWristbands(currentWristband);
@@ -1026,9 +1023,7 @@ public class RunnerGetDressed : MonoBehaviour
 					boySocks.SetActive(false);
 					girlShoes.SetActive(true);
 					girlSocks.SetActive(true);
-					int top = currentTop;
-					PutOnShorts( currentShorts );
-					PutOnTop( top );
+					PutOnShortsThenTop();
 					PutOnShoes( currentShoes );
 					PutOnSocks( currentSocks );
                     PutOnWristbands(currentWristband);
