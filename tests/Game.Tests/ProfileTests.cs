@@ -82,6 +82,14 @@ public class ProfileTests : GameTest
 		PlayerProfiles.SetHairColId(id, hairCol);
 	}
 
+	// One saved profile, the current player.
+	static void OneProfile()
+	{
+		SaveProfile(1, "ANA", 1, 1);
+		PlayerPrefs.SetInt("numProfiles", 1);
+		PlayerProfiles.SetCurrentPlayer(1);
+	}
+
 	class ProfileScene { public SelectProfile select; public UISelectProfile ui; public SelectProfileGroup[] groups; public Button matButton; }
 
 	static ProfileScene SelectProfileScene()
@@ -225,9 +233,7 @@ public class ProfileTests : GameTest
 	[Fact]
 	public void OwnedItemsArePutOnAndSavedAndDoneGoesToSelectWorld()
 	{
-		SaveProfile(1, "ANA", 1, 1);
-		PlayerPrefs.SetInt("numProfiles", 1);
-		PlayerProfiles.SetCurrentPlayer(1);
+		OneProfile();
 		DressUpScript room = LockerRoom();
 
 		room._uiButtonsHairColors[1].onClick.Invoke();
@@ -241,9 +247,7 @@ public class ProfileTests : GameTest
 	[Fact]
 	public void AnItemIsBoughtWithCoinsWhenTheyReachItsPrice()
 	{
-		SaveProfile(1, "ANA", 1, 1);
-		PlayerPrefs.SetInt("numProfiles", 1);
-		PlayerProfiles.SetCurrentPlayer(1);
+		OneProfile();
 		PlayerProfiles.SetCoinCount(1, 150);
 		DressUpScript room = LockerRoom();
 
@@ -260,9 +264,7 @@ public class ProfileTests : GameTest
 	[Fact]
 	public void ShortCoinsAndLockedItemsAreRefused()
 	{
-		SaveProfile(1, "ANA", 1, 1);
-		PlayerPrefs.SetInt("numProfiles", 1);
-		PlayerProfiles.SetCurrentPlayer(1);
+		OneProfile();
 		PlayerProfiles.SetCoinCount(1, 50);
 		DressUpScript room = LockerRoom();
 
