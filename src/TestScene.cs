@@ -31,6 +31,9 @@ public class TestScene : MonoBehaviour {
 	public float debugButtonGapX;
 	public float debugButtonGapY;
 	
+	// Set by a click in Update and read in FixedUpdate, as a frame may run no physics step.
+	private bool homeClicked;
+	
 	void Start() {
 		// Sizes are authored for a width of 1024 and scaled only by width. On a 2048-wide screen,
 		// each size and gap doubles.
@@ -51,6 +54,12 @@ public class TestScene : MonoBehaviour {
 		// Monitoring must be stopped before leaving, which happens in the home-button branch.
 		BTButtonDetector.Init();
 		BTButtonDetector.StartMonitoring();
+	}
+	
+	void Update() {
+		if(Input.GetMouseButtonDown(0)) {
+			homeClicked = true;
+		}
 	}
 	
 	void FixedUpdate() {
@@ -85,7 +94,8 @@ public class TestScene : MonoBehaviour {
 			codeRightFootDown = 0;
 		}
 		
-		if(Input.GetMouseButtonDown(0)) {
+		if(homeClicked) {
+			homeClicked = false;
 			if(homeBtn.IsInside()) {
 				homeBtn.Press();
 				BTButtonDetector.StopMonitoring();

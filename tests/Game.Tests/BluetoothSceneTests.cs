@@ -138,4 +138,18 @@ public class BluetoothSceneTests : GameTest
 		fsm.UpdateFSM();
 		Assert.Equal(new[] { "A enter", "A reason", "A exit", "B enter", "B act" }, log);
 	}
+
+	[Fact]
+	public void TheMatTestScreenGoesHomeOnAClickInAFrameWithNoPhysicsStep()
+	{
+		GameObject screen = Inactive("Test Scene");
+		TestScene test = screen.AddComponent<TestScene>();
+		test.homeBtn = Child<Button2D>("Home", screen.transform);
+		test.debugButtonW = test.debugButtonH = 200f;
+		screen.SetActive(true);
+
+		// The first frame (1/60 s) is shorter than a physics step (0.02 s), so no FixedUpdate runs in it.
+		Host.Click(new Vector2(10f, Screen.height - 10f));
+		Assert.Equal("Select World", Host.RequestedScene);
+	}
 }
