@@ -868,17 +868,19 @@ public class SelraRaRelayRace : MonoBehaviour {
 	
 	/// <summary>
 	/// The mat is polled in FixedUpdate, and only one code is read per physics step. Each up code
-	/// also counts as a step through LeftFoot or RightFoot.
+	/// also counts as a step through LeftFoot or RightFoot. Steps are stored for the replay in the
+	/// same race states as the arrow keys' steps.
 	/// </summary>
 	void FixedUpdate () {
 
-		
+		bool recordSteps = (gameState==4 || gameState==5) && eventId==3 && raceStatus<=GameData.RACE_FALSE_START;
 		//LittleMightyMat (GARNOREN mat) or BlueTooth mat
 		//GARNOREN Mat
 		if(usingGARNORENMatInput){
 			BT_MAT_CODE codeID = BTButtonDetector.GetInput ();
 			//LEFT FOOT DOWN
 			if(codeID == BT_MAT_CODE.LEFT_PRESSED){
+				if(recordSteps) athleteReplayData.AddReading (2, aiRaceTime[7]);
 				codeLeftFootUp = 0;
 				codeLeftFootDown = 1;
 				matLeft.PressedDown ();
@@ -886,6 +888,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 			}
 			//LEFT FOOT UP
 			if(codeID == BT_MAT_CODE.LEFT_RELEASED){
+				if(recordSteps) athleteReplayData.AddReading (3, aiRaceTime[7]);
 				codeLeftFootUp = 1;
 				codeLeftFootDown = 0;
 				matLeft.ReleasedUp ();
@@ -894,6 +897,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 			}
 			//RIGHT FOOT DOWN
 			if(codeID == BT_MAT_CODE.RIGHT_PRESSED){
+				if(recordSteps) athleteReplayData.AddReading (1, aiRaceTime[7]);
 				codeRightFootUp = 0;
 				codeRightFootDown = 1;
 				matRight.PressedDown ();
@@ -901,6 +905,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 			}
 			//RIGHT FOOT UP
 			if(codeID == BT_MAT_CODE.RIGHT_RELEASED){
+				if(recordSteps) athleteReplayData.AddReading (4, aiRaceTime[7]);
 				codeRightFootUp = 1;
 				codeRightFootDown = 0;
 				matRight.ReleasedUp ();
@@ -994,7 +999,7 @@ public class SelraRaRelayRace : MonoBehaviour {
 						//going to replay
 						if(replayTime>=athleteReplayData.replayTime[replayCount]){
 							print("athleteReplayData.buttonPress["+replayCount+"] = "+athleteReplayData.buttonPress[replayCount]);
-							// Recorded codes are the ones written by the arrow keys: 1 right down,
+							// Recorded codes are the ones written by every input: 1 right down,
 							// 2 left down, 3 left up, 4 right up. The codeLeft/codeRight
 							// flags follow the same pattern as the key handlers. Unknown codes are
 							// skipped so the replay keeps advancing.
@@ -1371,21 +1376,25 @@ public class SelraRaRelayRace : MonoBehaviour {
 						for(int n=0; n<Input.touchCount; n++){
 							if(Input.GetTouch(n).phase == TouchPhase.Began){
 								if(matLeft.IsTouchInside(Input.GetTouch(n).position.x, Input.GetTouch(n).position.y)){
+									athleteReplayData.AddReading (2, aiRaceTime[7]);
 									matLeft.PressedDown ();
 									PutLeftFootDown();
 								}
 								if(matRight.IsTouchInside(Input.GetTouch(n).position.x, Input.GetTouch(n).position.y)){
+									athleteReplayData.AddReading (1, aiRaceTime[7]);
 									matRight.PressedDown ();
 									PutRightFootDown();
 								}
 							}
 							if(Input.GetTouch(n).phase == TouchPhase.Ended){
 								if(matLeft.IsTouchInside(Input.GetTouch(n).position.x, Input.GetTouch(n).position.y)){
+									athleteReplayData.AddReading (3, aiRaceTime[7]);
 									matLeft.ReleasedUp ();
 									LeftFoot ();
 									LiftLeftFootUp();
 								}
 								if(matRight.IsTouchInside(Input.GetTouch(n).position.x, Input.GetTouch(n).position.y)){
+									athleteReplayData.AddReading (4, aiRaceTime[7]);
 									matRight.ReleasedUp ();
 									RightFoot ();
 									LiftRightFootUp();

@@ -523,13 +523,30 @@ public class TrackAndFieldTests : GameTest
 		Host.Step();
 	}
 
-	[Fact]
-	public void The_relay_race_is_run_and_its_replay_feeds_back_the_recorded_presses()
+	[Theory]
+	[InlineData("keys")]
+	[InlineData("mat")]
+	[InlineData("touch")]
+	public void The_relay_race_is_run_and_its_replay_feeds_back_the_recorded_presses(string input)
 	{
 		var root = Inactive("World 1 RELAY");
 		Transform t = root.transform;
 		SelraRaRelayRace r = Child<SelraRaRelayRace>("Relay", t);
-		r.usingKeyInput = true;
+		r.usingKeyInput = input == "keys";
+		if (input == "mat") { Host.SetPlatform(RuntimePlatform.Android); PlayerPrefs.SetInt("useMat", 1); }
+		var touches = new System.Collections.Generic.List<Touch>();
+		void Foot(KeyCode key, bool down)
+		{
+			bool left = key == KeyCode.LeftArrow;
+			Button2D pad = left ? r.matLeft : r.matRight;
+			if (input == "keys") Host.Key(key, down);
+			else if (input == "mat") Host.Mat.Queue((int)(left ? (down ? BT_MAT_CODE.LEFT_PRESSED : BT_MAT_CODE.LEFT_RELEASED) : (down ? BT_MAT_CODE.RIGHT_PRESSED : BT_MAT_CODE.RIGHT_RELEASED)));
+			else
+			{
+				touches.Add(new Touch { position = new Vector2(pad.buttonX, Screen.height - pad.buttonY), phase = down ? TouchPhase.Began : TouchPhase.Ended });
+				Host.Touches(touches.ToArray());
+			}
+		}
 		foreach (FieldInfo f in typeof(SelraRaRelayRace).GetFields().Where(f => f.FieldType == typeof(Button2D)))
 			f.SetValue(r, Fill(Child<Button2D>(f.Name, t)));
 		r.cineCamera = Fill(Child<StadiumCam>("Stadium Cam", t));
@@ -573,7 +590,7 @@ public class TrackAndFieldTests : GameTest
 
 		Press(r.playBtn);
 		Assert.Equal(4, Get<int>(r, "gameState"));
-		Hold(KeyCode.LeftArrow); Hold(KeyCode.RightArrow);
+		Foot(KeyCode.LeftArrow, true); Foot(KeyCode.RightArrow, true);
 		Assert.True(Host.StepUntil(() => r.raceStatus == 2, 600));
 		var line = new GameObject("Finish Line").AddComponent<BoxCollider>();
 		var runners = r.aiAnimGO.Concat(new[] { player }).ToArray();
@@ -581,8 +598,9 @@ public class TrackAndFieldTests : GameTest
 		KeyCode foot = KeyCode.LeftArrow;
 		for (int f = 0; f < 3000 && Get<int>(r, "gameState") == 4; f++)
 		{
-			if (f % 12 == 0) Lift(foot);
-			if (f % 12 == 1) { Hold(foot); foot = foot == KeyCode.LeftArrow ? KeyCode.RightArrow : KeyCode.LeftArrow; }
+			touches.Clear();
+			if (f % 12 == 0) Foot(foot, false);
+			if (f % 12 == 1) { Foot(foot, true); foot = foot == KeyCode.LeftArrow ? KeyCode.RightArrow : KeyCode.LeftArrow; }
 			for (int i = 0; i < 8; i++)
 				if (!done[i] && runners[i].transform.position.z >= FinishZ) { done[i] = true; Host.Trigger(runners[i], "OnTriggerEnter", line); }
 			Host.Step();
