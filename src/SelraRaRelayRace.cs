@@ -873,11 +873,12 @@ public class SelraRaRelayRace : MonoBehaviour {
 	/// </summary>
 	void FixedUpdate () {
 
-		bool recordSteps = (gameState==4 || gameState==5) && eventId==3 && raceStatus<=GameData.RACE_FALSE_START;
+		
 		//LittleMightyMat (GARNOREN mat) or BlueTooth mat
 		//GARNOREN Mat
 		if(usingGARNORENMatInput){
 			BT_MAT_CODE codeID = BTButtonDetector.GetInput ();
+			bool recordSteps = (gameState==4 || gameState==5) && eventId==3 && raceStatus<=GameData.RACE_FALSE_START;
 			//LEFT FOOT DOWN
 			if(codeID == BT_MAT_CODE.LEFT_PRESSED){
 				if(recordSteps) athleteReplayData.AddReading (2, aiRaceTime[7]);
